@@ -1,0 +1,17 @@
+using System.Web.Script.Serialization;
+
+namespace WELSAVO.HTTP.JSON
+{
+    public class UploadResponse
+    {
+        public string Guid { get; set; }
+
+        public static UploadResponse CreateFromJson(string json)
+        {
+            // The serializer uses its default MaxJsonLength here, unlike the other responses.
+            JavaScriptSerializer ser = new JavaScriptSerializer();
+            UploadResponse response = ser.Deserialize<UploadResponse>(json);
+            return response;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace WELSAVO.Interfaces
+{
+    /// <summary>
+    /// Polls a document-type transaction by its UUID.
+    /// </summary>
+    public interface IProtectorGetDocumentTypeStatusRequest
+    {
+        string transactionUUID { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace WELSAVO.Interfaces
+{
+	/// <summary>
+	/// Values follow declaration order. Keep the order.
+	/// </summary>
+	public enum ListDataTreeType
+	{
+		Folders,
+		Documents
+	}
+}

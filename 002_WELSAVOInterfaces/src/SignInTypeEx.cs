@@ -1,0 +1,14 @@
+namespace WELSAVO.Interfaces
+{
+    public static class SignInTypeEx
+    {
+        /// <summary>
+        /// True if either OAuth flag is set, even when other flags are combined with it.
+        /// </summary>
+        public static bool IsOAuth(this SignInType st)
+        {
+            return (st & SignInType.UsingOAuth) == SignInType.UsingOAuth ||
+                   (st & SignInType.UsingEmailOverOAuth) == SignInType.UsingEmailOverOAuth;
+        }
+    }
+}

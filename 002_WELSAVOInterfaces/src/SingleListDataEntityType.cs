@@ -1,0 +1,11 @@
+namespace WELSAVO.Interfaces
+{
+    /// <summary>
+    /// Declaration order fixes the values.
+    /// </summary>
+    public enum SingleListDataEntityType
+    {
+        Document,
+        Folder
+    }
+}

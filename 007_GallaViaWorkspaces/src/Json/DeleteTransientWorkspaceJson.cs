@@ -1,0 +1,12 @@
+using Newtonsoft.Json;
+namespace GallaVia.Workspaces.Json
+{
+    public class DeleteTransientWorkspaceJson : BaseJson
+    {
+        /// <summary>
+        /// The transient workspace is named only by its GUID.
+        /// </summary>
+        [JsonProperty(PropertyName = WorkspacesSdkHelper.WORKSPACE_GUID)]
+        public string WorkspaceGuid { get; set; }
+    }
+}

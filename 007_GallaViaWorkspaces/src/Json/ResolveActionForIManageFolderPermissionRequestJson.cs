@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using GallaVia.Workspaces.Enums;
+using Newtonsoft.Json;
+
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Request body for an admin resolving access requests on a managed-repository folder in the
+    /// workspace WorkspaceGuid.
+    /// </summary>
+    public class ResolveActionForIManageFolderPermissionRequestJson : BaseJson
+    {
+        /// <summary>
+        /// The users and request types being resolved; left null unless set.
+        /// </summary>
+        [JsonProperty(PropertyName = "requesters")]
+        public HashSet<PermissionRequestUserAndTypeJson> Requesters { get; set; }
+
+        /// <summary>
+        /// Address of the group that requesters are approved into.
+        /// </summary>
+        [JsonProperty(PropertyName = "groupAddressToBeApprovedBy")]
+        public string GroupAddressToBeApprovedBy { get; set; }
+
+        /// <summary>
+        /// The admin action taken on the requests; null leaves it out of the message.
+        /// </summary>
+        [JsonProperty(PropertyName = "action")]
+        public PermissionRequestAdminAction? Action { get; set; }
+
+        /// <summary>
+        /// Workspace holding the folder.
+        /// </summary>
+        [JsonProperty(PropertyName = "workspaceGuid")]
+        public string WorkspaceGuid { get; set; }
+
+        /// <summary>
+        /// Direct user permissions granted when requesters are approved as direct members.
+        /// </summary>
+        [JsonProperty(PropertyName = "directUserPermissionsToBeApprovedBy")]
+        public UserDirectMembershipResolveDataJson DirectUserPermissionsToBeApprovedBy { get; set; }
+
+        /// <summary>
+        /// Message included with the resolution.
+        /// </summary>
+        [JsonProperty(PropertyName = "messageToSend")]
+        public string MessageToSend { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether an email should be sent to the request or not.
+        /// </summary>
+        /// <remarks>
+        /// Default is {false}
+        /// </remarks>
+        [JsonProperty(PropertyName = "sendEmail")]
+        public bool? SendEmail { get; set; } = false;
+    }
+}

@@ -1,0 +1,18 @@
+namespace GallaVia.Workspaces.Json
+{
+    using GallaVia.Workspaces.Enums;
+    using GallaVia.Workspaces.Interfaces;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
+
+    public class RoomExplicitJson : BaseJson
+    {
+        [JsonProperty(PropertyName = "explicit")]
+    public bool? Explicit
+    {
+        get;
+        set;
+    }
+
+    }
+}

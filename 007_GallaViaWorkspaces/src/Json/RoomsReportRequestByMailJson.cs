@@ -1,0 +1,39 @@
+namespace GallaVia.Workspaces.Json
+{
+    using GallaVia.Workspaces.Enums;
+    using GallaVia.Workspaces.Interfaces;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
+
+    /// <summary>
+    /// Paged room report request whose result is sent by mail.
+    /// </summary>
+    public class RoomsReportRequestByMailJson : BaseJson
+    {
+        [JsonProperty(PropertyName = "reportFilter")]
+    public ReportFilterJson ReportFilter
+    {
+        get;
+        set;
+    }
+
+    [JsonProperty(PropertyName = "paginationInfo")]
+    public PaginationJson PaginationInfo
+    {
+        get;
+        set;
+    }
+
+    /// <summary>
+    /// By default the report is ascending by name, matching RoomsReportRequestJson.
+    /// </summary>
+    [JsonProperty(PropertyName = "orderAscending")]
+    public bool? OrderAscending { get; set; } = true;
+
+    /// <summary>
+    /// Qualified through Enums, because the property shares its name with the enum type.
+    /// </summary>
+    [JsonProperty(PropertyName = "roomsReportOrder")]
+    public RoomsReportOrder? RoomsReportOrder { get; set; } = Enums.RoomsReportOrder.NAME;
+    }
+}

@@ -1,0 +1,12 @@
+using GallaVia.Workspaces.Enums;
+using Newtonsoft.Json;
+
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Adds no fields; all data comes from TextMarkupDocumentAnnotationJson.
+    /// </summary>
+    public class UnderlineDocumentAnnotationJson : TextMarkupDocumentAnnotationJson
+    {
+    }
+}

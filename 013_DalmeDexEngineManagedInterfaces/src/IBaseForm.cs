@@ -1,0 +1,12 @@
+namespace DalmeDex.Engine.ManagedInterfaces
+{
+    /// <summary>
+    /// Shared by download and upload managers through CurrentScreen.
+    /// </summary>
+    public interface IBaseForm
+    {
+        void SetFocus();
+
+        void CloseLastMessageBox();
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace DalmeDex.Licenses
+{
+    /// <summary>
+    /// Rights is indexed by the ConfRight value, so its length is always N_RIGHTS (11) when built
+    /// by these constructors.
+    /// </summary>
+    public class UserRights
+    {
+        public UserRights()
+        {
+            ExpirationTime = 0;
+            Rights = new bool[(UInt32)ConfRight.N_RIGHTS];
+        }
+
+        /// <summary>
+        /// Only the six main rights are set here; the watermark, download and PIN slots stay false.
+        /// </summary>
+        public UserRights(string email, UInt64 expirationTime, bool rightOwner, bool rightView,
+                            bool rightPrint, bool rightEdit, bool rightExtract, bool rightObjModel)
+        {
+            EMail = email;
+            ExpirationTime = expirationTime;
+            Rights = new bool[(UInt32)ConfRight.N_RIGHTS];
+
+            Rights[(UInt32)ConfRight.OWNER] = rightOwner;
+            Rights[(UInt32)ConfRight.VIEW] = rightView;
+            Rights[(UInt32)ConfRight.PRINT] = rightPrint;
+            Rights[(UInt32)ConfRight.EDIT] = rightEdit;
+            Rights[(UInt32)ConfRight.EXTRACT] = rightExtract;
+            Rights[(UInt32)ConfRight.OBJMODEL] = rightObjModel;
+        }
+
+        public string EMail { get; set; }
+        public UInt64 ExpirationTime { get; set; }
+        public bool[] Rights { get; set; }
+        public string UserPublicKey { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using NLog.Targets;
+using NLog.Config;
+
+namespace DalmeDex.Engine.ServerInterop
+{
+    class Logger
+    {
+        /// <summary>
+        /// One logger instance per assembly, shared by every class in this namespace.
+        /// </summary>
+        public static NLog.Logger Log = NLog.Customization.LogConfiguration.GetAssemblyLogger();
+    }
+}

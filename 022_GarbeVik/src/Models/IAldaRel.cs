@@ -1,0 +1,14 @@
+using Redemption;
+
+namespace GarbeVik.Models
+{
+    /// <summary>
+    /// Outgoing attachment with its local path, upload result and Redemption attachment.
+    /// </summary>
+    public interface IAldaRel
+    {
+        string FilePath { get; set; }
+        IGarviLin UploadInfo { get; set; }
+        RDOAttachment RDOAttachmentItem { get; set; }
+    }
+}
