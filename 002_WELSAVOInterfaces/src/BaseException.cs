@@ -17,7 +17,7 @@ namespace WELSAVO.Interfaces
         /// </summary>
         public BaseException()
         {
-            Logger.Log.LogException(LogLevel.Error, "Exception was thrown", this);
+            Logger.Log.LogException(NLog.LogLevel.Error, "Exception was thrown", this);
         }
 
         public Exception InternalException
@@ -32,7 +32,7 @@ namespace WELSAVO.Interfaces
         public BaseException(Exception ex)
         {
             _Ex = ex;
-            Logger.Log.LogException(LogLevel.Error, "An exception was thrown: ", ex);
+            Logger.Log.LogException(NLog.LogLevel.Error, "An exception was thrown: ", ex);
         }
 
         public BaseException(string message)

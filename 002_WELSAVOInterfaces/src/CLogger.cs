@@ -12,6 +12,8 @@ namespace WELSAVO.Interfaces
 		Fatal
 	}
 
+	// The names travel to the server as ToString() text. No alias names here: with two names on one
+	// value ToString() returns either of them (e.g. "Open"), so callers use these names.
 	public enum LogActionType
 	{
 		VIEW,

@@ -1,5 +1,3 @@
-using WELSAVO.Interfaces.Serialization;
-
 namespace WELSAVO.Interfaces
 {
     /// <summary>

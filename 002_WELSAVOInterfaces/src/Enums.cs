@@ -9,6 +9,17 @@ namespace WELSAVO.Interfaces
         v2_0,
         v3_0,
         CNV_v2_0,
+
+        // Names the callers use for the same versions.
+        VER100 = v1_0,
+        APIV1 = v1_0,
+        VER200 = v2_0,
+        APIV2 = v2_0,
+        V2 = v2_0,
+        VER300 = v3_0,
+        APIV3 = v3_0,
+        vN = v3_0,
+        CONVERTER = CNV_v2_0,
     }
 
     /// <summary>
@@ -36,6 +47,7 @@ namespace WELSAVO.Interfaces
         SIZE,
         TAG_NAME,
         TYPE,
+        DATE,
     }
 
     /// <summary>
@@ -64,9 +76,31 @@ namespace WELSAVO.Interfaces
         ApplicationServerNotFoundViaProxy,
         UntrustedServer,
         InvalidURI,
-        UnknownError
+        UnknownError,
+
+        // Names the callers use for the same results.
+        Ok = NoError,
+        OK = NoError,
+        Success = NoError,
+        SUCCESS = NoError,
+        CONNECTION_SUCCESS = NoError,
+        INTERNET_NO_ERROR = NoError,
+        NO_ERROR = NoError,
+        None = NoError,
+        BAD_PROXY = ProxyServerNotFound,
+        BadProxyHostName = ProxyServerNotFound,
+        Proxy = ProxyServerNotFound,
+        NEED_AUTH = ProxyAuthenticationRequired,
+        UNAUTHORIZED = ProxyAuthenticationFailed,
+        NO_SERVER3 = ApplicationServerNotFound,
+        Network = ApplicationServerNotFound,
+        BAD_URI = InvalidURI,
+        BadArgId = InvalidURI,
+        InvalidEmailServer = InvalidURI
     }
 
+    // The names travel to the server as ToString() text. No alias names here: with two names on one
+    // value ToString() returns either of them, so callers use these names.
     public enum DeviceAction
     {
         INSTALL,
@@ -90,15 +124,32 @@ namespace WELSAVO.Interfaces
         SRE,
         MAC,
         CIFS,
+        UNKNOWN,
+        Unknown,
+        PC,
+        PC_SRV,
+        SharePointOnline,
+        OUT_LOOK_EMAIL_ATTACHMENT,
+        MacFinder,
+        Desktop,
+        DesktopKeyManager,
+        DesktopWin,
+        ExchangeOutLook,
+        ExchangeOutlook,
     }
 
     public enum DownloadTypes
     {
         MAX_ALLOWED,
         ORIGINAL,
-        PROTECTED
+        PROTECTED,
+        File,
+        ProtectedFile,
+        CurrentDocumentUsingPool
     }
 
+    // The names travel to the server as ToString() text. No alias names here: with two names on one
+    // value ToString() returns either of them (e.g. "ADGROUP"), so callers use these names.
     public enum EntityType
     {
         DISTRIBUTION_LIST,
@@ -127,7 +178,10 @@ namespace WELSAVO.Interfaces
         GOOGLE_DRIVE,
         CIFS_V20,
         SHAREPOINT_V30,
-        SHAREPOINT_ONLINE
+        SHAREPOINT_ONLINE,
+        Gdrive,
+        Syp,
+        CIFSv4
     }
 
     public enum ExternalRoomStatus
@@ -135,7 +189,8 @@ namespace WELSAVO.Interfaces
         OK,
         SYNCING,
         AUTHENTICATION_ERROR,
-        INITIAL_SYNC_ERROR
+        INITIAL_SYNC_ERROR,
+        DISCONNECTED
     }
 
     /// <summary>
@@ -146,12 +201,18 @@ namespace WELSAVO.Interfaces
     {
         STARTED,
         SUCCESS,
-        ERROR
+        ERROR,
+
+        // The server's names for the same states.
+        IN_PROGRESS = STARTED,
+        READY = SUCCESS
     }
 
     /// <summary>
     /// The spelling is kept as written because these names are serialized values.
     /// </summary>
+    // The names travel to the server as ToString() text. No alias names here: with two names on one
+    // value ToString() returns either of them (e.g. "Me"), so callers use these names.
     public enum ForwardTypes
     {
         RECEIPIENTS_ONLY,

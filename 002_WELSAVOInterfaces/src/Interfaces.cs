@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WELSAVO.Interfaces.Serialization;
 using System.Net;
 
 namespace WELSAVO.Interfaces

@@ -9,6 +9,16 @@ namespace WELSAVO.Interfaces
         Versions,
         Tracking,
         QuickShare,
-        Groups
+        Groups,
+        RoomLink,
+
+        // Names the callers use for the same links.
+        ADMIN = Direct,
+        View = Direct,
+        QUICKSHARE = QuickShare,
+        TRACKACTIVITY = Tracking,
+        Activity = Tracking,
+        VERSIONS_AND_ANNOTATIONS = Versions,
+        VersionsAndAnnotations = Versions
     }
 }

@@ -16,6 +16,21 @@ namespace WELSAVO.Interfaces
         SessionAlreadyStarted,
         OAuthSessionPending,
         OAuthSkipped,
-        NetworkFailure
+        NetworkFailure,
+        InProgress,
+        OKSwitchAccount,
+        TOO_MANY_FAILED_ATTEMPTS,
+        NoRefreshToken,
+
+        // Names the callers use for the same results.
+        OK = Success,
+        Ok = Success,
+        UnexpectedFailure = Failed,
+        NetworkConnectionError = NetworkFailure,
+        UserPasswordInvalid = LoginFailedOrUserNotExist,
+        InvalidCredentials = LoginFailedOrUserNotExist,
+        SessionAlreadyActive = SessionAlreadyStarted,
+        OAuthRequestPending = OAuthSessionPending,
+        None = Unknown
     }
 }

@@ -31,6 +31,8 @@ namespace WELSAVO.Interfaces
         FREE_SLOT = 22,
         LIST_DOCUMENT_VERSIONS = 23,
         SET_DOCUMENT_CURRENT_VERSION = 24,
-        EDIT_POLICY = 25
+        EDIT_POLICY = 25,
+        createLimitedUserWs = 26,
+        softDeleteUserWs = 27
     }
 }

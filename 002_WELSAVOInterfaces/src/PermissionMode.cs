@@ -7,6 +7,13 @@ namespace WELSAVO.Interfaces
 	{
 		Disabled,
 		Allowed,
-		Default
+		Default,
+
+		// Names the callers use for the same modes.
+		NotAllowed = Disabled,
+		None = Disabled,
+		DefaultOff = Allowed,
+		DefaultOn = Default,
+		Recommend = Default
 	}
 }

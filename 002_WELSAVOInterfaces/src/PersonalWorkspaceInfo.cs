@@ -1,6 +1,3 @@
-using WELSAVO.Interfaces.Serialization;
-using WELSAVO.Interfaces.Extensions;
-
 namespace WELSAVO.Interfaces
 {
     /// <summary>

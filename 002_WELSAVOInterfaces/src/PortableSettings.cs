@@ -27,7 +27,7 @@ namespace WELSAVO.Interfaces
             // For the uploader process, the config file under the user's application-data folder
             // is used instead of the current executable's own config.
             if (System.Diagnostics.Process.GetCurrentProcess().ProcessName.StartsWith("DalmeDexUploader", System.StringComparison.InvariantCultureIgnoreCase))
-                _exePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"DalmeDex\Uploader\DalmeDexUploader.exe");
+                _exePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DalmeDex", "Uploader", "DalmeDexUploader.exe");
 
 
             _assemblySectionName = sectionName;

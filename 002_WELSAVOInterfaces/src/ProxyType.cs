@@ -7,6 +7,12 @@ namespace WELSAVO.Interfaces
     {
         None,
         AutoDetect,
-        Explicit
+        Explicit,
+
+        // Names the callers use for the same types.
+        Auto = AutoDetect,
+        PROXY_AUTO_DETECT = AutoDetect,
+        PROXY_MANUAL = Explicit,
+        PROXY_NONE = None
     }
 }

@@ -7,6 +7,11 @@ namespace WELSAVO.Interfaces
     {
         POST,
         GET,
-        DELETE
+        DELETE,
+
+        // Names the callers use for the same verbs.
+        Post = POST,
+        Get = GET,
+        Delete = DELETE
     }
 }

@@ -8,6 +8,13 @@ namespace WELSAVO.Interfaces
         Success,
         Failure,
         Pending,
-        NetworkFailure
+        NetworkFailure,
+        RestartNotNeeded,
+        RestartSucceededButNeedToSwitchAccount,
+
+        // Names the callers use for the same results.
+        RestartSucceeded = Success,
+        RestartFailed = Failure,
+        Failed = Failure
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WELSAVO.Interfaces.Serialization;
 
 namespace WELSAVO.Interfaces
 {

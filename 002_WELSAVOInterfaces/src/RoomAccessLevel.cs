@@ -7,6 +7,8 @@ namespace WELSAVO.Interfaces
     {
         ADMIN,
         CONTRIBUTOR,
-        VIEWER
+        VIEWER,
+
+        administrator = ADMIN
     }
 }

@@ -39,7 +39,15 @@ namespace WELSAVO.Interfaces
         MOBILE_EDITING = 27,
         MANAGE_EXTERNAL_DATA = 28,
         CAN_COPY_DOC_TO_EXCHANGE = 29,
-        CAN_APPROVE_PERMISSION_REQUESTS = 30
-        
+        CAN_APPROVE_PERMISSION_REQUESTS = 30,
+        CAN_RENAME = 31,
+
+        // Names the callers use for the same capabilities.
+        AddFile = UPLOAD_DOCUMENT,
+        AddFolder = CRU_FOLDERS,
+        RenameItems = MOVE_DOCS_FOLDERS,
+        EditFileContent = UPDATE_ALL_DOCS,
+        DeleteItems = DELETE_ALL_DOCS,
+        RoomCapView = VIEW_ROOM
     }
 }

@@ -7,6 +7,9 @@ namespace WELSAVO.Interfaces
     {
         ADMINS,
         CONTRIBUTORS,
-        VISITORS
+        VISITORS,
+        // The role names of older servers, sent as text.
+        ROOM_ADMIN,
+        ROOM_USER
     }
 }

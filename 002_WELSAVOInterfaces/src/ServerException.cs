@@ -79,9 +79,9 @@ namespace WELSAVO.Interfaces
                     this.WebExInfo.Headers.Add(resp.Headers);
                     var reader = new StreamReader(resp.GetResponseStream());
                     var status = reader.ReadToEnd();
-                    // This is an exact string match. A content type that carries a charset
-                    // parameter falls into the else branch and takes the HTTP status as the code.
-                    if (resp.ContentType == "application/json")
+                    // The media type is matched without its parameters, so a JSON body sent with
+                    // a charset is parsed too; any other type takes the HTTP status as the code.
+                    if (resp.ContentType != null && resp.ContentType.Split(';')[0].Trim() == "application/json")
                         //parsing to json should not be thrown from here, better to just not to have server Code\Message
                     {
                         try

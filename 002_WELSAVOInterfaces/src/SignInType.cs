@@ -12,6 +12,16 @@ namespace WELSAVO.Interfaces
         UsingPassword = 0x02,
         UsingOAuth = 0x04,
         Mixed = 0x08,
-        UsingEmailOverOAuth = 0x10
+        UsingEmailOverOAuth = 0x10,
+        SAML = 0x20,
+        Error = 0x40,
+
+        None = 0,
+        // Names the callers use for the same flags.
+        Automatic = UsingDeviceID,
+        Password = UsingPassword,
+        OAuth = UsingOAuth,
+        OAuthEmail = UsingEmailOverOAuth,
+        MultiMethod = Mixed
     }
 }

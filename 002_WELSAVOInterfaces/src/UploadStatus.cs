@@ -32,6 +32,25 @@ namespace WELSAVO.Interfaces
         AlreadyExistsUnsealed,
         ExternalRepositoryError,
         PolicyError,
-        RejectedByDLP
+        RejectedByDLP,
+        ReadyForPreview,
+        UploadComplete,
+        ProcessingError,
+        Processing,
+        AccessDenied,
+        Forbidden,
+        PolicyUpdateRequired,
+        ToMyDocsLimit,
+        ToServerLimit,
+        UnAuthorized,
+        UnknownFile,
+        WebClientException,
+
+        // Names the callers use for the same outcomes.
+        Success = Completed,
+        OperationCancelled = Canceled,
+        EngineExchange_DLPRejectFiles = RejectedByDLP,
+        EngineExchange_DocumentCreationPolicyError = PolicyError,
+        EngineEmbedding_SourceFileIsLocked = FileLocked
     }
 }

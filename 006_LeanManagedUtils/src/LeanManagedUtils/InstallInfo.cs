@@ -177,14 +177,15 @@ namespace LeanManagedUtils
 
         /// <summary>
         /// Picks the company's product whose InstallLocation, combined with the running
-        /// executable's path, names an existing file whose version matches the product's
+        /// executable's file name, names an existing file whose version matches the product's
         /// VersionString. Otherwise it falls back to a folder under roaming application data.
         /// </summary>
         private static string GetInstallLocation()
         {
             StringBuilder lpProductBuf = new StringBuilder(0x27);
             int iProductIndex = 0;
-            while (MsiEnumProducts(iProductIndex++, lpProductBuf) == 0)
+            // msi.dll exists only on Windows; elsewhere only the fallback folder is left.
+            while (Environment.OSVersion.Platform == PlatformID.Win32NT && MsiEnumProducts(iProductIndex++, lpProductBuf) == 0)
             {
                 int len = 0x200;
                 StringBuilder valueBuf = new StringBuilder(len);
@@ -203,7 +204,7 @@ namespace LeanManagedUtils
                     MsiGetProductInfo(lpProductBuf.ToString(), @"InstallLocation", builder3, ref num3);
                     if (builder3 != null)
                     {
-                        string path = Process.GetCurrentProcess().MainModule.FileName;
+                        string path = Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
                         string str2 = builder3.ToString();
                         string str3 = Path.Combine(str2, path);
                         if (File.Exists(str3))
@@ -229,7 +230,7 @@ namespace LeanManagedUtils
                 }
             }
 
-            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\DalmeDex\windows plugin\";
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DalmeDex", "windows plugin");
         }
     }
 }
