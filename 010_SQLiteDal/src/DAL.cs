@@ -1999,14 +1999,13 @@ namespace SQLiteDal
             {
                 ReturnColumns returnAll = ReturnColumns.All;
 
-                string table = "Permissions,Upload,Documents";
+                // The joins are written into the table text: the where helper binds every string
+                // as a value, so a column name given there would be compared as text.
+                string table = "Permissions join Upload on Upload.docid = Permissions.documentid join Documents on Documents.id = Permissions.documentid";
                 string[] columns1 = new string[] {  "Permissions.useremail", "Permissions.permission", 
-                                                    "Upload.docid", "Documents.id",
                                                     "Documents.SERVER"};
 
                 string[] columns2 = new string[] {  user, "1",
-                                                "Permissions.documentid",  
-                                                "Permissions.documentid",
                                                 server};
 
                 return m_Dal.QueryTable(returnAll, table, columns1, columns2);
@@ -2845,7 +2844,7 @@ namespace SQLiteDal
 
             public int LicenseDelete(string email, string docId, string docVersion = "")
             {
-                var row = LicenseLoad(EscString(email), docId, docVersion);
+                var row = LicenseLoad(email, docId, docVersion);
                 if (row == null)
                 {
                     return 0;
@@ -4862,7 +4861,10 @@ namespace SQLiteDal
         {
             Verified = 0,
             NotVerified,
-            All
+            All,
+            // Callers ask for "no verification filter" under these names too.
+            Any = All,
+            None = All
         }
     }
 }
