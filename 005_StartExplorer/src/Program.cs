@@ -9,7 +9,7 @@ namespace StartExplorer
         static void Main(string[] args)
         {
             string windir = String.Empty;
-            try { windir = Environment.GetEnvironmentVariable("windir"); } catch {}
+            try { windir = Environment.GetEnvironmentVariable("windir") ?? String.Empty; } catch {}
             // If windir is missing, Path.Combine yields a bare name resolved by the process search
             // path.
             Process.Start(Path.Combine(windir, "Explorer.exe"));

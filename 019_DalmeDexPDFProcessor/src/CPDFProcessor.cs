@@ -257,8 +257,8 @@ namespace DalmeDex.PDF.Processor
 
         Logger.Log.Debug("Looking for last index of non-zero character at buffer");
         // GetBuffer returns the whole backing array, including unused capacity filled with zeros,
-        // so the trailing zero bytes are located here. The copy below keeps only the first `last`
-        // bytes of the buffer.
+        // so the trailing zero bytes are located here. The copy below keeps the first `last + 1`
+        // bytes of the buffer, up to and including the last non-zero byte.
         int last = Array.FindLastIndex(buff, IsNotZero);
         Byte[] result;
         if (last == -1)
@@ -268,9 +268,9 @@ namespace DalmeDex.PDF.Processor
         }
         else
         {
-          result = new Byte[last];
-          Array.Copy(buff, result, last);
-          Logger.Log.Debug("Copying result array size={0}", last);
+          result = new Byte[last + 1];
+          Array.Copy(buff, result, last + 1);
+          Logger.Log.Debug("Copying result array size={0}", last + 1);
         }
 
         Logger.Log.Debug("Disposing of document, cleaning up streams..");
@@ -308,9 +308,9 @@ namespace DalmeDex.PDF.Processor
 
       Byte[] buff = output.GetBuffer();
       int last = Array.FindLastIndex(buff, IsNotZero);
-      // If the output is all zeros, last is -1 and the array constructor throws.
-      Byte[] result = new Byte[last];
-      Array.Copy(buff, result, last);
+      // If the output is all zeros, last is -1 and the result is empty.
+      Byte[] result = new Byte[last + 1];
+      Array.Copy(buff, result, last + 1);
       output.Close(); output = null; buff = null;
 
       ForceMemoryCleanup();
@@ -1060,8 +1060,8 @@ namespace DalmeDex.PDF.Processor
         if (ipBytes[0] == 10)
           return true;
 
-        // 172.16.0.0/16
-        if (ipBytes[0] == 172 && ipBytes[1] == 16)
+        // 172.16.0.0/12
+        if (ipBytes[0] == 172 && ipBytes[1] >= 16 && ipBytes[1] <= 31)
           return true;
 
         // 192.168.0.0/16

@@ -204,7 +204,15 @@ namespace LeanManagedUtils
             HashSet<ProcessEntry> entries = new HashSet<ProcessEntry>();
             foreach (Process process in Process.GetProcesses())
             {
-                ProcessEntry entry = new ProcessEntry { Id = process.Id, Name = process.ProcessName };
+                ProcessEntry entry;
+                try
+                {
+                    entry = new ProcessEntry { Id = process.Id, Name = process.ProcessName };
+                }
+                catch (InvalidOperationException)
+                {
+                    continue; // the process has exited since GetProcesses()
+                }
                 try
                 {
                     entry.Modules = new HashSet<ProcessModuleEntry>(process.Modules.Cast<ProcessModule>()

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Diagnostics.Eventing.Reader;
 
 namespace MelvaLia.Model
@@ -22,7 +24,17 @@ namespace MelvaLia.Model
 		public string[] CollectInfo()
 		{
 			List<string> outputFilesList = new List<string>();
+			// The event log exists only on Windows; elsewhere no files are exported. (Mono lacks the
+			// Eventing.Reader types, so they stay in a method of their own that is never compiled there.)
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				ExportLogs(outputFilesList);
 
+			return outputFilesList.ToArray();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExportLogs(List<string> outputFilesList)
+		{
 			var session = new EventLogSession();
 
 			foreach (var evtName in new[] {"Application", "System"})
@@ -41,8 +53,6 @@ namespace MelvaLia.Model
 				{
 				}
 			}
-
-			return outputFilesList.ToArray();
 		}
 
 

@@ -95,8 +95,8 @@ namespace MelvaLia.Model
 			StringBuilder sb = new StringBuilder(39);
 			int i = 0;
 			// Enumeration stops at the first nonzero return, which covers both "no more items" and
-			// any error.
-			while (MsiEnumProducts(i++, sb) == 0)
+			// any error. msi.dll exists only on Windows; elsewhere the table stays empty.
+			while (Environment.OSVersion.Platform == PlatformID.Win32NT && MsiEnumProducts(i++, sb) == 0)
 			{
 				string productCode = sb.ToString();
 

@@ -2,6 +2,8 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using Microsoft.Win32;
 
 namespace MelvaLia.Model
 {
@@ -55,6 +57,18 @@ namespace MelvaLia.Model
 			{
 				try
 				{
+					// reg.exe exists only on Windows: elsewhere the key is written in its export
+					// format through the registry API.
+					if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+					{
+						ExportKey(exportPath, tempFile);
+						if (File.Exists(tempFile))
+						{
+							File.AppendAllText(outputFilePath, File.ReadAllText(tempFile));
+						}
+						continue;
+					}
+
 					using (Process process = new Process())
 					{
 						process.StartInfo.FileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "reg.exe");
@@ -86,6 +100,71 @@ namespace MelvaLia.Model
 			}
 
 			return outputFilePath;
+		}
+
+		/// <summary>
+		/// Writes the key and its subkeys as "reg.exe export" does (UTF-16, one [section] per key);
+		/// writes nothing when the key does not exist.
+		/// </summary>
+		private static void ExportKey(string keyPath, string filePath)
+		{
+			int slash = keyPath.IndexOf('\\');
+			string hive = keyPath.Substring(0, slash);
+			RegistryKey root = hive == "HKLM" ? Registry.LocalMachine : Registry.CurrentUser;
+			using (RegistryKey key = root.OpenSubKey(keyPath.Substring(slash + 1)))
+			{
+				if (key == null)
+					return;
+
+				StringBuilder builder = new StringBuilder("Windows Registry Editor Version 5.00\r\n");
+				AppendKey(builder, (hive == "HKLM" ? "HKEY_LOCAL_MACHINE" : "HKEY_CURRENT_USER") + keyPath.Substring(slash), key);
+				File.WriteAllText(filePath, builder.ToString(), Encoding.Unicode);
+			}
+		}
+
+		private static void AppendKey(StringBuilder builder, string name, RegistryKey key)
+		{
+			builder.AppendFormat("\r\n[{0}]\r\n", name);
+			foreach (string valueName in key.GetValueNames())
+			{
+				object value = key.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+				string data;
+				switch (key.GetValueKind(valueName))
+				{
+					case RegistryValueKind.String:
+						data = "\"" + ((string)value).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+						break;
+					case RegistryValueKind.DWord:
+						data = "dword:" + ((int)value).ToString("x8");
+						break;
+					case RegistryValueKind.ExpandString:
+						data = "hex(2):" + ToHex(Encoding.Unicode.GetBytes((string)value + "\0"));
+						break;
+					case RegistryValueKind.MultiString:
+						data = "hex(7):" + ToHex(Encoding.Unicode.GetBytes(string.Join("\0", (string[])value) + "\0\0"));
+						break;
+					case RegistryValueKind.QWord:
+						data = "hex(b):" + ToHex(BitConverter.GetBytes((long)value));
+						break;
+					default:
+						data = "hex:" + ToHex(value as byte[] ?? new byte[0]);
+						break;
+				}
+				builder.AppendFormat("{0}={1}\r\n", string.IsNullOrEmpty(valueName) ? "@" : "\"" + valueName + "\"", data);
+			}
+			foreach (string subKeyName in key.GetSubKeyNames())
+			{
+				using (RegistryKey subKey = key.OpenSubKey(subKeyName))
+				{
+					if (subKey != null)
+						AppendKey(builder, name + "\\" + subKeyName, subKey);
+				}
+			}
+		}
+
+		private static string ToHex(byte[] bytes)
+		{
+			return BitConverter.ToString(bytes).Replace('-', ',').ToLowerInvariant();
 		}
 
 
