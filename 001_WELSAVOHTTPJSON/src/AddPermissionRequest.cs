@@ -26,7 +26,7 @@ namespace WELSAVO.HTTP.JSON
         {
             permittedEntities = new List<PermittedEntityJson>();
             foreach (string entity in entities)
-                permittedEntities.Add(new PermittedEntityJson(entity, EntityType.Email));
+                permittedEntities.Add(new PermittedEntityJson(entity, EntityType.USER));
 
             documentGuids = new List<string> { doc };
         }

@@ -166,7 +166,7 @@ namespace WELSAVO.HTTP.Logic
                 // and has callbacks tries a restart.
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
-                    if (serverEx.WebExInfo.Headers["WWW-Authenticate"].ToLower().Contains("error=\"invalid_token\"")
+                    if ((serverEx.WebExInfo.Headers["WWW-Authenticate"] ?? string.Empty).ToLower().Contains("error=\"invalid_token\"")
                         || serverEx.ServerCode == SESSION_TERMINATED_CODE)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
@@ -312,6 +312,16 @@ namespace WELSAVO.HTTP.Logic
             return webRequest;
         }
 
+        public HttpWebResponse HttpGetWebResponse(string url, RequestMethod verb, IFileRequestData fileRequestData, IProgressChanged progressChanged)
+        {
+            return HttpGetWebResponse(url, verb, fileRequestData, progressChanged, m_DefaultVersion);
+        }
+
+        public HttpWebResponse HttpGetWebResponse(string url, RequestMethod verb, IFileRequestData fileRequestData, string content, IProgressChanged progressChanged, string contentType, bool returnResponse, int timeout)
+        {
+            return HttpGetWebResponse(url, verb, fileRequestData, content, progressChanged, contentType, returnResponse, timeout, m_DefaultVersion);
+        }
+
         public HttpWebResponse HttpGetWebResponse(string url, RequestMethod verb, IFileRequestData fileRequestData, IProgressChanged progressChanged, APIVersion version, RequestCacheLevel cacheLevel = RequestCacheLevel.BypassCache)
         {
             return HttpGetWebResponse(url, verb, fileRequestData, null, progressChanged, null, true, 0, version, cacheLevel);
@@ -418,7 +428,7 @@ namespace WELSAVO.HTTP.Logic
 
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
-                    if (serverEx.WebExInfo.Headers["WWW-Authenticate"].ToLower().Contains("error=\"invalid_token\"")
+                    if ((serverEx.WebExInfo.Headers["WWW-Authenticate"] ?? string.Empty).ToLower().Contains("error=\"invalid_token\"")
                         || serverEx.ServerCode == SESSION_TERMINATED_CODE)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
@@ -456,7 +466,7 @@ namespace WELSAVO.HTTP.Logic
         {
             HttpWebRequest webRequest = WebRequest.Create(AddVersionToUrl(url, version)) as HttpWebRequest;
             webRequest.UserAgent = "WELSAVO_WINDOWS_" + DLL_VERSION;
-            webRequest.Method = Enum.GetName(verb.GetType(), verb);
+            webRequest.Method = Enum.GetName(verb.GetType(), verb).ToUpperInvariant();
             // Keep-alive is turned off for plain API calls. The multipart requests built by the
             // other GetWebRequest keep it on.
             webRequest.KeepAlive = false;
@@ -489,6 +499,11 @@ namespace WELSAVO.HTTP.Logic
             m_Connection.ApplyProxySettings(ref webRequest);
             AddHttpHeadersToDalmeDexWebRequest(webRequest.Headers, version);
             return webRequest;
+        }
+
+        public HttpWebResponse HttpGetWebResponse(string url, RequestMethod verb, string fileName, byte[] content, int contentSize, long bytesSizeToSendEachTime, long startLocation, DeviceType deviceType, int timeout, IProgressChanged progressChanged)
+        {
+            return HttpGetWebResponse(url, verb, fileName, content, contentSize, bytesSizeToSendEachTime, startLocation, deviceType, timeout, progressChanged, m_DefaultVersion);
         }
 
         public HttpWebResponse HttpGetWebResponse(
@@ -638,7 +653,7 @@ namespace WELSAVO.HTTP.Logic
 
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
-                    if (serverEx.WebExInfo.Headers["WWW-Authenticate"].ToLower().Contains("error=\"invalid_token\"")
+                    if ((serverEx.WebExInfo.Headers["WWW-Authenticate"] ?? string.Empty).ToLower().Contains("error=\"invalid_token\"")
                         || serverEx.ServerCode == SESSION_TERMINATED_CODE)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
@@ -690,6 +705,11 @@ namespace WELSAVO.HTTP.Logic
         public string HttpWebRequestGetResponseContent(string url, RequestMethod verb, RequestCacheLevel cacheLevel = RequestCacheLevel.BypassCache)
         {
             return HttpWebRequestGetResponseContent(url, verb, APIVersion.VER300, cacheLevel);
+        }
+
+        public string HttpWebRequestGetResponseContent(string url, RequestMethod verb, string requestContent)
+        {
+            return HttpWebRequestGetResponseContent(url, verb, requestContent, CONTENT_TYPE_JSON, 0, m_DefaultVersion);
         }
 
         public string HttpWebRequestGetResponseContent(string url, RequestMethod verb, APIVersion version, RequestCacheLevel cacheLevel = RequestCacheLevel.BypassCache)
@@ -788,7 +808,7 @@ namespace WELSAVO.HTTP.Logic
                         // An unknown version is logged and thrown, so no request is built with an
                         // unversioned path.
                         Exception unsupported = new NotSupportedException("unknown API version");
-                        Logger.Log.LogException(LogLevel.Error, "Exception was thrown", unsupported);
+                        Logger.Log.LogException(NLog.LogLevel.Error, "Exception was thrown", unsupported);
                         throw unsupported;
                     }
             }
