@@ -1,7 +1,7 @@
 using WELSAVO.HTTP.JSON;
 using WELSAVO.HTTP.Logic;
 using WELSAVO.Interfaces;
-using Logger;
+using static WELSAVO.SrvCalls.Logger;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,11 +16,6 @@ using System.Web.Script.Serialization;
 
 namespace WELSAVO.SrvCalls.Logic
 {
-    public delegate void SessionUpdatedEventHandler(ApiSession session);
-    public delegate void ProxyAuthReqEventHandler(ApiSession session);
-    public delegate void HeadersEventHandler(ApiSession session, WebHeaderCollection headers);
-
-
     // ApiSession a logic class for starting and ending the session
     public class ApiSession : ISessionCallbacks, IDisposable
     {
@@ -610,6 +605,18 @@ namespace WELSAVO.SrvCalls.Logic
         {
             bool result = false;
 
+            string url = m_Connection.ServerApiUrl + "/devices/shouldWipe";
+            DalmeDexRequest wreq = new DalmeDexRequest(m_Connection, this.SID, this);
+
+            string json = new ShouldWipeRequest(UserPlan.DeviceID, email).ToString();
+
+            string content = wreq.HttpWebRequestGetResponseContent(url, RequestMethod.Post, json, "application/json", 60, APIVersion.APIV2, RequestCacheLevel.BypassCache);
+            var response = ShouldWipeResponse.CreateFromJson(content);
+            if (response != null && response.userAddressesToWipeOnDevice != null)
+            {
+                result = response.userAddressesToWipeOnDevice.Any(address => string.Equals(address, email, StringComparison.InvariantCultureIgnoreCase));
+            }
+
             return result;
         }
 
@@ -835,7 +842,7 @@ namespace WELSAVO.SrvCalls.Logic
 
         public IEnumerable<IUpdateLists> ListDocumentsInRooms(IEnumerable<int> rooms)
         {
-            string url = m_Connection.ServerApiUrl + "/rooms/documents/listAll ";
+            string url = m_Connection.ServerApiUrl + "/rooms/documents/listAll";
 
             DalmeDexRequest wreq = new DalmeDexRequest(m_Connection, this.SID, this);
 
@@ -1547,16 +1554,16 @@ namespace WELSAVO.SrvCalls.Logic
                 // stored in Name only for AD groups.
                 if (item.DistributionList)
                 {
-                    entity.EntityType = EntityType.DL;
+                    entity.EntityType = EntityType.DISTRIBUTION_LIST;
                 }
                 else if (!string.IsNullOrEmpty(item.ActiveDirectoryGroupGuid))
                 {
-                    entity.EntityType = EntityType.ADGROUP;
+                    entity.EntityType = EntityType.ACTIVE_DIRECTORY_GROUP;
                     entity.Name = item.ActiveDirectoryGroupGuid;
                 }
                 else
                 {
-                    entity.EntityType = EntityType.ADUSER;
+                    entity.EntityType = EntityType.USER;
                 }
                 result.Add(entity);
             }
@@ -2557,7 +2564,7 @@ namespace WELSAVO.SrvCalls.Logic
                 externalRoomResponse.ExternalId = externalRoom.ExternalId;
                 // Any status other than DISCONNECTED counts as connected.
                 externalRoomResponse.IsConnected = externalRoom.ExternalRoomStatus != ExternalRoomStatus.DISCONNECTED.ToString();
-                externalRoomResponse.ExternalData = ExternalData.CreateFromExternalDataJson(externalRoom.RoomExternalData).Cast<IExternalData>().ToList();
+                externalRoomResponse.ExternalData = ExternalData.CreateFromExternalDataJson(externalRoom.RoomExternalData);
 
                 result.Add(externalRoomResponse);
             }

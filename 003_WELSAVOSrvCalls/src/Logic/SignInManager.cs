@@ -205,9 +205,8 @@ namespace WELSAVO.SrvCalls.Logic
                 t.Join();
 
                 // A failure inside the thread only logs the error. If the form constructor threw,
-                // m_OAuthBrowserForm may still be null or may be a form left from before, and
-                // reading Code assumes it was created.
-                string code = m_OAuthBrowserForm.Code;
+                // m_OAuthBrowserForm may still be null, which counts as no code.
+                string code = m_OAuthBrowserForm?.Code;
                 // The field is cleared so that BringOAuthBrowserToFront does nothing once the form
                 // has closed.
                 m_OAuthBrowserForm = null;

@@ -2,10 +2,8 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
-using WELSAVO.General;
 using WELSAVO.HTTP;
 using WELSAVO.Interfaces;
-using WELSAVO.SrvCalls.Rest;
 
 namespace WELSAVO.SrvCalls.Logic
 {

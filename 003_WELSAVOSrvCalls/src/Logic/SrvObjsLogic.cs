@@ -4,15 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Web.Security;
 
-using static WELSAVO.HTTP.CEHTTP;
 using WELSAVO.Interfaces;
 using WELSAVO.SrvCalls.Utils;
-using WELSAVO.SrvCalls.HTTP;
-using WELSAVO.SrvCalls.Data;
-using WELSAVO.SrvCalls.Settings;
 using System.Web.Script.Serialization;
 using WELSAVO.HTTP;
-using WELSAVO.HTTP.RESTApi.GeneratedModels;
 
 namespace WELSAVO.SrvCalls.Logic
 {

@@ -8,7 +8,7 @@ using WELSAVO.Interfaces;
 using DalmeDex.Engine.ManagedInterfaces;
 using System.Linq;
 using DalmeDex.Engine.ServerInterop;
-using DalmeDex.Engine.ServerInterop.Logger;
+using static DalmeDex.Engine.ServerInterop.Logger;
 using GarriRex.Utils;
 using DalmeDex.RMS.LicenseCache;
 using LeanManagedUtils;
@@ -436,7 +436,7 @@ namespace GarriRex
                     }
                 }
             }
-            catch (CFFileFormatException cfException)
+            catch (FileFormatException cfException)
             {
                 // Compound-file format errors from copying surface as FormatException for the
                 // caller to log.

@@ -11,7 +11,7 @@ using System.Security;
 
 using System.Security.AccessControl;
 using System.Security.Principal;
-using DalmeDex.Engine.ServerInterop.Logger;
+using static DalmeDex.Engine.ServerInterop.Logger;
 
 
 
@@ -126,6 +126,14 @@ namespace GarriRex
 
         private static void OpenFileWithRegisteredProgramId(string programId, string filePath)
         {
+            // ShellExecuteEx is Windows only: elsewhere the ProgID's registered command line is
+            // run, as for the "Applications\" ProgIDs.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                OpenFileWithNonRegisteredProgramId(programId, filePath);
+                return;
+            }
+
             Pinvoke.SHELLEXECUTEINFO info = new Pinvoke.SHELLEXECUTEINFO();
             // ShellExecuteEx rejects the struct unless cbSize matches the marshaled size.
             info.cbSize = Marshal.SizeOf<Pinvoke.SHELLEXECUTEINFO>(info);

@@ -4,7 +4,7 @@ using System.IO;
 using System.IO.Pipes;
 using System.Web;
 using WELSAVO.Interfaces;
-using DalmeDex.Engine.ServerInterop.Logger;
+using static DalmeDex.Engine.ServerInterop.Logger;
 using System.Linq;
 
 namespace GarriRex

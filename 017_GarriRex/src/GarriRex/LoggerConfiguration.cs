@@ -1,7 +1,7 @@
 using LeanManagedUtils.Logging;
 using NLog;
 using GarriRex.Utils;
-using DalmeDex.Engine.ServerInterop.Logger;
+using static DalmeDex.Engine.ServerInterop.Logger;
 
 namespace GarriRex
 {

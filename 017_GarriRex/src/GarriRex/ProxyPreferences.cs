@@ -11,7 +11,7 @@ using SQLiteDal;
 using DalmeDex.Engine.Crypto;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
-using DalmeDex.Engine.ServerInterop.Logger;
+using static DalmeDex.Engine.ServerInterop.Logger;
 
 #endregion
 

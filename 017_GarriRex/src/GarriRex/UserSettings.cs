@@ -420,6 +420,20 @@ namespace GarriRex
         private static string syncRootsRegPath = @"Software\DalmeDex\Sync Roots";
 
         /// <summary>
+        /// The subkey name of a server. Mono's registry splits key names at '/', so off Windows a
+        /// server stored with its scheme ("http://host:port") is kept escaped; ServerName reverses it.
+        /// </summary>
+        private static string KeyName(string server)
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT ? server : Uri.EscapeDataString(server);
+        }
+
+        private static string ServerName(string keyName)
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT ? keyName : Uri.UnescapeDataString(keyName);
+        }
+
+        /// <summary>
         /// Copies the single sync root from the SQLite SYNC_ROOTS table into the registry. The
         /// table is dropped only after AddSyncRoot succeeds, so a failed registry write leaves the
         /// table in place and a later run can try again. Any exception is logged and swallowed, so
@@ -481,7 +495,7 @@ namespace GarriRex
                     if (servers.Count() > 1)
                         throw new SyncRootException("Duplicate Sync Roots!");
 
-                    server = servers[0];
+                    server = ServerName(servers[0]);
                 }
             }
             catch (Exception ex)
@@ -526,7 +540,7 @@ namespace GarriRex
                 // server overwrites its email and folder values instead of failing. The server
                 // string becomes the subkey name under Sync Roots. Returns true on success and
                 // otherwise throws SyncRootException; false comes only from a null key.
-                using (RegistryKey serverKey = Registry.CurrentUser.CreateSubKey(syncRootsRegPath + @"\" + server))
+                using (RegistryKey serverKey = Registry.CurrentUser.CreateSubKey(syncRootsRegPath + @"\" + KeyName(server)))
                 {
                     if (serverKey == null)
                         return false;
@@ -555,7 +569,7 @@ namespace GarriRex
             {
                 using (RegistryKey rootsKey = Registry.CurrentUser.OpenSubKey(syncRootsRegPath, true))
                 {
-                    rootsKey.DeleteSubKey(server);
+                    rootsKey.DeleteSubKey(KeyName(server));
                 }
             }
             catch (Exception ex)
@@ -608,12 +622,12 @@ namespace GarriRex
                         if (servers.Count() == 0)
                             return null;
 
-                        server = servers[0];
+                        server = ServerName(servers[0]);
                     }
 
                     // Null when the named server has no subkey. A missing or non-string Email
                     // value also gives null because of the "as" cast.
-                    using (RegistryKey serverKey = rootsKey.OpenSubKey(server))
+                    using (RegistryKey serverKey = rootsKey.OpenSubKey(KeyName(server)))
                     {
                         if (serverKey == null)
                             return null;
@@ -651,10 +665,10 @@ namespace GarriRex
                             throw new SyncRootException("Duplicate Sync Roots!");
                         if (servers.Count() == 0)
                             return null;
-                        server = servers[0];
+                        server = ServerName(servers[0]);
                     }
 
-                    using (RegistryKey serverKey = rootsKey.OpenSubKey(server))
+                    using (RegistryKey serverKey = rootsKey.OpenSubKey(KeyName(server)))
                     {
                         if (serverKey == null)
                             return null;
@@ -708,7 +722,7 @@ namespace GarriRex
                 {
                     //currently there's supposed to be only one server
                     var servers = rootsKey.GetSubKeyNames();
-                    foreach (var server in servers)
+                    foreach (var server in servers.Select(ServerName))
                     {
                         var email = GetSyncUserEmailByServer(server);
                         DeleteIfUnregistered(server, email);

@@ -51,7 +51,7 @@ namespace GarriRex
             }
             catch (Exception e)
             {
-                Logger.Log.ErrorException("Failed to load manifest XML", e);
+                DalmeDex.Engine.ServerInterop.Logger.Log.ErrorException("Failed to load manifest XML", e);
             }
         }
 
@@ -107,7 +107,7 @@ namespace GarriRex
 
         private string DownloadLatestManifestFile(string url)
         {
-            Logger.Log.Info("VersionUpdater: Starting to download XML manifest file from: " + url);
+            DalmeDex.Engine.ServerInterop.Logger.Log.Info("VersionUpdater: Starting to download XML manifest file from: " + url);
 
             if (string.IsNullOrEmpty(url))
             {
@@ -133,7 +133,7 @@ namespace GarriRex
                 return string.Empty;
             }
   
-            Logger.Log.Info("Completed Downloading manifest file");
+            DalmeDex.Engine.ServerInterop.Logger.Log.Info("Completed Downloading manifest file");
             return manifestFilePath;
         }
 
@@ -142,7 +142,7 @@ namespace GarriRex
             XmlNodeList nodes = m_ManifestDoc.GetElementsByTagName(name);
             if (nodes.Count == 0)
             {
-                Logger.Log.Log(required? LogLevel.Error : LogLevel.Debug,"Failed to find element {0} in manifest XML", name);
+                DalmeDex.Engine.ServerInterop.Logger.Log.Log(required? NLog.LogLevel.Error : NLog.LogLevel.Debug,"Failed to find element {0} in manifest XML", name);
                 return string.Empty;
             }
 

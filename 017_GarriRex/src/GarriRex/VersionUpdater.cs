@@ -294,8 +294,12 @@ namespace GarriRex
                 }
                 string fileRelative = len == 2 ? protoParts[protoParts.Length - 1] : string.Join("/", protoParts, 1, len - 1);
 
+                // A URL that names its scheme is reached with that scheme (the session adds https
+                // to a bare host).
+                string server = url.IndexOf(HTTPS_PROTOCOL) == -1 ? protoParts[0] : url.Substring(0, url.IndexOf(HTTPS_PROTOCOL) + HTTPS_PROTOCOL.Length) + protoParts[0];
+
                 WELSAVO.SrvCalls.Logic.ApiSession session;
-                Sessions.Instance.CreateSession(protoParts[0], out session);
+                Sessions.Instance.CreateSession(server, out session);
 
                 // When forcing no cache we bypass the cache, otherwise revalidate
                 var requestCachePolicy = forceNoCache
@@ -329,7 +333,7 @@ namespace GarriRex
                 return null;
             }
 
-            string url = "https://" + primaryServer + versionManifest;
+            string url = Sessions.ServerBaseUrl(primaryServer) + versionManifest;
 
             string overrideVM = GetVersionManifest();
             if ( !string.IsNullOrEmpty(overrideVM))

@@ -13,6 +13,7 @@ using DalmeDex.Engine.ServerInterop;
 using Amib.Threading;
 
 using Logger = DalmeDex.Engine.ServerInterop.Logger;
+using UploadStatus = WELSAVO.Interfaces.UploadStatus;
 using System.Runtime.InteropServices;
 
 namespace GarriRex.Exchange
@@ -213,26 +214,26 @@ namespace GarriRex.Exchange
 
                                 foreach (string user in recipients)
                                 {
-                                    dal.Permissions.InsertPermission(docId, user, (int)permset, (int)WELSAVO.Interfaces.EntityType.User);
+                                    dal.Permissions.InsertPermission(docId, user, (int)permset, (int)WELSAVO.Interfaces.EntityType.USER);
                                 }
 
                                 foreach (string distributionlist in DistriutionLists)
                                 {
-                                    dal.Permissions.InsertPermission(docId, distributionlist, (int)permset, (int)WELSAVO.Interfaces.EntityType.Group);
+                                    dal.Permissions.InsertPermission(docId, distributionlist, (int)permset, (int)WELSAVO.Interfaces.EntityType.GROUP);
                                 }
 
                                  foreach (string adgroupid in ADGroupIds)
                                 {
-                                    dal.Permissions.InsertPermission(docId, adgroupid, (int)permset, (int)WELSAVO.Interfaces.EntityType.ADGroup);
+                                    dal.Permissions.InsertPermission(docId, adgroupid, (int)permset, (int)WELSAVO.Interfaces.EntityType.ACTIVE_DIRECTORY_GROUP);
                                 }
 
-                                if (forwardPermission == WELSAVO.Interfaces.ForwardTypes.Anyone)
+                                if (forwardPermission == WELSAVO.Interfaces.ForwardTypes.EVERYONE)
                                 {
-                                    dal.Permissions.InsertPermission(docId, ExchangeUploadManager.EVERYONE_PERMISSION, (int)permset, (int)WELSAVO.Interfaces.EntityType.User);
+                                    dal.Permissions.InsertPermission(docId, ExchangeUploadManager.EVERYONE_PERMISSION, (int)permset, (int)WELSAVO.Interfaces.EntityType.USER);
                                 }
-                                else if (forwardPermission == WELSAVO.Interfaces.ForwardTypes.Domain)
+                                else if (forwardPermission == WELSAVO.Interfaces.ForwardTypes.ANYONE_WITH_RECEIPIENTS_DOMAIN)
                                 {
-                                    dal.Permissions.InsertPermission(docId, ExchangeUploadManager.ANYONE_WITH_RECEIPIENTS_DOMAIN_PERMISSION, (int)permset, (int)WELSAVO.Interfaces.EntityType.User);
+                                    dal.Permissions.InsertPermission(docId, ExchangeUploadManager.ANYONE_WITH_RECEIPIENTS_DOMAIN_PERMISSION, (int)permset, (int)WELSAVO.Interfaces.EntityType.USER);
                                 }
 
                                 dal.Uploads.InsertUpload(docId, (int)ExchangeUploadState.Pending, (int)S_OK, string.Empty, string.Empty);
@@ -358,15 +359,15 @@ namespace GarriRex.Exchange
                     long permsSet = long.Parse(permissions.Rows[permissions.Rows.Count - 1]["permission"] as string);
                     ulong expiration = ulong.Parse(docRow["expiry"] as string);
                     string email = permissions.Rows[0]["useremail"] as string;
-                    ForwardTypes forwardPermission = ForwardTypes.Me;
+                    ForwardTypes forwardPermission = ForwardTypes.RECEIPIENTS_ONLY;
 
                     if (permissions.AsEnumerable().Any(x => String.Equals(x["useremail"] as string, EVERYONE_PERMISSION, StringComparison.InvariantCultureIgnoreCase)))
                     {
-                        forwardPermission = ForwardTypes.Anyone;
+                        forwardPermission = ForwardTypes.EVERYONE;
                     }
-                    else if (permissions.AsEnumerable().Any(x => !((x["useremail"] as string).Contains('@')) && ((long)x["ENTITY_TYPE"] == (long)WELSAVO.Interfaces.EntityType.User)))
+                    else if (permissions.AsEnumerable().Any(x => !((x["useremail"] as string).Contains('@')) && ((long)x["ENTITY_TYPE"] == (long)WELSAVO.Interfaces.EntityType.USER)))
                     {
-                        forwardPermission = ForwardTypes.Domain;
+                        forwardPermission = ForwardTypes.ANYONE_WITH_RECEIPIENTS_DOMAIN;
                     }
 
                     string recipients = (docRow["recipients"] as string).Trim();
@@ -406,7 +407,7 @@ namespace GarriRex.Exchange
                     manualShareRecipientsList = new List<string>();
                     foreach (DataRow row in permissions.Rows)
                     {
-                        if ((long)row["ENTITY_TYPE"] == (long)WELSAVO.Interfaces.EntityType.Group)
+                        if ((long)row["ENTITY_TYPE"] == (long)WELSAVO.Interfaces.EntityType.GROUP)
                         {
                             string rec = row["useremail"] as string;
                             if (!string.IsNullOrEmpty(rec))
@@ -414,7 +415,7 @@ namespace GarriRex.Exchange
                                 recipientsList.Add(rec);
                             }
                         }
-                        else if ((long)row["ENTITY_TYPE"] == (long)WELSAVO.Interfaces.EntityType.ADGroup)
+                        else if ((long)row["ENTITY_TYPE"] == (long)WELSAVO.Interfaces.EntityType.ACTIVE_DIRECTORY_GROUP)
                         {
                             string manualShareRec = row["useremail"] as string;
                             if (!string.IsNullOrEmpty(manualShareRec))
@@ -432,7 +433,7 @@ namespace GarriRex.Exchange
                     else
                     {
                         FileInfo uploadFile = new FileInfo(path);
-                        if (uploadFile.Length > Properties.Settings.Default.MaxBytesFileSizeForMemory)
+                        if (uploadFile.Length > Settings.Default.MaxBytesFileSizeForMemory)
                         {
                             new Thread(() =>
                            {

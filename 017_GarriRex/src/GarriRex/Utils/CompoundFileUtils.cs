@@ -82,7 +82,7 @@ namespace GarriRex.Utils
                     }
                 }
             }
-            catch (CFFileFormatException exFNSup)
+            catch (FileFormatException exFNSup)
             {
                 // Format errors from the compound-file library are rethrown as FormatException,
                 // the same type used for a bad signature.
@@ -118,8 +118,8 @@ namespace GarriRex.Utils
             // Opening with Read, Write and Delete sharing lets the file be read while other
             // processes hold it open. If the file still cannot be opened, an IOException results,
             // which the caller treats as a lock.
-            using (CompoundFile cf = new CompoundFile(fileNameToUse,
-                FileShare.Read | FileShare.Write | FileShare.Delete))
+            using (RootStorage cf = RootStorage.Open(new FileStream(fileNameToUse, FileMode.Open, FileAccess.Read,
+                FileShare.Read | FileShare.Write | FileShare.Delete), StorageModeFlags.None))
             {
                 string plStr = GetPLStr(fileNameToUse, cf);
 
@@ -197,15 +197,14 @@ namespace GarriRex.Utils
             return sCompoundInfoTrace;
         }
 
-        private static string GetPLStr(string filename, CompoundFile cf)
+        private static string GetPLStr(string filename, RootStorage cf)
         {
             // Walks a fixed path: the fourth child of the DataSpaces storage, then its first child
             // storage, then that storage's first stream. Any other layout throws (index out of
             // range, or a null from a failed cast). After decoding, 21 more characters (172 - 151)
             // are dropped before trimming.
             string PL = ReadPLStream(
-                                        ((((GetStorage(filename, cf).Children.ToList()[3] as OpenMcdf.CFStorage).Children.ToList()[0] as OpenMcdf.CFStorage).Children.ToList()[0]) as OpenMcdf.CFStream)
-                                        .GetData()
+                                        GetStreamData(ChildStorage(ChildStorage(GetStorage(filename, cf), 3), 0), 0)
                                         ).Remove(0, 172 - 151).Trim();
             // The stream is not terminated with '\0', so cut at the closing tag
             int lastValidIndex = PL.IndexOf("</XrML>");
@@ -215,10 +214,11 @@ namespace GarriRex.Utils
             return PL.Substring(0, lastValidIndex + 7);
         }
 
-        private static CFStorage GetStorage(string filename, CompoundFile cf)
+        private static Storage GetStorage(string filename, RootStorage cf)
         {
             string DATASPACES = "" + '\x0006' + "DataSpaces";
-            CFStorage DATASPACESStorage = cf.RootStorage.GetStorage(DATASPACES);
+            Storage DATASPACESStorage;
+            cf.TryOpenStorage(DATASPACES, out DATASPACESStorage);
 
             if (DATASPACESStorage == null)
             {
@@ -226,6 +226,29 @@ namespace GarriRex.Utils
             }
 
             return DATASPACESStorage;
+        }
+
+        // The index-th child of a storage (in the compound file's directory order), opened as a
+        // storage; throws when it is missing or is a stream.
+        private static Storage ChildStorage(Storage parent, int index)
+        {
+            return parent.OpenStorage(parent.EnumerateEntries().ToList()[index].Name);
+        }
+
+        // The whole content of the index-th child of a storage, opened as a stream.
+        private static byte[] GetStreamData(Storage parent, int index)
+        {
+            using (CfbStream stream = parent.OpenStream(parent.EnumerateEntries().ToList()[index].Name))
+            {
+                byte[] data = new byte[stream.Length];
+                int offset = 0;
+                int read;
+                while (offset < data.Length && (read = stream.Read(data, offset, data.Length - offset)) > 0)
+                {
+                    offset += read;
+                }
+                return data;
+            }
         }
 
         private static string ReadPLStream(Byte[] plStream)

@@ -14,7 +14,7 @@ using ICSharpCode.SharpZipLib.GZip;
 using OpenMcdf;
 using DalmeDex.Engine.ManagedInterfaces;
 using Microsoft.Win32.SafeHandles;
-using DalmeDex.Engine.ServerInterop.Logger;
+using static DalmeDex.Engine.ServerInterop.Logger;
 using ZetaLongPaths;
 
 using Sessions = DalmeDex.Engine.ServerInterop.Sessions;
@@ -191,6 +191,10 @@ namespace GarriRex.Utils
 
         public static void ChangeNotify()
         {
+            // Shell notices exist on Windows only; elsewhere there is no shell to tell.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             // An association-change notice makes the shell refresh icons for all items, not just
             // one path.
             SHChangeNotify(HChangeNotifyEventID.SHCNE_ASSOCCHANGED,
@@ -200,6 +204,9 @@ namespace GarriRex.Utils
 
         public static void ChangeNotify(string fullPath)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             // The unmanaged copy is freed at the end. SHCNF_FLUSH makes the call return only after
             // the notice has been handled.
             IntPtr pathPtr = Marshal.StringToHGlobalUni(fullPath);
@@ -719,6 +726,10 @@ namespace GarriRex.Utils
 
         private static uint ModifyFolderIcon(string targetPath, string iconPath)
         {
+            // Folder custom settings are a Windows shell feature: elsewhere E_NOTIMPL.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return 0x80004001;
+
             var fcs = new LPSHFOLDERCUSTOMSETTINGS();
             // Only the icon-file fields are flagged as valid, so the other members are ignored by
             // the call.
@@ -965,6 +976,10 @@ namespace GarriRex.Utils
             uint envidleTicks = 0;
             uint idleSeconds = 0;
         
+            // user32 exists on Windows only: elsewhere the result is the same as a failed call.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return 0;
+
             // cbSize must hold the struct size before the call, or GetLastInputInfo fails.
             var lastInputInfo = new LASTINPUTINFO
                 {
@@ -1089,18 +1104,22 @@ namespace GarriRex.Utils
                     rmsFileDataStreamName = "\tDRMContent";
                 }
 
-                using (var cf = new CompoundFile(rmsFilePath, FileShare.Read))
+                using (var cf = RootStorage.Open(new FileStream(rmsFilePath, FileMode.Open, FileAccess.Read, FileShare.Read), StorageModeFlags.None))
                 {
-                    CFStream dataStream = cf.RootStorage.GetStream(rmsFileDataStreamName);
-                    if (dataStream == null)
+                    CfbStream dataStream;
+                    if (!cf.TryOpenStream(rmsFileDataStreamName, out dataStream))
                     {
                         Log.Debug("Not an rms file");
                         return null;
                     }
-                    return Convert.ToBase64String(CalculateHash(dataStream.GetData()));
+                    using (dataStream)
+                    {
+                        return Convert.ToBase64String(CalculateHash(dataStream));
+                    }
                 }
             }
-            catch (CFFileFormatException)
+            // OpenMcdf 3 reports a file shorter than the compound-file header as EndOfStream.
+            catch (Exception ex) when (ex is FileFormatException || ex is EndOfStreamException)
             {
                 Log.Debug("Not an OLE file");
                 return null;

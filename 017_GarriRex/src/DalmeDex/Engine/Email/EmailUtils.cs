@@ -7,8 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
-using CmnHelpers;
-using CmnHelpers.Exceptions;
 using LeanManagedUtils;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;

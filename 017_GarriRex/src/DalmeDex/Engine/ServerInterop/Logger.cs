@@ -3,7 +3,7 @@ using NLog.Config;
 
 namespace DalmeDex.Engine.ServerInterop
 {
-    class Logger
+    public class Logger
     {
         /// <summary>
         /// One logger instance per assembly, shared by every class in this namespace.

@@ -65,7 +65,12 @@ namespace DalmeDex.Engine.ServerInterop
             DalmeDex.Engine.ServerInterop.Sessions.DB_FILENAME = dbFileName;
             SystemEvents.PowerModeChanged += OnPowerModeChanged;
             
-            FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Process.GetCurrentProcess().MainModule.FileName);
+            // The product version of the program that runs the engine. Under Mono the process's
+            // main module is the mono binary, so the entry assembly is read instead.
+            string programPath = Environment.OSVersion.Platform == PlatformID.Win32NT || Assembly.GetEntryAssembly() == null
+                ? Process.GetCurrentProcess().MainModule.FileName
+                : Assembly.GetEntryAssembly().Location;
+            FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(programPath);
             m_version = versionInfo.ProductVersion;
 
             SyncUtils.Instance.Init();
@@ -671,7 +676,7 @@ namespace DalmeDex.Engine.ServerInterop
             // The WebBrowser control must be created on an STA thread. Navigating to the license
             // sign-out URL ends that server's WDDRM session.
             WebBrowser browser = new WebBrowser();
-            browser.Url = new Uri(string.Format("https://{0}/_wmcs/licensingexternal/license.asmx?signout=true", serverHostName));
+            browser.Url = new Uri(string.Format("{0}/_wmcs/licensingexternal/license.asmx?signout=true", ServerBaseUrl(serverHostName)));
             if (deleg != null)
             {
                 browser.Navigated += deleg; 
@@ -1026,7 +1031,7 @@ namespace DalmeDex.Engine.ServerInterop
             }
             // The tracking page setting is appended directly after the host, so it must begin with
             // "/".
-            string start = "https://" + server + url;
+            string start = ServerBaseUrl(server) + url;
 
             Process.Start(start);
         }
@@ -1312,6 +1317,20 @@ namespace DalmeDex.Engine.ServerInterop
             return deviceId;
         }
 
+        /// <summary>
+        /// scheme://host[:port] of a server as the settings hold it: a server stored with its
+        /// scheme (e.g. "http://127.0.0.1:8080") keeps it, a bare host name is reached over https.
+        /// </summary>
+        internal static string ServerBaseUrl(string server)
+        {
+            if (server != null && server.Contains(Uri.SchemeDelimiter))
+            {
+                return server.TrimEnd('/');
+            }
+
+            return "https://" + server;
+        }
+
         public static ulong MakeConfHR(ulong code)
         {
             // This sets the failure bit and facility 7 in the upper 16 bits. For example, a code
@@ -1374,12 +1393,12 @@ namespace DalmeDex.Engine.ServerInterop
         {
             // The WDRM path authenticates only with the cookies the browser stack holds for this
             // URL (GetUriCookieContainer), not with an ApiSession.
-            string requestUri = string.Format("https://{0}/_wmcs/tracking/{1}/logaction", server, docGuid);
+            string requestUri = string.Format("{0}/_wmcs/tracking/{1}/logaction", ServerBaseUrl(server), docGuid);
             string body       = new WELSAVO.HTTP.JSON.LogActionRequest(application.ToString(), type, actionDate, string.Empty).ToString();
 
             if (!string.IsNullOrEmpty(cmisDocumentPath) && !string.IsNullOrEmpty(cmisWorkspaceId))
             {
-                requestUri = string.Format("https://{0}/_wmcs/tracking/v2/logaction", server, docGuid);
+                requestUri = string.Format("{0}/_wmcs/tracking/v2/logaction", ServerBaseUrl(server), docGuid);
                 body = new WELSAVO.HTTP.JSON.CmisDocumentLogActionRequest(cmisWorkspaceId, cmisDocumentPath, application.ToString(), type).ToString();
             }
 
@@ -1997,6 +2016,13 @@ namespace DalmeDex.Engine.ServerInterop
 
         private static string BuildKey(string server, string email)
         {
+            // A server stored with its scheme ("http://host:port") and the host name its sessions
+            // report (Connection.ServerHostName, "host:port") name the same server.
+            Uri serverUri;
+            if (server != null && server.Contains(Uri.SchemeDelimiter) && Uri.TryCreate(server, UriKind.Absolute, out serverUri))
+            {
+                server = serverUri.Authority;
+            }
             return (server + ":" + email).ToLower();
         }
 
@@ -2496,8 +2522,8 @@ namespace DalmeDex.Engine.ServerInterop
 
         private static void AuthenticateWithWDRM(string host, string accessToken, string refreshToken, string signOutUri, string authMethod)
         {
-            String signInUri = String.Format("https://{0}/_wmcs/auth/signin", host); 
-            String returnUri = String.Format("https://{0}/_wmcs/signedin.html", host);
+            String signInUri = String.Format("{0}/_wmcs/auth/signin", ServerBaseUrl(host)); 
+            String returnUri = String.Format("{0}/_wmcs/signedin.html", ServerBaseUrl(host));
             var browser = new WDRMBrowserForm(signInUri, returnUri);
             browser.ShowDialog();
             
@@ -2537,7 +2563,7 @@ namespace DalmeDex.Engine.ServerInterop
             {
                 Logger.Log.Debug("About to check wdidsrv version for host: {0}", host);
 
-                String url = String.Format("https://{0}/wdidsrv/api/version", host);
+                String url = String.Format("{0}/wdidsrv/api/version", ServerBaseUrl(host));
                 HttpWebRequest httpWebRequest = session.CreateRequest(url);
                 // 10 * 1000 ms is 10 seconds.
                 httpWebRequest.Timeout = 10 * 1000; // 10 Seconds
@@ -2594,7 +2620,7 @@ namespace DalmeDex.Engine.ServerInterop
                 var currentDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 string assemblyName = "Addin.Office";
                 string dllFullName = Path.Combine(currentDirectory, assemblyName + ".dll");
-                string addInNamespace = "OfficeAddin";
+                string addInNamespace = "DalmeDex";
                 UnRegisterAssembly(dllFullName, addInNamespace, "Addin");
 
                 return true;
@@ -2741,6 +2767,12 @@ namespace DalmeDex.Engine.ServerInterop
         public static CookieContainer GetUriCookieContainer(Uri uri)
         {
             CookieContainer cookies = null;
+            // WinINet, the browser's cookie store, exists on Windows only: elsewhere there are no
+            // cookies to send.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return null;
+            }
             int datasize = 131072;
             StringBuilder cookieData = new StringBuilder(datasize);
             // With INTERNET_COOKIE_HTTPONLY, HttpOnly cookies are included. If the

@@ -18,12 +18,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DalmeDex.Engine.ManagedInterfaces;
-using DalmeDex.Engine.ServerInterop.HookInterop;
-using DalmeDex.Engine.ServerInterop.Wrappers;
 using GarriRex;
 using GarriRex.Properties;
 using GarriRex.Utils;
-using GarriRex.Utils.Helpers;
 using ZetaLongPaths;
 
 namespace DalmeDex.Engine.ServerInterop
@@ -675,7 +672,7 @@ namespace DalmeDex.Engine.ServerInterop
             {
                 if (!syncSession.SignInManager.UserRooms.Any(x => x.PersonalWorkspaceFlag))
                 {
-                    syncSession.CreatePersonalWS(Resources.PersonalWSDefaultName);
+                    syncSession.CreatePersonalWS(Resources.PersonalWSDefaultName, string.Empty);
                 }
             }
             catch (Exception ex)

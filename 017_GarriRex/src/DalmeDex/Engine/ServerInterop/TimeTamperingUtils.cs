@@ -4,7 +4,6 @@ using WELSAVO.Interfaces;
 using WELSAVO.SrvCalls.Logic;
 using Microsoft.Win32;
 using SQLiteDal;
-using DalmeDex.Engine.Utils;
 using GarriRex;
 using GarriRex.Properties;
 
@@ -24,8 +23,23 @@ namespace DalmeDex.Engine.ServerInterop
 
         private const int MAX_TIME_DIFFERENCE_OFFLINE_HOURS = 2;
 
-        [DllImport("kernel32.dll")]
-        private static extern long GetTickCount64();
+        [DllImport("kernel32.dll", EntryPoint = "GetTickCount64")]
+        private static extern long Kernel32GetTickCount64();
+
+        /// <summary>
+        /// Milliseconds of a clock that only moves forward, whatever is done to the date and time:
+        /// kernel32's count since boot on Windows; elsewhere (no kernel32) the monotonic clock
+        /// behind Stopwatch.
+        /// </summary>
+        private static long GetTickCount64()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                return Kernel32GetTickCount64();
+            }
+
+            return System.Diagnostics.Stopwatch.GetTimestamp() / (System.Diagnostics.Stopwatch.Frequency / 1000);
+        }
 
         private const int MAX_TICKS_DIFF_MS = 7320000;
 

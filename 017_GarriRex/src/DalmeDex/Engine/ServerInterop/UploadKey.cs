@@ -1,9 +1,6 @@
 using System;
 using System.Security;
 using WELSAVO.Interfaces;
-using Leansoft.LeanOriginalSources.BinaryLib;
-using Leansoft.LeanOriginalSources.BinaryLib.Utils;
-using GarriRex.OpenXmlFileFormat.Interfaces;
 
 namespace DalmeDex.Engine.ServerInterop
 {

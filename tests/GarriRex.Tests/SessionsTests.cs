@@ -1,0 +1,159 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using DalmeDex.Engine.Crypto;
+using DalmeDex.Engine.ServerInterop;
+using SQLiteDal;
+using WELSAVO.Interfaces;
+using WELSAVO.SrvCalls.Logic;
+using Xunit;
+
+namespace GarriRex.Tests
+{
+    /// <summary>Sign-in and the session registry, registered users and tokens, the action log, install properties.</summary>
+    [Collection("engine")]
+    public class SessionsTests
+    {
+        private readonly EngineFixture F;
+
+        public SessionsTests(EngineFixture fixture)
+        {
+            F = fixture;
+        }
+
+        [Fact]
+        public void PasswordSignIn_KeepsTheSessionInTheRegistry_AndAWrongPasswordIsReportedAsSuch()
+        {
+            Sessions sessions = Sessions.Instance;
+            sessions.Remove(F.Url, EngineFixture.Alice);
+            using (DAL dal = F.Dal())
+            {
+                ApiSession session;
+                Assert.Equal(LoginResult.UserPasswordInvalid, sessions.StartSessionWithPassword(EngineFixture.Alice, F.Url, "wrong", dal, out session));
+                Assert.False(sessions.ContainsKey(F.Url, EngineFixture.Alice));
+
+                Assert.Equal(LoginResult.Success, sessions.StartSessionWithPassword(EngineFixture.Alice, F.Url, EngineFixture.AlicePassword, dal, out session));
+                ApiSession kept;
+                Assert.Equal(LoginResult.Success, sessions.GetSession(EngineFixture.Alice.ToUpper(), F.Url, out kept));
+                Assert.Same(session, kept);
+                Assert.Equal(EngineFixture.Alice, kept.ActiveEmail);
+
+                ApiSession second;
+                Assert.Equal(LoginResult.SessionAlreadyActive, sessions.StartSessionWithPassword(EngineFixture.Alice, F.Url, EngineFixture.AlicePassword, dal, out second));
+                Assert.Null(second);
+            }
+
+            Assert.True(sessions.Remove(F.Url, EngineFixture.Alice));
+            Assert.False(sessions.ContainsKey(F.Url, EngineFixture.Alice));
+            Assert.False(sessions.Remove(F.Url, EngineFixture.Alice));
+        }
+
+        [Fact]
+        public void RegisteredUser_WaitsForVerification_AndItsRefreshTokenIsKeptEncrypted()
+        {
+            const string carol = "carol@example.com";
+            Sessions.RegisterUserAndVerify(F.Url, carol);
+            using (DAL dal = F.Dal())
+            {
+                Assert.True(dal.Registrations.IsEmailRegistered(carol, F.Url));
+                Assert.False(dal.Registrations.IsEmailRegistered(carol, F.Url, true));
+            }
+            Assert.False(Sessions.Instance.IsRegisteringUserForSubdomain);
+
+            Sessions.Instance.SaveAuthenticatedUser(carol, F.Url, "carol-refresh-token", null);
+
+            string stored;
+            using (DAL dal = F.Dal())
+            {
+                Assert.True(dal.Registrations.IsEmailRegistered(carol, F.Url, true));
+                stored = (string)dal.Registrations.GetRegisteredUserInfo(carol, F.Url)["refresh_token"];
+            }
+            byte[] cipher = Convert.FromBase64String(stored);
+            Assert.DoesNotContain("carol-refresh-token", Encoding.Unicode.GetString(cipher));
+            byte[] plain = null;
+            Assert.False(CryptoUtils.DecryptBlock(CryptoUtils.GetEntropyEx("bob@example.com/" + F.Url + Sessions.REFRESH_TOKEN_SUFFIX), cipher, ref plain));
+            Assert.Equal("carol-refresh-token", Sessions.Instance.GetRefreshToken(carol, F.Url));
+        }
+
+        [Theory]
+        [InlineData(EngineFixture.AgreementDoc, true)]
+        // Unknown to the server (code 300): true, so the queued report is dropped.
+        [InlineData("99999999-9999-9999-9999-999999999999", false)]
+        public void LogAction_IsSentToTheServerForTheSignedInUser(string docId, bool recorded)
+        {
+            SignInAlice();
+
+            Assert.True(Sessions.Instance.LogAction(EngineFixture.Alice, F.Url, docId, LogActionType.PRINT, DateTime.UtcNow));
+
+            bool found = F.State()["actions"].Any(a => (string)a["kind"] == "logAction" && (string)a["guid"] == docId && (string)a["user"] == EngineFixture.Alice);
+            Assert.Equal(recorded, found);
+        }
+
+        [Theory]
+        [InlineData("SIGNINEMAIL=carol@example.com; SIGNINNAME=Carol ;SIGNINSERVER=http://127.0.0.1:8080", "carol@example.com", "Carol", "http://127.0.0.1:8080")]
+        [InlineData("SIGNINEMAIL=carol;SIGNINNAME=;SIGNINSERVER=not a server", null, null, "")]
+        [InlineData("LOGMODE=verbose", null, null, "")]
+        public void InstallProperties_GiveTheSignInSettings(string properties, string email, string name, string server)
+        {
+            Sessions.Instance.InstallProperties = SysFolders.ParsePropertiesDictionary(properties);
+
+            string gotEmail, gotName, gotServer;
+            Sessions.Instance.GetSignInSettings(out gotEmail, out gotName, out gotServer);
+
+            Assert.Equal(email, gotEmail);
+            Assert.Equal(name, gotName);
+            Assert.Equal(server, gotServer);
+        }
+
+        [Fact]
+        public void InstallProperties_AreAppliedToTheOutlookSettingsAndTheConfigFile()
+        {
+            Sessions.Instance.InstallProperties = SysFolders.ParsePropertiesDictionary("ABOVESIZE=25;ASKBEFORESEND=0");
+            Sessions.Instance.ApplyOLSettingsInstallProperty();
+            Assert.Equal(25, UserSettings.AboveSizeInMB);
+            Assert.False(UserSettings.AlwaysAskBeforeSending);
+
+            // The engine's .config is its AppDomain's configuration file.
+            string config = Path.Combine(F.Folder, "engine.exe.config");
+            File.WriteAllText(config,
+                "<configuration><userSettings><GarriRex.Settings>" +
+                "<setting name=\"EnableRMSCreation\" serializeAs=\"String\"><value>1</value></setting>" +
+                "</GarriRex.Settings></userSettings></configuration>");
+            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(SessionsTests).Assembly.Location), ConfigurationFile = config };
+            AppDomain engine = AppDomain.CreateDomain("engine", null, setup);
+            try
+            {
+                engine.DoCallBack(ApplyEnableRMSCreationZero);
+            }
+            finally
+            {
+                AppDomain.Unload(engine);
+            }
+
+            var doc = new XmlDocument();
+            doc.Load(config);
+            Assert.Equal("0", doc.SelectSingleNode("//userSettings/GarriRex.Settings/setting[@name='EnableRMSCreation']/value").InnerText);
+        }
+
+        private static void ApplyEnableRMSCreationZero()
+        {
+            Sessions.Instance.InstallProperties = SysFolders.ParsePropertiesDictionary("ENABLERMSCREATION=0");
+            Sessions.Instance.ApplyEnableRMSCreationInstallProperty();
+        }
+
+        private void SignInAlice()
+        {
+            if (Sessions.Instance.ContainsKey(F.Url, EngineFixture.Alice))
+            {
+                return;
+            }
+            using (DAL dal = F.Dal())
+            {
+                ApiSession session;
+                Assert.Equal(LoginResult.Success, Sessions.Instance.StartSessionWithPassword(EngineFixture.Alice, F.Url, EngineFixture.AlicePassword, dal, out session));
+            }
+        }
+    }
+}
