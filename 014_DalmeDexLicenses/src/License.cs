@@ -127,15 +127,16 @@ namespace DalmeDex.Licenses
         public string IssuedTo { get { return m_UserRights.EMail; } }
 
         /// <summary>
-        /// Throws UriFormatException when DocumentURL is null or not an absolute URI, so callers
-        /// must have loaded a licence with a valid URL first.
+        /// The server as sessions and the key store name it (host, and the port when it is not the
+        /// scheme's default). Throws UriFormatException when DocumentURL is null or not an absolute
+        /// URI, so callers must have loaded a licence with a valid URL first.
         /// </summary>
         public string DocServer
         {
             get
             {
                 Uri uri = new Uri(m_DocumentURL);
-                return uri.Host;
+                return uri.Authority;
             }
         }
 

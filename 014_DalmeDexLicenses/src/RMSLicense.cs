@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DalmeDex.Engine.ServerInterop;
 
 
@@ -63,7 +64,7 @@ namespace DalmeDex.Licenses
         {
            // add app rights
             bool[] rights = userRights.Rights;
-            List<string> appRights = new RMSRightsBehavior(env).GetAppRights(rights);
+            List<string> appRights = new RMSRightsBehavior(env).GetAppRights(rights).ToList();
 
             foreach (string right in appRights)
             {

@@ -36,5 +36,23 @@ namespace DalmeDex.Licenses
         public UInt64 ExpirationTime { get; set; }
         public bool[] Rights { get; set; }
         public string UserPublicKey { get; set; }
+
+        /// <summary>
+        /// Indexes into Rights, with the values of ConfRight.
+        /// </summary>
+        public enum RightsItems
+        {
+            Owner = (int)ConfRight.OWNER,
+            View = (int)ConfRight.VIEW,
+            Print = (int)ConfRight.PRINT,
+            Edit = (int)ConfRight.EDIT,
+            Extract = (int)ConfRight.EXTRACT,
+            ObjectModel = (int)ConfRight.OBJMODEL,
+            NoWatermark = (int)ConfRight.NOWATERMARK,
+            HorizonalWatermark = (int)ConfRight.HORIZONTAL_WATERMARK,
+            DownloadControlled = (int)ConfRight.DOWNLOAD_CONTROLLED,
+            DownloadOriginal = (int)ConfRight.DOWNLOAD_ORIGINAL,
+            RequiresPIN = (int)ConfRight.REQUIRES_PIN
+        }
     }
 }

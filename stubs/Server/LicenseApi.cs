@@ -5,7 +5,7 @@
 //     <eul><data> issuedto, issuedtime, validuntil, updatetime (Unix seconds), documentId, documenturl, currentVersionId,
 //       expirationtime (0 = never), <permissions owner view print edit extract objmodel nowatermark horizontalwatermark
 //       downloadcontrolled downloadoriginal requirespin="True|False"/>, topWatermark (when watermarked), encrypteddata </data></eul></body>
-//   encrypteddata = base64 of RSA PKCS#1 v1.5 encryption, in blocks of (key bytes - 11) plain bytes, of the UTF-8 (ASCII)
+//   encrypteddata = base64 of RSA PKCS#1 v1.5 encryption, in blocks of (key bytes - 11) plain bytes, of the UTF-16LE (no byte-order mark)
 //   text of <data version="1.5" minSupportedVersion="0"> issuedtime, validuntil, updatetime, documentId, expirationtime,
 //   permissions, requirements, <content><contentkey>base64 AES-256 key</contentkey></content></data>
 //   with the user's public key: the one the client posted to users/keys, else a pair the server makes and hands out
@@ -218,7 +218,7 @@ namespace StubServer
             using (var rsa = new RSACryptoServiceProvider())
             {
                 rsa.FromXmlString(publicKeyXml);
-                var plain = Encoding.UTF8.GetBytes(text);
+                var plain = Encoding.Unicode.GetBytes(text);
                 var block = rsa.KeySize / 8 - 11;
                 var result = new List<byte>();
                 for (int i = 0; i < plain.Length; i += block)
