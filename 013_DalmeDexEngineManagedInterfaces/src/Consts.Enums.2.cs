@@ -26,7 +26,14 @@ namespace DalmeDex.Engine.ManagedInterfaces
         OneMonth = 4,
         OneYear = 7,
         CustomDate = 8,
-        Never = 99
+        Never = 99,
+        exp_one_week = OneWeek,
+        exp_one_month = OneMonth,
+        exp_one_year = OneYear,
+        SpecificDate = CustomDate,
+        exp_custom_date = CustomDate,
+        Forever = Never,
+        exp_never = Never
     }
 
     [ComVisible(false)]
@@ -49,6 +56,13 @@ namespace DalmeDex.Engine.ManagedInterfaces
         DoNotUse,
         OnlyWhenAttachmentsFileSizeAbove,
         OnlyWhenAttachmentsAreSentToExternalRecipientsOrFileSizeAbove,
+        InvokedUsingDalmeDexButtonOnly,
+        BuiltInPanel,
+        ExternalRecipientsOnly = OnlyWhenAttachmentsAreSentToExternalRecipients,
+        AllMails = OnEveryMailWithAttachments,
+        Never = DoNotUse,
+        AboveThresholdOnly = OnlyWhenAttachmentsFileSizeAbove,
+        ExernalRecipientsOrAboveThreshold = OnlyWhenAttachmentsAreSentToExternalRecipientsOrFileSizeAbove
     }
 
     [ComVisible(false)]
@@ -74,7 +88,9 @@ namespace DalmeDex.Engine.ManagedInterfaces
         /// </summary>
         All = 2,
 
-        Last = All
+        Last = All,
+
+        User = SingleUser
     }
 
     [ComVisible(false)]
@@ -93,7 +109,9 @@ namespace DalmeDex.Engine.ManagedInterfaces
         /// <summary>
         /// Forwarding option will allow forwarded outside of company
         /// </summary>
-        Everyone = 2
+        Everyone = 2,
+
+        Forbidden = NoOne
     }
 
     [ComVisible(false)]
@@ -101,7 +119,10 @@ namespace DalmeDex.Engine.ManagedInterfaces
     {
         Open,
         Save,
-        Print
+        Print,
+        LogActionOpen = Open,
+        LogActionSave = Save,
+        LogActionPrint = Print
     }
 
     [ComVisible(false)]
@@ -111,7 +132,8 @@ namespace DalmeDex.Engine.ManagedInterfaces
         Word,
         Excel,
         PowerPoint,
-        Outlook
+        Outlook,
+        None = Unknown
     }
 
     /// <summary>
@@ -123,6 +145,10 @@ namespace DalmeDex.Engine.ManagedInterfaces
         Error,
         Syncing,
         Annotations,
-        Synced
+        Synced,
+        Locked,
+        Working = Syncing,
+        NoActionRequired = Synced,
+        Annotations_Lock = Annotations
     };
 }

@@ -11,6 +11,7 @@ namespace DalmeDex.Engine.ManagedInterfaces
 
         public const string OFFICE_ADDIN_SERVICE_SUFFIX = "OfficeAddinWCFServer";
         public const string OFFICE_ADDIN_PIPE_LOCALHOST = "net.pipe://localhost/{8BE2A056-125B-4FFF-823F-7CF77174BAE6}";
+        public const string EXCHANGE_SERVICE_SUFFIX = "ExchangeService";
 
         public const string SYNC_SERVICE_SUFFIX = "SyncServer";
         /// <summary>

@@ -13,7 +13,9 @@ namespace DalmeDex.Engine.ManagedInterfaces
         Downloaded,
         Failed,
         InProgress,
-        Link
+        Link,
+        Success = Downloaded,
+        ViewOnline = Link
     }
 
     /// <summary>

@@ -14,11 +14,11 @@ namespace DalmeDex.Engine.ManagedInterfaces
             switch (type)
             {
                 case LogActionEventType.Open:
-                    return LogActionType.Open;
+                    return LogActionType.VIEW;
                 case LogActionEventType.Print:
-                    return LogActionType.Print;
+                    return LogActionType.PRINT;
                 case LogActionEventType.Save:
-                    return LogActionType.Save;
+                    return LogActionType.EDIT;
                 default:
                     throw new ArgumentOutOfRangeException("type");
             }

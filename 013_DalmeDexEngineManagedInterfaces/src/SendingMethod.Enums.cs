@@ -8,6 +8,6 @@ namespace DalmeDex.Engine.ManagedInterfaces
         /// <summary>
         /// Declared separately from DalmeDexSendType with its own values.
         /// </summary>
-        FullySupported, SecuredTransfer, SimpleShare
+        FullySupported, SecuredTransfer, SimpleShare, Email
     }
 }

@@ -8,13 +8,27 @@ namespace DalmeDex.Engine.ManagedInterfaces
     /// <summary>
     /// Used to tell files, folders and workspaces apart in sync errors and permission checks.
     /// </summary>
-    public enum ItemType { File, Folder, Workspace };
+    public enum ItemType
+    {
+        File, Folder, Workspace,
+        WorkSpace = Workspace, Room = Workspace,
+        Directory = Folder, SubFolder = Folder
+    };
 
     /// <summary>
     /// None sits between Download and Update, so the underlying numbers are not in operation order;
     /// append new members at the end to keep existing values.
     /// </summary>
-    public enum OperationType { Create, Delete, Rename, Download, None, Update };
+    public enum OperationType
+    {
+        Create, Delete, Rename, Download, None, Update,
+        Upload = Create, UPLOAD = Create, COPY = Create, AddRoom = Create,
+        DELETE = Delete, RemoveRoom = Delete, Modify = Delete,
+        Move = Rename, RenameRoom = Rename,
+        Remove = Download,
+        Edit = Update,
+        ItemChange = None, IconOverlays = None, USER_ACTION = None
+    };
 
     [ServiceContract]
     public interface ISyncEngineServer
@@ -43,7 +57,15 @@ namespace DalmeDex.Engine.ManagedInterfaces
         DeleteFile, SaveOutOfWD, RemoveFromWdFolder, ReduceNameLength, ContactSupport,
         MoveFileToWs, RenameFolder, UploadUsingWebApp, ContactAdmin,
         MoveFileToDifferentLocation, SaveFileToDifferentLocation, ManualCopy, ChangeName,
-        AddGDriveDownloadPermissions, AddGDriveUploadPermissions
+        AddGDriveDownloadPermissions, AddGDriveUploadPermissions,
+        ContactOwner,
+        NONE = None, RESYNC = ResyncWorkspace, RefreshWorkspace = ResyncWorkspace,
+        AccessRequest = RequestAccessToWorkspace, RequestNetworkAccess = CheckInternetConnection,
+        SaveOutsideWDFolder = SaveOutOfWD, RemoveFileFromWdFolder = RemoveFromWdFolder,
+        RequestReducingName = ReduceNameLength, CONTACT_SUPPORT = ContactSupport,
+        MoveToWorkspace = MoveFileToWs, RequestPermission = ContactAdmin,
+        RequestCopyingManually = ManualCopy, RequestRenaming = ChangeName,
+        OpenGDrivePermissions = AddGDriveUploadPermissions
     };
 
     /// <summary>

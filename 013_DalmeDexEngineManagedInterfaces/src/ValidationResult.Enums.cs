@@ -8,6 +8,10 @@ namespace DalmeDex.Engine.ManagedInterfaces
         Invalid,
         Valid,
         Saved,
-        Moved
+        Moved,
+        Fail_Case0_Random = Invalid, Mismatch = Invalid, NEW_ID = Invalid,
+        Pass_AllSame = Valid, Clean = Valid, OK = Valid,
+        PassCase2_DiffFS = Saved, Dirty = Saved, HASH_OR_TIME_MISMATCH = Saved,
+        PassCase3_MovedOnDisk = Moved
     };
 }
