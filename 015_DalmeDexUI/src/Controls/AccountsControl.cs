@@ -5,14 +5,11 @@ using DalmeDex.Engine.ServerInterop;
 using DalmeDex.UI.Logic;
 using DalmeDex.UI.Dialogs;
 using DalmeDex.Engine;
-using DalmeDex.UI.Dialogs.HTML;
-using DalmeDex.UI.Dialogs.Js;
 using System.Threading;
 using SQLiteDal;
 using System.Data;
 using System.Collections.Generic;
 using System.Drawing;
-using DalmeDex.UI.Enums;
 using GarriRex;
 using WELSAVO;
 using WELSAVO.SrvCalls;
@@ -86,7 +83,7 @@ namespace DalmeDex.UI.Controls
             DataRowCollection dbAccounts;
             using (SQLiteDal.DAL wdDB = new SQLiteDal.DAL(Sessions.Instance.DatabasePath))
             {
-                dbAccounts = wdDB.Registrations.GetRegisteredUsersInfo().Rows;
+                dbAccounts = wdDB.Registrations.GetRegisteredUsersInfo(DAL.Verification.All).Rows;
                 // The flag is true when sync roots are initialized; only then is a sync account
                 // row shown.
                 isSyncDisabled = SyncRoots.SyncInitialized();

@@ -193,7 +193,7 @@ namespace DalmeDex.UI.Controls
         {
             string caption = Properties.Resources.SyncProductName;
             string message;
-            WDMBIcon icon = Common.WDMBIcon.Error;
+            WDMBIcon icon = WDMBIcon.Error;
             switch (error)
             {
                 case WELSAVO.Interfaces.ConnectionError.BAD_URI:

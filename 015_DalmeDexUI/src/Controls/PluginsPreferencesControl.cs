@@ -6,6 +6,7 @@ using DalmeDex.UI.Dialogs;
 using DalmeDex.UI.Registry;
 using GarriRex;
 using Resources = DalmeDex.UI.Properties.Resources;
+using UserSettings = DalmeDex.UI.Registry.UserSettings;
 
 namespace DalmeDex.UI.Controls
 {

@@ -27,7 +27,7 @@ namespace DalmeDex.UI.Controls
         private bool m_SingleUnsupportedFile = true;
         private bool m_Watermark = false;
         private bool m_NeverExpires = false;
-        private ForwardTypes m_ForwardType = ForwardTypes.Domain;
+        private ForwardTypes m_ForwardType = ForwardTypes.ANYONE_WITH_RECEIPIENTS_DOMAIN;
         /// <summary>
         /// Read by the Default template; set only when Init runs with storeDefault.
         /// </summary>

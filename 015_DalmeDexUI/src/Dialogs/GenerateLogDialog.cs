@@ -110,7 +110,7 @@ namespace DalmeDex.UI.Dialogs
         {
             try
             {
-                string sptFile =   Sessions.Instance.InstallLocation + "\\MelvaLia.exe";
+                string sptFile =   System.IO.Path.Combine(Sessions.Instance.InstallLocation, "MelvaLia.exe");
                 ProcessStartInfo processInfo = null;
                 string argument = "/q";
                 if (string.IsNullOrEmpty(targetFile))

@@ -18,7 +18,9 @@ namespace DalmeDex.UI.Dialogs
             Workspaces,
             MyAccount,
             Plugins,
-            ProxySettings
+            ProxySettings,
+            // The name 012's DownloadManager opens the tab by.
+            WorkspacesSelection = Workspaces
         }
 
         private static PreferencesDialog m_Instance = null;

@@ -1,6 +1,5 @@
 using WELSAVO.HTTP.JSON;
 using WELSAVO.Interfaces;
-using WELSAVO.SrvCalls.Caching.ServerMetaData;
 using WELSAVO.SrvCalls.Logic;
 using NLog;
 using System;
@@ -18,9 +17,7 @@ using DalmeDex.Engine.ServerInterop;
 using DalmeDex.RMS.LicenseCache.Storage;
 using DalmeDex.UI.Common;
 using DalmeDex.UI.Controls;
-using DalmeDex.UI.Launchers;
 using DalmeDex.UI.Properties;
-using DalmeDex.UI.Wrappers.Interfaces;
 using ZetaLongPaths;
 using ZetaLongPaths.Native;
 
@@ -651,7 +648,15 @@ namespace DalmeDex.UI.Dialogs
             ShareError,
             OfflineError,
             GeneralError,
-            CopyError
+            CopyError,
+            // The names 012's UploadManager reports by: a failed move into the sync folder
+            // (same volume) and a failed copy (another volume).
+            Default = GeneralError,
+            FailedToConnect = OfflineError,
+            FailedToCreate = CreateError,
+            FailedToShare = ShareError,
+            FailedToSynchronize = MoveError,
+            MoveFolderFailure = CopyError
         }
 
         /// <summary>
@@ -746,7 +751,7 @@ namespace DalmeDex.UI.Dialogs
             // bottom-right corner.
             Point real = new Point(position.X+15,position.Y-10);
             // it doesn't fit to right
-            int maxWidth = (int)System.Windows.SystemParameters.VirtualScreenWidth;
+            int maxWidth = GraphicUtils.VirtualScreenWidth;
             // The right-edge check uses the cursor position rather than the anchor point, and
             // moves the popup left so it ends at the screen width.
             if (Cursor.Position.X + 15 + infoDialog.Width > maxWidth)
@@ -878,7 +883,7 @@ namespace DalmeDex.UI.Dialogs
                     }
                     catch (Exception ex)
                     {
-                        Logger.Log.LogException(LogLevel.Error, ex.Message, ex);
+                        Logger.Log.LogException(NLog.LogLevel.Error, ex.Message, ex);
                     }
                     // The picker holds local time, and the stored expiry is always converted to
                     // UTC.

@@ -1,4 +1,3 @@
-using DalmeDex.UI.ComponentsExt;
 using DalmeDex.UI.Properties;
 
 namespace DalmeDex.UI.Dialogs

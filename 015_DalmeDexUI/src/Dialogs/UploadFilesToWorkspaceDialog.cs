@@ -147,7 +147,7 @@ namespace DalmeDex.UI.Dialogs
         private void roomTreeViewSelection_LoadingCompleted()
         {
             // After an error the panel stays visible, because it is now showing the error message.
-            if (m_lastError == RoomSelectionTreeControl.ErrorType.None)
+            if (m_lastError == RoomSelectionTreeControl.ErrorType.NoError)
                 loadingPanel.Visible = false;
         }
 

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
 using DalmeDex.UI.Dialogs;
-using DalmeDex.UI.Encryption;
 using DalmeDex.UI.Properties;
 using GarriRex;
-using GarriRex.Controls;
 using GarriRex.Utils;
 using WELSAVO.Interfaces;
 using ZetaLongPaths;
@@ -295,7 +293,7 @@ namespace DalmeDex.UI.Sync
                     // 1920, a dialog width of 400 and the cursor at X 1700, 1700 + 15 + 400 =
                     // 2115, so X becomes 1520.
                     var location = new Point(Cursor.Position.X + 15, Cursor.Position.Y - 100);
-                    int screenWidth = (int)System.Windows.SystemParameters.VirtualScreenWidth;
+                    int screenWidth = DalmeDex.UI.Common.GraphicUtils.VirtualScreenWidth;
                     if (Cursor.Position.X + 15 + m_InfoBrowser.Width > screenWidth)
                     {
                         location.X = screenWidth - m_InfoBrowser.Width;

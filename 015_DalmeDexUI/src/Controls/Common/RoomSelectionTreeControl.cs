@@ -233,7 +233,7 @@ namespace DalmeDex.UI.Controls.Common
                 foreach (IVDR room in allRooms)
                 {
                     bool isSynced = synced2.Find(x => x.Id == room.Id) != null;
-                    bool selectable = room.Capabilities.Contains(RoomCapabilities.RoomCapView) && !isSynced;
+                    bool selectable = room.Capabilities.Contains(RoomCapabilities.VIEW_ROOM) && !isSynced;
                     RoomNode ri = new RoomNode(room.Name, selectable, room, room.PersonalWorkspaceFlag, isSynced);
 
                     if (!isSynced)
@@ -275,7 +275,7 @@ namespace DalmeDex.UI.Controls.Common
         {
             foreach(IServerFolder fl in fldrs)
             {
-                FolderNode fn = new FolderNode(fl.Name, fl.Capabilities.Contains(RoomCapabilities.RoomCapView),parentNode.Room, fl.Id);
+                FolderNode fn = new FolderNode(fl.Name, fl.Capabilities.Contains(RoomCapabilities.VIEW_ROOM),parentNode.Room, fl.Id);
                 if (fl.Children.Count > 0)
                 {
                     PopulateFolder(fl.Children, fn);

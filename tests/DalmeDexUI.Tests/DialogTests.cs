@@ -1,0 +1,264 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DalmeDex.Engine.ManagedInterfaces;
+using DalmeDex.Engine.ServerInterop;
+using DalmeDex.UI.Common;
+using DalmeDex.UI.Controls;
+using DalmeDex.UI.Dialogs;
+using GarriRex;
+using LeanManagedUtils.Logging;
+using SQLiteDal;
+using WELSAVO.Interfaces;
+using Xunit;
+using UserSettings = DalmeDex.UI.Registry.UserSettings;
+
+namespace DalmeDexUI.Tests
+{
+    [Collection("ui")]
+    public class DialogTests
+    {
+        private readonly UiFixture m_Fixture;
+
+        public DialogTests(UiFixture fixture)
+        {
+            m_Fixture = fixture;
+        }
+
+        private static string Text(string name)
+        {
+            return DalmeDex.UI.ResourceUtils.getString(name, null);
+        }
+
+        private static void Click(Button button)
+        {
+            button.PerformClick();
+        }
+
+        [Fact]
+        public void TrayMenuListsAccountsAndFollowsCallsFromOtherThreads()
+        {
+            using (var dal = m_Fixture.Dal())
+            {
+                dal.Registrations.InsertRegisteredUser("carol@example.com", m_Fixture.Url, "Carol", true, (int)UserType.User);
+            }
+            using (var tray = new SystemTrayIconForm(false, false, false))
+            {
+                SystemTrayIconForm.SetValid();
+                var menu = Reflect.Field<ContextMenuStrip>(tray, "m_Menu");
+                Reflect.Call(tray, "UpdateMenuState");
+
+                var account = menu.Items.Cast<ToolStripItem>().Single(i => i.Tag is ServerEmailPair && ((ServerEmailPair)i.Tag).Email == "carol@example.com");
+                Assert.Equal(m_Fixture.Url, ((ServerEmailPair)account.Tag).Server);
+                Assert.True(menu.Items["preferencesToolStripMenuItem"].Enabled);
+                // No sync launcher in this run: the sync actions are off.
+                Assert.False(menu.Items["pauseResumeToolStripMenuItem"].Enabled);
+
+                var signIn = menu.Items["signInToolStripMenuItem"];
+                var other = new Thread(() => tray.DisableSignIn());
+                other.Start();
+                other.Join();
+                UiFixture.PumpUntil(() => !signIn.Enabled);
+                tray.EnableSignIn();
+                Assert.True(signIn.Enabled);
+
+                // Sign in opens the sign-in screen through SignInHelper, on the tray's thread.
+                signIn.PerformClick();
+                UiFixture.PumpUntil(() => SingleAuthScreen.Instance != null && SingleAuthScreen.Instance.Visible);
+                SingleAuthScreen.Instance.Close();
+                Assert.False(SingleAuthScreen.IsSigningIn);
+            }
+        }
+
+        [Fact]
+        public void PasswordSignInShowsWrongPasswordAndRegistersTheAccount()
+        {
+            var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
+            LoginResult? result = null;
+            screen.SignInFinished += r => result = r;
+            screen.Show();
+
+            screen.SignIn(UiFixture.Alice, m_Fixture.Url, "not-the-password");
+            UiFixture.PumpUntil(() => result.HasValue);
+            Assert.Equal(LoginResult.LoginFailedOrUserNotExist, result);
+            Assert.Equal(Text("WrongEmailOrPasswordText"), screen.ErrorText);
+            Assert.True(SingleAuthScreen.IsSigningIn);
+
+            result = null;
+            screen.SignIn(UiFixture.Alice, m_Fixture.Url, UiFixture.AlicePassword);
+            UiFixture.PumpUntil(() => result.HasValue);
+            Assert.Equal(LoginResult.Success, result);
+            Assert.False(SingleAuthScreen.IsSigningIn);
+            using (var dal = m_Fixture.Dal())
+            {
+                Assert.True(dal.Registrations.IsEmailRegistered(UiFixture.Alice, m_Fixture.Url, true));
+            }
+        }
+
+        [Fact]
+        public void SignInToAnUnreachableServerSaysTheConnectionFailed()
+        {
+            var screen = new SingleAuthScreen(null, null, null, true, true);
+            LoginResult? result = null;
+            screen.SignInFinished += r => result = r;
+            screen.Show();
+            screen.SignIn(UiFixture.Alice, "http://127.0.0.1:9", UiFixture.AlicePassword);
+            UiFixture.PumpUntil(() => result.HasValue);
+            Assert.Equal(LoginResult.NetworkFailure, result);
+            Assert.Equal(Text("NoInternetConnectionMessage"), screen.ErrorText);
+            screen.Close();
+        }
+
+        [Fact]
+        public void NetworkPreferencesAreReadAndSaved()
+        {
+            var prefs = new NetworkPreferencesControl();
+            var form = new Form();
+            form.Controls.Add(prefs);
+            form.Show();
+            UiFixture.PumpUntil(() => prefs.Created);
+
+            // Switches between "no proxy" and "detect", whichever is not the stored one.
+            bool toAuto = !Reflect.Field<RadioButton>(prefs, "rd_AutoProxy").Checked;
+            string choice = toAuto ? "rd_AutoProxy" : "rd_NoProxy";
+            Reflect.Field<RadioButton>(prefs, choice).Checked = true;
+            Assert.True(prefs.ChangesMade);
+            Assert.True(prefs.Save());
+            Assert.False(prefs.ChangesMade);
+            form.Close();
+
+            using (var dal = m_Fixture.Dal())
+            {
+                Assert.Equal((long)(toAuto ? ProxyType.AutoDetect : ProxyType.None), dal.Settings.GetIntSysParam("ProxyType"));
+            }
+            var again = new NetworkPreferencesControl();
+            Assert.True(again.LoadPreferences());
+            Assert.True(Reflect.Field<RadioButton>(again, choice).Checked);
+            again.Dispose();
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ProxyCredentialsAreSavedOnlyWhenTheServerAnswers(bool serverUp)
+        {
+            string server = Sessions.Instance.EmailServer;
+            if (!serverUp)
+            {
+                Sessions.Instance.EmailServer = "http://127.0.0.1:9";
+            }
+            try
+            {
+                ProxyCredentialsDialog dialog = ProxyCredentialsDialog.Instance;
+                dialog.Show();
+                var credentials = Reflect.Field<ProxyCredentialsControl>(dialog, "m_Credentials");
+                credentials.Username = "proxyuser";
+                credentials.Password = "secret";
+                Click(Reflect.Field<Button>(dialog, "m_OkButton"));
+
+                Assert.Equal(serverUp, dialog.LastConnectionResult == ConnectionError.NoError);
+                Assert.Equal(!serverUp, credentials.ShowErrorLabel);
+                if (serverUp)
+                {
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    using (var dal = m_Fixture.Dal())
+                    {
+                        Assert.Equal(1, dal.Settings.GetIntSysParam("UsingProxyCredentials"));
+                    }
+                }
+                else
+                {
+                    dialog.Close();
+                }
+            }
+            finally
+            {
+                Sessions.Instance.EmailServer = server;
+            }
+        }
+
+        [Fact]
+        public void LogLevelIsSavedToTheInstalledNLogConfig()
+        {
+            var form = new AdvancedMenuLogLevel();
+            form.Show();
+            UiFixture.PumpUntil(() => form.Created);
+            Reflect.Field<RadioButton>(form, "rdVerbose").Checked = true;
+
+            var restartNotice = UiFixture.AnswerNextMessageBox(DialogResult.OK);
+            Click(Reflect.Field<Button>(form, "startButton"));
+
+            Assert.Equal(Text("RestartPluginsMessageBody"), restartNotice());
+            Assert.Equal(LoggerSettings.LogMode.Verbose, new BasicConfiguration().GetCurrentLogMode());
+            Assert.True(File.Exists(Path.Combine(m_Fixture.InstallFolder, BasicConfiguration.ConfigFileName)));
+        }
+
+        [Fact]
+        public void GenerateLogsRunsTheCollectorAndShowsWhereTheZipWent()
+        {
+            string zip = Path.Combine(m_Fixture.Folder, "support.zip");
+            var dialog = new GenerateLogDialog();
+            bool menuReenabled = false;
+            dialog.OnEnableGenerateLogsMenuItem += (s, e) => menuReenabled = true;
+            dialog.Show();
+            var saveFileDialog = Reflect.Field<SaveFileDialog>(dialog, "saveFileDialog");
+            saveFileDialog.FileName = zip;
+
+            // What the save dialog's OK does.
+            Reflect.Call(dialog, "saveFileDialog_FileOk", saveFileDialog, new System.ComponentModel.CancelEventArgs());
+            var progress = Reflect.Field<ProgressBar>(dialog, "progressBar");
+            Assert.True(progress.Visible);
+            UiFixture.PumpUntil(() => !progress.Visible || dialog.IsDisposed, 120000);
+
+            Assert.False(dialog.IsDisposed, "the collector failed");
+            Assert.True(File.Exists(zip));
+            Assert.Equal(Text("GenerateLogSaved"), Reflect.Field<Label>(dialog, "descriptionLabel").Text);
+            dialog.Close();
+            Assert.True(menuReenabled);
+        }
+
+        [Theory]
+        [InlineData(WDMBButton.YesNo, DialogResult.Yes)]
+        [InlineData(WDMBButton.RemoveReviewCancel, DialogResult.No)]
+        public void MessageBoxReturnsTheClickedButton(WDMBButton buttons, DialogResult answer)
+        {
+            var text = UiFixture.AnswerNextMessageBox(answer);
+            Assert.Equal(answer, WDMessageBox.Show("Question?", "Caption", buttons, WDMBIcon.Question));
+            Assert.Equal("Question?", text());
+        }
+
+        [Fact]
+        public void AsyncMessageBoxOfAFormIsClosedByTheForm()
+        {
+            using (var owner = new GenerateLogDialog())
+            {
+                WDMessageBox.ShowAsync(owner, "Sending...", "Caption", WDMBButton.Close, WDMBIcon.None);
+                UiFixture.PumpUntil(() => Application.OpenForms.OfType<WDMessageBoxForm>().Any(f => f.Visible));
+                ((IBaseForm)owner).CloseLastMessageBox();
+                UiFixture.PumpUntil(() => !Application.OpenForms.OfType<WDMessageBoxForm>().Any());
+            }
+        }
+
+        [Fact]
+        public void UserSettingsAreKeptInTheRegistry()
+        {
+            Assert.False(UserSettings.IsSendTypeSaved);
+            UserSettings.SendType = DalmeDexSendType.OnlySecured;
+            UserSettings.WhenToSendWithDalmeDex = WhenToSendWithDalmeDex.AboveThresholdOnly;
+            UserSettings.Permissions.Never = false;
+
+            Assert.True(UserSettings.IsSendTypeSaved);
+            Assert.Equal(DalmeDexSendType.OnlySecured, UserSettings.SendType);
+            Assert.Equal(WhenToSendWithDalmeDex.OnlyWhenAttachmentsFileSizeAbove, UserSettings.WhenToSendWithDalmeDex);
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(UserSettings.OUTLOOK_PLUGIN_KEY_NAME))
+            {
+                // Never is stored inverted: a document that expires has dwHasExp 1.
+                Assert.Equal(1, key.GetValue("dwHasExp"));
+            }
+            Assert.False(UserSettings.Permissions.Never);
+        }
+    }
+}
