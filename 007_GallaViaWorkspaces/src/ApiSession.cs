@@ -1,7 +1,5 @@
-using GallaVia.Workspaces.Api.V10;
 using GallaVia.Workspaces.Core;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Json.Admin;
 using GallaVia.Workspaces.Logger;
 using GallaVia.Workspaces.Resource;
 using System;
@@ -18,16 +16,6 @@ using System.Web;
 
 namespace GallaVia.Workspaces
 {
-    public delegate void SessionRestartEventHandler(ApiSession session);
-
-    public delegate void SessionUpdatedEventHandler(ApiSession session);
-
-    public delegate void HeadersEventHandler(ApiSession session, WebHeaderCollection headers);
-
-    public delegate void ProxyAuthReqEventHandler(ApiSession session);
-
-    public delegate void SocketExceptionEventHandler(ApiSession session, SocketException socketException);
-
     /// <summary>
     /// This class represents all API commands as a session with the server
     /// </summary>
@@ -427,7 +415,7 @@ namespace GallaVia.Workspaces
         public bool TestConnection()
         {
             var connectionResult = m_Connection.TestConnectionSettings();
-            if (connectionResult == ConnectionTestResult.Success)
+            if (connectionResult == ConnectionError.NoError)
             {
                 EstablishedConnectionToTheInternet();
             }

@@ -435,12 +435,18 @@ namespace StubServer
             return doc;
         }
 
-        static void Download(Ctx ctx, User user, string guid, string type)
+        /// <summary>403/321 unless the user's permissions allow this download type (ORIGINAL, PDF, MAX_ALLOWED ...).</summary>
+        public static void CheckDownload(Doc doc, User user, string type)
         {
-            var doc = Api.DocFor(user, guid);
             var perms = Api.Permissions(doc, user);
             if (type == "ORIGINAL" && !(bool)perms["downloadOriginal"]) throw new ApiError(403, 321, "Downloading the original is not allowed");
             if (!(bool)perms["download"] && !(bool)perms["downloadOriginal"]) throw new ApiError(403, 321, "Download is not allowed");
+        }
+
+        static void Download(Ctx ctx, User user, string guid, string type)
+        {
+            var doc = Api.DocFor(user, guid);
+            CheckDownload(doc, user, type);
             Api.Log("download", user, new JObject { ["guid"] = doc.Guid, ["downloadType"] = type, ["version"] = doc.Current.Uuid });
             ctx.File(doc.Current.Data, doc.Name, doc.ContentType);
         }

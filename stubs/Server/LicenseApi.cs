@@ -86,9 +86,17 @@ namespace StubServer
             }));
             r.Add("POST", "organizations/customizations/subdomain/list", ctx => { lock (Store.Lock) ctx.Json(Store.Customizations); });
 
-            // Calls 017 makes outside /api (hard-wired to https, so a plain-HTTP run reaches them only if that changes)
-            r.Add("GET", "/wdidsrv/api/version", ctx => ctx.Text("2.0"));
-            r.Add("POST", "/_wmcs/tracking/{*path}", ctx => { lock (Store.Lock) Api.Log("tracking", null, new JObject { ["path"] = ctx.Param("path"), ["body"] = Encoding.UTF8.GetString(ctx.Raw) }); });
+            // Calls 017 makes outside /api (Sessions.ServerBaseUrl keeps the scheme of a stored http://127.0.0.1:<port>)
+            r.Add("GET", "/wdidsrv/api/version", ctx => { lock (Store.Lock) ctx.Text(Store.IdServiceVersion); });
+            r.Add("POST", "/_wmcs/tracking/{*path}", ctx =>               // {guid}/logaction and v2/logaction; cookie auth, so no user
+            {
+                lock (Store.Lock)
+                {
+                    var entry = (JObject)ctx.Body.DeepClone();
+                    entry["path"] = ctx.Param("path");
+                    Api.Log("tracking", null, entry);
+                }
+            });
         }
 
         static JObject Pair(string priv, string pub) { return new JObject { ["privateKey"] = priv, ["publicKey"] = pub }; }

@@ -54,42 +54,7 @@ namespace StubServer
                 }
             });
 
-            r.Add("GET", "users/userdata", ctx =>
-            {
-                lock (Store.Lock)
-                {
-                    var user = ctx.Auth();
-                    var abilities = new JObject
-                    {
-                        ["advancedSearch"] = true, ["canSend"] = true, ["noDownloadControlled"] = false, ["daysDocumentAvailable"] = 0,
-                        ["daysDocumentAvailableAfterExpiration"] = 0, ["maxDocumentSize"] = 1L << 31, ["maxStorageSize"] = 1L << 40,
-                        ["numberOfAttachmentsPerEmail"] = 100, ["numberOfRecipientsPerEmail"] = 100, ["numberOfMaxUploadNewVersion"] = 100,
-                        ["sendFlavor"] = true, ["spotlight"] = true, ["vdrFlavor"] = true, ["fullLogExport"] = true, ["offlineSeal"] = false,
-                        ["noCurtain"] = false, ["horizontalWatermark"] = false, ["noPdfPrinters"] = false, ["secureTransferMode"] = 0,
-                        ["noViewerForDownloadOriginal"] = false, ["secureTransferNotAllowed"] = false, ["orgAdminsCannotTrack"] = false,
-                        ["roomAdminsCannotTrack"] = false, ["forwardBlocked"] = false, ["downloadDefaultOriginal"] = false, ["downloadDefaultOff"] = false,
-                        ["watermarkDefaultOff"] = false, ["sortByLastModified"] = false, ["watermarkOriginal"] = false, ["pinRequired"] = false,
-                        ["javaPrinting"] = false, ["noDownload"] = false, ["enableAdvancedUploader"] = true, ["syncFlavor"] = true,
-                        ["exchangesPolicy"] = new JObject { ["allowNonControllableFileTypes"] = true, ["useAutoComplete"] = true },
-                        ["workspacesPolicy"] = new JObject { ["allowNonControllableFileTypes"] = true, ["useAutoComplete"] = true },
-                    };
-                    if (user.Abilities != null) abilities.Merge(user.Abilities);
-                    ctx.Json(new JObject
-                    {
-                        ["fullName"] = user.FullName, ["userGuid"] = user.Guid, ["abilities"] = abilities,
-                        ["orgCapabilities"] = new JArray(user.OrgCapabilities),
-                        ["RoomList"] = new JObject { ["Items"] = new JArray(Store.Rooms.Where(x => Api.RoleIn(x, user) != null).Select(x => Api.RoomJson(x, user))) },
-                        ["organizationPolicyJson"] = Api.OrgPolicy(user),
-                        ["defaultExchangePermissions"] = new JObject
-                        {
-                            ["CanCopy"] = true, ["CanEdit"] = true, ["CanPrint"] = true, ["Spotlight"] = false, ["CanDownloadOriginal"] = true,
-                            ["CanDownloadProtected"] = true, ["Watermark"] = false, ["ProgrammaticAccess"] = true, ["DefaultExpirationDays"] = 0,
-                            ["Curtain"] = false, ["PdfPrint"] = true, ["whoCanView"] = "EVERYONE",
-                        },
-                        ["organizationSyncPolicyJson"] = Api.SyncPolicy(),
-                    });
-                }
-            });
+            r.Add("GET", "users/userdata", ctx => { lock (Store.Lock) ctx.Json(UserData(ctx.Auth())); });
 
             // Devices
             r.Add("GET", "devices/{id}", ctx =>
@@ -119,11 +84,10 @@ namespace StubServer
                     if (string.Equals(dev.ActiveUser, email, StringComparison.OrdinalIgnoreCase)) dev.ActiveUser = dev.Users.FirstOrDefault();
                 }
             });
-            r.Add("POST", "devices/shouldWipe", ctx =>
+            r.Add("POST", "devices/shouldWipe", ctx =>         // no auth: asked before any sign-in (014 LicenseSynchronizer)
             {
                 lock (Store.Lock)
                 {
-                    ctx.Auth();
                     var dev = Store.Devices.FirstOrDefault(d => d.Id == ctx.Str("deviceId"));
                     var asked = ctx.List("userAddressesToCheckForWipe");
                     var wipe = dev == null ? new string[0] : asked.Where(a => dev.IsToWipe || dev.WipeUsers.Any(w => string.Equals(w, a, StringComparison.OrdinalIgnoreCase))).ToArray();
@@ -167,6 +131,40 @@ namespace StubServer
                     if (email == null) dev.IsToWipe = true; else dev.WipeUsers.Add(email);
                 }
             });
+        }
+
+        /// <summary>UserData as 003 reads it (RoomList, abilities, defaultExchangePermissions, organizationSyncPolicyJson ...); call inside Store.Lock.</summary>
+        public static JObject UserData(User user)
+        {
+            var abilities = new JObject
+            {
+                ["advancedSearch"] = true, ["canSend"] = true, ["noDownloadControlled"] = false, ["daysDocumentAvailable"] = 0,
+                ["daysDocumentAvailableAfterExpiration"] = 0, ["maxDocumentSize"] = int.MaxValue, ["maxStorageSize"] = 1L << 40,
+                ["numberOfAttachmentsPerEmail"] = 100, ["numberOfRecipientsPerEmail"] = 100, ["numberOfMaxUploadNewVersion"] = 100,
+                ["sendFlavor"] = true, ["spotlight"] = true, ["vdrFlavor"] = true, ["fullLogExport"] = true, ["offlineSeal"] = false,
+                ["noCurtain"] = false, ["horizontalWatermark"] = false, ["noPdfPrinters"] = false, ["secureTransferMode"] = 0,
+                ["noViewerForDownloadOriginal"] = false, ["secureTransferNotAllowed"] = false, ["orgAdminsCannotTrack"] = false,
+                ["roomAdminsCannotTrack"] = false, ["forwardBlocked"] = false, ["downloadDefaultOriginal"] = false, ["downloadDefaultOff"] = false,
+                ["watermarkDefaultOff"] = false, ["sortByLastModified"] = false, ["watermarkOriginal"] = false, ["pinRequired"] = false,
+                ["javaPrinting"] = false, ["noDownload"] = false, ["enableAdvancedUploader"] = true, ["syncFlavor"] = true,
+                ["exchangesPolicy"] = new JObject { ["allowNonControllableFileTypes"] = true, ["useAutoComplete"] = true },
+                ["workspacesPolicy"] = new JObject { ["allowNonControllableFileTypes"] = true, ["useAutoComplete"] = true },
+            };
+            if (user.Abilities != null) abilities.Merge(user.Abilities);
+            return new JObject
+            {
+                ["fullName"] = user.FullName, ["userGuid"] = user.Guid, ["abilities"] = abilities,
+                ["orgCapabilities"] = new JArray(user.OrgCapabilities),
+                ["RoomList"] = new JObject { ["Items"] = new JArray(Store.Rooms.Where(x => Api.RoleIn(x, user) != null).Select(x => Api.RoomJson(x, user))) },
+                ["organizationPolicyJson"] = Api.OrgPolicy(user),
+                ["defaultExchangePermissions"] = new JObject
+                {
+                    ["CanCopy"] = true, ["CanEdit"] = true, ["CanPrint"] = true, ["Spotlight"] = false, ["CanDownloadOriginal"] = true,
+                    ["CanDownloadProtected"] = true, ["Watermark"] = false, ["ProgrammaticAccess"] = true, ["DefaultExpirationDays"] = 0,
+                    ["Curtain"] = false, ["PdfPrint"] = true, ["whoCanView"] = 2,   // ForwardTypes.EVERYONE as a number: 003 reads the enum, 007 an int
+                },
+                ["organizationSyncPolicyJson"] = Api.SyncPolicy(),
+            };
         }
 
         /// <summary>A new session token "user=<url-encoded e-mail>&sid=<random>" (the client reads the e-mail back out of it).</summary>

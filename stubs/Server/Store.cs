@@ -112,6 +112,7 @@ namespace StubServer
         public static readonly object Lock = new object();
         public static string ServerVersion = "5.1.0";
         public static int ServerRevision = 0;
+        public static string IdServiceVersion = "2.0";   // GET /wdidsrv/api/version (017 asks it before SSO with the identity service)
         public static List<User> Users = new List<User>();
         public static List<Device> Devices = new List<Device>();
         public static List<Token> Tokens = new List<Token>();
@@ -181,7 +182,7 @@ namespace StubServer
         }
 
         /// <summary>
-        /// Seed shape: {"serverVersion","serverRevision","subdomains":[],"files":{"path":"text"},"documentTypes":[...],
+        /// Seed shape: {"serverVersion","serverRevision","idServiceVersion","subdomains":[],"files":{"path":"text"},"documentTypes":[...],
         /// "users":[{"email","password","fullName","oauth","refreshToken","devices":[id]}],
         /// "rooms":[{"name","creator","product","type","personal","members":{"email":"ADMIN|CONTRIBUTOR|VIEWER"},
         ///   "groups":[{"name","role","members":[]}],"folders":["A","A/B"],
@@ -194,6 +195,7 @@ namespace StubServer
             var seed = JObject.Parse(File.ReadAllText(path));
             ServerVersion = (string)seed["serverVersion"] ?? ServerVersion;
             ServerRevision = (int?)seed["serverRevision"] ?? ServerRevision;
+            IdServiceVersion = (string)seed["idServiceVersion"] ?? IdServiceVersion;
             Subdomains = seed["subdomains"]?.ToObject<List<string>>() ?? Subdomains;
             foreach (var p in (seed["files"] as JObject ?? new JObject()).Properties())
                 Files[p.Name.TrimStart('/')] = System.Text.Encoding.UTF8.GetBytes((string)p.Value);

@@ -1,9 +1,6 @@
 using GallaVia.Workspaces.Enums;
-using GallaVia.Workspaces.HelperClasses;
 using GallaVia.Workspaces.Json;
 using GallaVia.Workspaces.Logger;
-using GallaVia.Workspaces.Management;
-using GallaVia.Workspaces.Utilities;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -20,6 +17,8 @@ namespace GallaVia.Workspaces.Core
 {
     public class ApiRunner
     {
+        public const string CONTENT_TYPE_APPLICATION_JSON = "application/json";
+
         IConnection m_Connection;
         ISessionCallbacks m_SessionCallbacks;
 
@@ -42,19 +41,36 @@ namespace GallaVia.Workspaces.Core
         /// <param name="requestFormParameters">A dictionary of parameters to pass into the URI and form as a content.</param>
         /// <param name="requestQueryStringParameters">A dictionary of parameters to pass as query strings.</param>
         /// <returns>A response object of type <typeparamref name="T"/></returns>
-        public T SendAPIRequest<T>(RequestMethod verb, string command, object requestContent, string contentType, APIVersion version, Dictionary<string, object> requestFormParameters, Dictionary<string, object> requestQueryStringParameters)
+        public T SendAPIRequest<T>(RequestMethod verb, string command, object requestContent, string contentType, APIVersion version = APIVersion.v3_0, Dictionary<string, object> requestFormParameters = null, Dictionary<string, object> requestQueryStringParameters = null)
         {
-            // Running the async method on the thread pool and blocking on Result keeps its
-            // continuations off the caller's synchronization context. Failures arrive wrapped in
-            // an AggregateException.
-            return Task.Run(() => SendAPIRequestAsync<T>(verb, command, requestContent, contentType, version, requestFormParameters, requestQueryStringParameters)).Result;
+            // Running the async method on the thread pool and blocking on it keeps its
+            // continuations off the caller's synchronization context. GetResult rethrows the
+            // failure itself (ServerException, BaseException), which is what callers catch.
+            return Task.Run(() => SendAPIRequestAsync<T>(verb, command, requestContent, contentType, version, requestFormParameters, requestQueryStringParameters)).GetAwaiter().GetResult();
         }
-        public async Task<T> SendAPIRequestAsync<T>(RequestMethod verb, string command, object requestContent, string contentType, APIVersion version, Dictionary<string, object> requestFormParameters, Dictionary<string, object> requestQueryStringParameters)
+        public async Task<T> SendAPIRequestAsync<T>(RequestMethod verb, string command, object requestContent, string contentType, APIVersion version = APIVersion.v3_0, Dictionary<string, object> requestFormParameters = null, Dictionary<string, object> requestQueryStringParameters = null)
         {
             StringBuilder url = new StringBuilder();
             url.Append(m_Connection.ServerApiUrl).Append(command);
 
             DalmeDexRequest req = new DalmeDexRequest(m_Connection, m_SessionCallbacks.GetToken(), m_SessionCallbacks);
+
+            // HttpWebRequest cannot send a body with a GET, so the fields of a GET's request object
+            // go into the query string instead (lists as repeated keys, objects as JSON text).
+            if (verb == RequestMethod.GET && requestContent != null)
+            {
+                requestQueryStringParameters = requestQueryStringParameters == null ? new Dictionary<string, object>() : new Dictionary<string, object>(requestQueryStringParameters);
+                foreach (var field in Newtonsoft.Json.Linq.JObject.Parse(JsonConversion.SerializeObject(requestContent)).Properties())
+                {
+                    if (field.Value is Newtonsoft.Json.Linq.JArray)
+                        requestQueryStringParameters[field.Name] = new HashSet<string>(field.Value.Select(x => x.ToString()));
+                    else if (field.Value is Newtonsoft.Json.Linq.JValue)
+                        requestQueryStringParameters[field.Name] = ((Newtonsoft.Json.Linq.JValue)field.Value).Value;
+                    else
+                        requestQueryStringParameters[field.Name] = field.Value.ToString(Formatting.None);
+                }
+                requestContent = null;
+            }
 
             if (requestQueryStringParameters != null && requestQueryStringParameters.Count > 0)
             {
@@ -201,9 +217,8 @@ namespace GallaVia.Workspaces.Core
         /// <returns>An object of type <typeparamref name="T"/></returns>
         public T SendAPIUploadRequest<T>(string command, APIVersion version, FileInfo fileInfo, Dictionary<string, object> formDataParams, IProgressChanged progressedChanged = null)
         {
-            // This blocks the same way as SendAPIRequest, with failures wrapped in an
-            // AggregateException.
-            return Task.Run(() => SendAPIUploadRequestAsync<T>(command, version, fileInfo, formDataParams, progressedChanged)).Result;
+            // This blocks the same way as SendAPIRequest, rethrowing the failure itself.
+            return Task.Run(() => SendAPIUploadRequestAsync<T>(command, version, fileInfo, formDataParams, progressedChanged)).GetAwaiter().GetResult();
         }
         public async Task<T> SendAPIUploadRequestAsync<T>(string command, APIVersion version, FileInfo fileInfo, Dictionary<string, object> formDataParams, IProgressChanged progressedChanged = null)
         {
@@ -289,7 +304,7 @@ namespace GallaVia.Workspaces.Core
         /// <returns></returns>
         public T SendAPIUploadRequest<T>(string command, APIVersion version, Stream fileStream, string filename, Dictionary<string, object> formDataParams, IProgressChanged progressedChanged = null)
         {
-            return Task.Run(() => SendAPIUploadRequestAsync<T>(command, version, fileStream, filename, formDataParams, progressedChanged)).Result;
+            return Task.Run(() => SendAPIUploadRequestAsync<T>(command, version, fileStream, filename, formDataParams, progressedChanged)).GetAwaiter().GetResult();
         }
         /// <summary>
         /// Chunked upload: the whole stream is sent as one chunk whose length is data.Length,

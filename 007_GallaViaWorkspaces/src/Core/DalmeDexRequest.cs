@@ -191,7 +191,7 @@ namespace GallaVia.Workspaces.Core
                 {
                     // Connectivity is tested again on every WebException, so a server error on a
                     // working network does not raise the lost-connection callback.
-                    if (m_Connection.TestConnectionSettings() != ConnectionStatus.Success ||
+                    if (m_Connection.TestConnectionSettings() != ConnectionError.NoError ||
                         serverEx.Restarted==RestartStatus.NetworkFailure)
                     {
                         m_Callbacks.LostConnectionToTheInternet();
@@ -311,7 +311,7 @@ namespace GallaVia.Workspaces.Core
                 {
                     // Unlike the string variant above, a PartialFailure restart status is also
                     // reported as lost connectivity here.
-                    if (m_Connection.TestConnectionSettings() != ConnectionStatus.Success ||
+                    if (m_Connection.TestConnectionSettings() != ConnectionError.NoError ||
                         serverEx.Restarted == RestartStatus.NetworkFailure || serverEx.Restarted == RestartStatus.PartialFailure)
                     {
                         m_Callbacks.LostConnectionToTheInternet();
@@ -483,9 +483,10 @@ namespace GallaVia.Workspaces.Core
                         await m_InnerRequest.GetRequestStream().WriteAsync(contentBytes, 0, contentBytes.Length);
                         m_InnerRequest.GetRequestStream().Close();
                     }
-                    else if (verb == RequestMethod.GET)
+                    else if (verb == RequestMethod.GET || verb == RequestMethod.POST)
                     {
-                        // A GET without content explicitly declares an empty body.
+                        // A GET or POST without content explicitly declares an empty body; a POST
+                        // without a content length is refused (411) by servers that require one.
                         m_InnerRequest.ContentLength = 0;
                     }
                 }
@@ -498,19 +499,21 @@ namespace GallaVia.Workspaces.Core
                 }
 
                 // Only for logging and the content type: a GET with no content is logged as "{}"
-                // and marked as JSON, but no body is written.
+                // and marked as JSON, but no body is written. The content itself stays empty, so
+                // the retry after a session renewal sends no body with the GET either.
+                string logContent = content;
                 if (verb == RequestMethod.GET && string.IsNullOrEmpty(content))
                 {
-                    content = EMPTY_JSON;
+                    logContent = EMPTY_JSON;
                     m_InnerRequest.ContentType = "application/json";
                 }
 
-                if (!string.IsNullOrEmpty(content))
+                if (!string.IsNullOrEmpty(logContent))
                 {
                     // Tokens in Authorization and x-wdox-ssid are masked before the headers reach
                     // the log.
                     WorkspacesLogger.Log.Trace("URL={0}; request headers={1}; content={2}",
-                        url, CensorHeaders(m_InnerRequest.Headers).ToString().Trim(), content);
+                        url, CensorHeaders(m_InnerRequest.Headers).ToString().Trim(), logContent);
                 }
                 else
                 {
@@ -590,7 +593,7 @@ namespace GallaVia.Workspaces.Core
                 }
                 if (m_Callbacks != null)
                 {
-                    if (m_Connection.TestConnectionSettings() != ConnectionStatus.Success ||
+                    if (m_Connection.TestConnectionSettings() != ConnectionError.NoError ||
                         serverEx.Restarted == RestartStatus.NetworkFailure || serverEx.Restarted == RestartStatus.PartialFailure)
                     {
                         m_Callbacks.LostConnectionToTheInternet();
@@ -813,7 +816,7 @@ namespace GallaVia.Workspaces.Core
                 }
                 if (m_Callbacks != null)
                 {
-                    if (m_Connection.TestConnectionSettings() != ConnectionStatus.Success ||
+                    if (m_Connection.TestConnectionSettings() != ConnectionError.NoError ||
                         serverEx.Restarted == RestartStatus.NetworkFailure || serverEx.Restarted == RestartStatus.PartialFailure)
                     {
                         m_Callbacks.LostConnectionToTheInternet();
@@ -1098,8 +1101,10 @@ namespace GallaVia.Workspaces.Core
             long bytesSent = 0;
             int bytesToSendNow = 0;
 
-            // Write out our parameter info
-            await requestStream.WriteAsync(paramsBuffer, 0, paramsBuffer.Length);
+            // Write out our parameter info. An empty buffer is not written: on a chunked request
+            // stream under Mono a zero-length write sends the closing chunk and ends the body.
+            if (paramsBuffer.Length > 0)
+                await requestStream.WriteAsync(paramsBuffer, 0, paramsBuffer.Length);
             
             if (progressChanged != null)
             {

@@ -4,7 +4,6 @@ namespace GallaVia.Workspaces.Json
     using System.Collections.Generic;
 
     using GallaVia.Workspaces.Enums;
-    using GallaVia.Workspaces.Interfaces;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 

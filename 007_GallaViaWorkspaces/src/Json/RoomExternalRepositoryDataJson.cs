@@ -1,7 +1,6 @@
 namespace GallaVia.Workspaces.Json
 {
     using GallaVia.Workspaces.Enums;
-    using GallaVia.Workspaces.Interfaces;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 

@@ -5,7 +5,6 @@ namespace GallaVia.Workspaces.Json
     using System.Numerics;
 
     using GallaVia.Workspaces.Enums;
-    using GallaVia.Workspaces.Interfaces;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 

@@ -3,7 +3,6 @@ namespace GallaVia.Workspaces.Json
     using System;
 
     using GallaVia.Workspaces.Enums;
-    using GallaVia.Workspaces.Interfaces;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 

@@ -1,7 +1,6 @@
 using GallaVia.Workspaces.Core;
 using GallaVia.Workspaces.Enums;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Exceptions;
 using System;
 using System.Threading.Tasks;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GallaVia.Workspaces.Core;
 using GallaVia.Workspaces.Enums;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Exceptions;
 using System.Threading.Tasks;
 using System.IO;
 

@@ -1028,8 +1028,8 @@ namespace GallaVia.Workspaces.Resource
         {
             // create path and map variables
             var path = "/documents/" + guid + "/activityLog/csv/create";
-            // Paging and filter values go in the query string, while the request object is still
-            // passed as the body of a GET.
+            // Paging and filter values go in the query string; the request object of this GET is
+            // sent there too, as the runner sends no body with a GET.
             Dictionary<String, Object> queryParams = new Dictionary<String, Object>();
             // lastActionPerUser is always sent, as false by default.
             queryParams.Add("lastActionPerUser", lastActionPerUser);
@@ -1078,7 +1078,8 @@ namespace GallaVia.Workspaces.Resource
             queryParams.Add("lastActionPerUser", lastActionPerUser);
             queryParams.Add("pageNumber", pageNumber);
             queryParams.Add("pageSize", pageSize);
-            // GET with both a JSON body and query parameters, passed to the runner as given.
+            // GET with both a request object and query parameters; the runner sends the object's
+            // fields as query values too.
             return m_ApiRunner.SendAPIRequestAsync<System.IO.Stream>(RequestMethod.GET, path, getDocumentsActivityLogRequestJson, "application/json", APIVersion.v3_0, null, queryParams);
         }
 
@@ -1172,7 +1173,7 @@ namespace GallaVia.Workspaces.Resource
             // create path and map variables
             var path = "/documents/" + guid + "/activityLog";
             // Obsolete per-document query. The guid is in the path, paging values are in the query
-            // string, and sendNotificationsJson is passed as the body of a GET.
+            // string, and the fields of sendNotificationsJson join them there (no body with a GET).
             Dictionary<String, Object> queryParams = new Dictionary<String, Object>();
             queryParams.Add("lastActionPerUser", lastActionPerUser);
             // The defaults are pageNumber 0 and pageSize 100, the same as the obsolete export.

@@ -46,8 +46,8 @@ namespace GallaVia.Workspaces.Resource
             };
 
             // The sendNotificationsJson argument is passed as the request object even though the
-            // method is GET.
-            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.PagingItemListJson<GallaVia.Workspaces.Json.ActivityLogRecordJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, sendNotificationsJson, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryparams: Pms);
+            // method is GET; the runner sends its fields as query values.
+            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.PagingItemListJson<GallaVia.Workspaces.Json.ActivityLogRecordJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, sendNotificationsJson, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, Pms);
         }
 
         /// <summary>
@@ -644,7 +644,7 @@ namespace GallaVia.Workspaces.Resource
             };
 
             // This is a GET, and the flags go in the named queryparams slot.
-            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.DocumentJson>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryparams: Pms);
+            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.DocumentJson>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, Pms);
         }
 
         /// <summary>
@@ -663,7 +663,7 @@ namespace GallaVia.Workspaces.Resource
             };
 
             // The query parameters are passed by name, the same as the blocking GET.
-            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.DocumentJson>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryparams: Pms);
+            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.DocumentJson>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, Pms);
         }
 
         /// <summary>

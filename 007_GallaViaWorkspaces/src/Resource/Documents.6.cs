@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using GallaVia.Workspaces.Core;
-using GallaVia.Workspaces.Core.Extensions;
 using GallaVia.Workspaces.Json;
 
 namespace GallaVia.Workspaces.Resource

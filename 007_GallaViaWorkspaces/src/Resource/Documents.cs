@@ -17,7 +17,7 @@ namespace GallaVia.Workspaces.Resource
     /// call to SendAPIRequest or SendAPIRequestAsync differs, so a change to a route must be made
     /// in both.
     /// </summary>
-    public class Documents
+    public partial class Documents
     {
 
         /// <summary>

@@ -730,7 +730,8 @@ namespace GallaVia.Workspaces.Resource
       _parameters["pageNumber"] = pageNumber;
       _parameters["pageSize"] = pageSize;
 
-      // This call uses GET with a JSON body object, and the paging values go in the query. The
+      // This call uses GET with a request object, whose fields the runner adds to the query
+      // like the paging values. The
       // path embeds guid directly.
       return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.GET, path, getDocumentsActivityLogRequestJson, "application/json", APIVersion.v3_0, null, _parameters);
     }
@@ -836,7 +837,7 @@ namespace GallaVia.Workspaces.Resource
       _parameters["pageNumber"] = pageNumber;
       _parameters["pageSize"] = pageSize;
 
-      // This is a GET with a JSON body and query paging. The body type here is
+      // This is a GET with a request object (sent as query values) and query paging. The type here is
       // SendNotificationsJson, as declared in the signature.
       return m_ApiRunner.SendAPIRequest<PagingItemListJson<ActivityLogRecordJson>>(RequestMethod.GET, path, sendNotificationsJson, "application/json", APIVersion.v3_0, null, _parameters);
     }

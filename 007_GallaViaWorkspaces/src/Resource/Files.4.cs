@@ -36,7 +36,8 @@ namespace GallaVia.Workspaces.Resource
             queryParams["lastActionPerUser"] = lastActionPerUser;
             queryParams["pageNumber"] = pageNumber;
             queryParams["pageSize"] = pageSize;
-            // The body argument carries the notification settings alongside a GET, and the paging
+            // The body argument carries the notification settings alongside a GET (the runner sends
+            // them as query values), and the paging
             // values go in the last argument, the one the other GET calls in this file use for
             // query parameters. Keep this combination together if the call is edited, since this
             // is the only method here that sends both a body and query parameters.

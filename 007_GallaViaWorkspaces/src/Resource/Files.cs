@@ -12,7 +12,7 @@ namespace GallaVia.Workspaces.Resource
     /// and always passes "application/json" and APIVersion.v3_0. Each sync method has an Async twin
     /// that builds the same path and parameters, so a change to one must be made to the other.
     /// </summary>
-    public class Files
+    public partial class Files
     {
         private ApiRunner m_ApiRunner;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 
 using GallaVia.Workspaces.Core;
 using GallaVia.Workspaces.Enums;
-using GallaVia.Workspaces.Exception;
 using GallaVia.Workspaces.Json;
 
 namespace GallaVia.Workspaces.Resource

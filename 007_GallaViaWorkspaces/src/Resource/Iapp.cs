@@ -591,7 +591,7 @@ namespace GallaVia.Workspaces.Resource
             // normally or throws. With the defaults, the request asks for a non-forced "cleanUp",
             // which according to the summary keeps the tenant if it is still linked to a business
             // unit.
-            m_ApiRunner.SendAPIRequest<string>(RequestMethod.DELETE, path_, null, "application/json", APIVersion.v3_0, urlParameters_: urlParameters_);
+            m_ApiRunner.SendAPIRequest<string>(RequestMethod.DELETE, path_, null, "application/json", APIVersion.v3_0, null, urlParameters_);
         }
 
         /// <summary>
@@ -614,7 +614,7 @@ namespace GallaVia.Workspaces.Resource
             urlParameters_["forced"] = forced;
             // The Task<string> is returned as a plain Task, so the response text is not available
             // to callers. Only completion or failure is observed.
-            return m_ApiRunner.SendAPIRequestAsync<string>(RequestMethod.DELETE, path_, null, "application/json", APIVersion.v3_0, urlParameters_: urlParameters_);
+            return m_ApiRunner.SendAPIRequestAsync<string>(RequestMethod.DELETE, path_, null, "application/json", APIVersion.v3_0, null, urlParameters_);
         }
 
         /// <summary>

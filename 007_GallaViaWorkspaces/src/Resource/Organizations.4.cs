@@ -28,8 +28,8 @@ namespace GallaVia.Workspaces.Resource
             // throws before it hands back the task reaches the caller at call time, not when the
             // task is awaited.
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json",
-                _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+                null, "application/json",
+                APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organizations as CSV to be sent by email according to the specified request parameters
@@ -44,8 +44,8 @@ namespace GallaVia.Workspaces.Resource
             // The sync and async variants of each endpoint must keep the same path, content type,
             // version and parameters. Change one and the other must change with it.
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                _requestBody: createLicensingReportJson, _contentType: "application/json",
-                _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+                createLicensingReportJson, "application/json",
+                APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organizations as CSV to be sent by email according to the specified request parameters
@@ -56,8 +56,8 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/reports/licensing/csv/exportByMail";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                _requestBody: createLicensingReportJson, _contentType: "application/json",
-                _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+                createLicensingReportJson, "application/json",
+                APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organizations as CSV
@@ -71,9 +71,8 @@ namespace GallaVia.Workspaces.Resource
             var localUrl = "/organizations/reports/licensing/csv/export";
             // The returned Stream goes straight to the caller. Nothing in this class reads,
             // buffers or disposes it, so the caller owns its lifetime.
-            return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl, _requestBody: null,
-                _contentType: "application/x-www-form-urlencoded", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl, null,
+                "application/x-www-form-urlencoded", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organizations as CSV
@@ -83,9 +82,8 @@ namespace GallaVia.Workspaces.Resource
         public Task<Stream> ExportLicensingReportCSVV30Async()
         {
             var localUrl = "/organizations/reports/licensing/csv/export";
-            return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl, _requestBody: null,
-                _contentType: "application/x-www-form-urlencoded", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl, null,
+                "application/x-www-form-urlencoded", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the user report by email
@@ -96,8 +94,8 @@ namespace GallaVia.Workspaces.Resource
             // The "new" segment in this path is what separates it from the all-active-users export
             // below. The two request types are not interchangeable.
             var localUrl = "/organizations/activeUsers/new/csv/exportByMail";
-            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: organizationActiveUsersNewRequestJson,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, organizationActiveUsersNewRequestJson,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the user report by email
@@ -106,8 +104,8 @@ namespace GallaVia.Workspaces.Resource
         public Task<BulkOperationResultJson> ExportNewOrganizationActiveUsersByMailV30Async(OrganizationActiveUsersNewRequestJson organizationActiveUsersNewRequestJson)
         {
             var localUrl = "/organizations/activeUsers/new/csv/exportByMail";
-            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: organizationActiveUsersNewRequestJson,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, organizationActiveUsersNewRequestJson,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the user report including every user in this organization by email
@@ -118,8 +116,8 @@ namespace GallaVia.Workspaces.Resource
             // Same report family as the "new" variant above, but without the "/new" segment and
             // with its own request type.
             var localUrl = "/organizations/activeUsers/csv/exportByMail";
-            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: organizationActiveUsersRequestJson,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, organizationActiveUsersRequestJson,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the user report including every user in this organization by email
@@ -128,8 +126,8 @@ namespace GallaVia.Workspaces.Resource
         public Task<BulkOperationResultJson> ExportOrganizationActiveUsersByMailV30Async(OrganizationActiveUsersRequestJson organizationActiveUsersRequestJson)
         {
             var localUrl = "/organizations/activeUsers/csv/exportByMail";
-            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: organizationActiveUsersRequestJson,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, organizationActiveUsersRequestJson,
+                "application/json", APIVersion.v3_0);
         }
 
         /// <summary>
@@ -142,11 +140,9 @@ namespace GallaVia.Workspaces.Resource
             // all-activities report and takes OrganizationAllActivitiesRequestJson.
             var localUrl = "/organizations/allActivities/csv/exportByMail";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                _requestBody: organizationAllActivitiesRequestJson,
-                                                _contentType: "application/json",
-                                                _apiVersion: APIVersion.v3_0,
-                                                _queryParams: null,
-                                                _headers: null);
+                                                organizationAllActivitiesRequestJson,
+                                                "application/json",
+                                                APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the user report including every user in this organization by email
@@ -156,11 +152,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/allActivities/csv/exportByMail";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                _requestBody: organizationAllActivitiesRequestJson,
-                                                _contentType: "application/json",
-                                                _apiVersion: APIVersion.v3_0,
-                                                _queryParams: null,
-                                                _headers: null);
+                                                organizationAllActivitiesRequestJson,
+                                                "application/json",
+                                                APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export an organization audit log from specific dates, this call could take long time in case your organization has a huge amount of records
@@ -191,11 +185,10 @@ namespace GallaVia.Workspaces.Resource
             // The default locale "en" is always sent, even when the caller passes nothing. A null
             // locale would be put into the dictionary as null.
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                                        _requestBody: null,
-                                        _contentType: "application/x-www-form-urlencoded",
-                                        _apiVersion: APIVersion.v3_0,
-                                        _queryParams: queryParameters,
-                                        _headers: null);
+                                        null,
+                                        "application/x-www-form-urlencoded",
+                                        APIVersion.v3_0, null,
+                                        queryParameters);
         }
         /// <summary>
         /// Used to export an organization audit log from specific dates, this call could take long time in case your organization has a huge amount of records
@@ -219,11 +212,10 @@ namespace GallaVia.Workspaces.Resource
             };
 
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                                        _requestBody: null,
-                                        _contentType: "application/x-www-form-urlencoded",
-                                        _apiVersion: APIVersion.v3_0,
-                                        _queryParams: queryParameters,
-                                        _headers: null);
+                                        null,
+                                        "application/x-www-form-urlencoded",
+                                        APIVersion.v3_0, null,
+                                        queryParameters);
         }
         /// <summary>
         /// Used to export an organization audit log from specific dates
@@ -235,7 +227,7 @@ namespace GallaVia.Workspaces.Resource
             // This is the "create" path with a JSON body, as opposed to the "export" path that
             // takes query parameters.
             var localUrl = "/organizations/audit/log/csv/create";
-            return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl, _requestBody: exportOrganizationAuditLogsRequestJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl, exportOrganizationAuditLogsRequestJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export an organization audit log from specific dates
@@ -245,7 +237,7 @@ namespace GallaVia.Workspaces.Resource
         public Task<Stream> ExportOrganizationAuditLogsV30Async(ExportOrganizationAuditLogsRequestJson exportOrganizationAuditLogsRequestJson)
         {
             var localUrl = "/organizations/audit/log/csv/create";
-            return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl, _requestBody: exportOrganizationAuditLogsRequestJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl, exportOrganizationAuditLogsRequestJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export organization's policies
@@ -258,11 +250,9 @@ namespace GallaVia.Workspaces.Resource
             // sends no body at all. Both hit the same path.
             var localUrl = "/organizations/policy/blacklist/csv/export";
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                                        _requestBody: emptyJson,
-                                        _contentType: "application/json",
-                                        _apiVersion: APIVersion.v3_0,
-                                        _queryParams: null,
-                                        _headers: null);
+                                        emptyJson,
+                                        "application/json",
+                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export organization's policies
@@ -273,11 +263,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/policy/blacklist/csv/export";
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                                        _requestBody: emptyJson,
-                                        _contentType: "application/json",
-                                        _apiVersion: APIVersion.v3_0,
-                                        _queryParams: null,
-                                        _headers: null);
+                                        emptyJson,
+                                        "application/json",
+                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export organization's policies
@@ -297,11 +285,10 @@ namespace GallaVia.Workspaces.Resource
             // The dictionary is passed through the _headers argument while _queryParams stays
             // null. It must travel the same way as in the async variant.
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                                        _requestBody: null,
-                                        _contentType: "application/json",
-                                        _apiVersion: APIVersion.v3_0,
-                                        _queryParams: null,
-                                        _headers: queryParameters);
+                                        null,
+                                        "application/json",
+                                        APIVersion.v3_0, null,
+                                        queryParameters);
         }
         /// <summary>
         /// Used to export organization's policies
@@ -318,11 +305,10 @@ namespace GallaVia.Workspaces.Resource
             };
 
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                                        _requestBody: null,
-                                        _contentType: "application/json",
-                                        _apiVersion: APIVersion.v3_0,
-                                        _queryParams: null,
-                                        _headers: queryParameters);
+                                        null,
+                                        "application/json",
+                                        APIVersion.v3_0, null,
+                                        queryParameters);
         }
         /// <summary>
         /// Used to send the user report including every inactive user in this organization by email
@@ -333,8 +319,8 @@ namespace GallaVia.Workspaces.Resource
             // Inactive-user report. It has its own path and request type, separate from the
             // active-user reports.
             var localUrl = "/organizations/inactiveUsers/csv/exportByMail";
-            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: organizationInactiveUsersRequestJson,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, organizationInactiveUsersRequestJson,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the user report including every inactive user in this organization by email
@@ -343,8 +329,8 @@ namespace GallaVia.Workspaces.Resource
         public Task<BulkOperationResultJson> ExportOrganizationInactiveUsersByMailV30Async(OrganizationInactiveUsersRequestJson organizationInactiveUsersRequestJson)
         {
             var localUrl = "/organizations/inactiveUsers/csv/exportByMail";
-            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: organizationInactiveUsersRequestJson,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, organizationInactiveUsersRequestJson,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export user's role log from specific dates to a json file, The call could take long time in case your organization has a huge amount of records
@@ -359,7 +345,7 @@ namespace GallaVia.Workspaces.Resource
             var localUrl = "/organizations/logs/roles/create";
             // For a large organization this call can run long and returns one page object. Any
             // further paging is left to the caller.
-            return m_ApiRunner.SendAPIRequest<PagingItemListJson<OrganizationRoleLogRecordJson>>(RequestMethod.POST, localUrl, _requestBody: baseLogJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<PagingItemListJson<OrganizationRoleLogRecordJson>>(RequestMethod.POST, localUrl, baseLogJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export user's role log from specific dates to a json file, The call could take long time in case your organization has a huge amount of records
@@ -369,7 +355,7 @@ namespace GallaVia.Workspaces.Resource
         public Task<PagingItemListJson<OrganizationRoleLogRecordJson>> ExportOrganizationRoleLogToJsonV30Async(BaseLogJson baseLogJson)
         {
             var localUrl = "/organizations/logs/roles/create";
-            return m_ApiRunner.SendAPIRequestAsync<PagingItemListJson<OrganizationRoleLogRecordJson>>(RequestMethod.POST, localUrl, _requestBody: baseLogJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<PagingItemListJson<OrganizationRoleLogRecordJson>>(RequestMethod.POST, localUrl, baseLogJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export user's role log from specific dates to a csv file. The call could take long time in case your organization has a huge amount of records.
@@ -381,7 +367,7 @@ namespace GallaVia.Workspaces.Resource
             // Takes the same BaseLogJson as the JSON export above, but posts to ".../csv/create"
             // and returns a raw Stream.
             var localUrl = "/organizations/logs/roles/csv/create";
-            return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl, _requestBody: baseLogJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl, baseLogJson, "application/json", APIVersion.v3_0);
         }
 
         /// <summary>
@@ -392,7 +378,7 @@ namespace GallaVia.Workspaces.Resource
         public Task<Stream> ExportOrganizationRoleLogV30Async(BaseLogJson baseLogJson)
         {
             var localUrl = "/organizations/logs/roles/csv/create";
-            return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl, _requestBody: baseLogJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl, baseLogJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export organization user's authentication activities audit information by mail according to the specified parameters.
@@ -405,11 +391,9 @@ namespace GallaVia.Workspaces.Resource
             // since the report is delivered by mail rather than returned.
             var localUrl = "/organizations/audit/userAuthentication/csv/create";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: userAuthenticationAuditReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        userAuthenticationAuditReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export organization user's authentication activities audit information by mail according to the specified parameters.
@@ -420,11 +404,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/audit/userAuthentication/csv/create";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: userAuthenticationAuditReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        userAuthenticationAuditReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the organization weekly storage report by mail according to the specified parameters.
@@ -437,11 +419,9 @@ namespace GallaVia.Workspaces.Resource
             // segment picks the report.
             var localUrl = "/organizations/reports/week/storage/csv/exportByMail";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: createOrganizationWeeklyStorageReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        createOrganizationWeeklyStorageReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the organization weekly storage report by mail according to the specified parameters.
@@ -452,11 +432,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/reports/week/storage/csv/exportByMail";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: createOrganizationWeeklyStorageReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        createOrganizationWeeklyStorageReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the organization quick send storage report by mail according to the specified parameters.
@@ -469,11 +447,9 @@ namespace GallaVia.Workspaces.Resource
             // workspaces storage calls, but uses a different path segment and request type.
             var localUrl = "/organizations/reports/quicksend/storage/csv/exportByMail";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: createQuickSendStorageReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        createQuickSendStorageReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to send the organization quick send storage report by mail according to the specified parameters.
@@ -484,11 +460,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/reports/quicksend/storage/csv/exportByMail";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: createQuickSendStorageReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        createQuickSendStorageReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organization rooms as csv by mail according to the specified parameters 
@@ -501,11 +475,9 @@ namespace GallaVia.Workspaces.Resource
             // only the accepted operation.
             var localUrl = "/organizations/reports/rooms/csv/exportByMail";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: roomsReportRequestByMailJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        roomsReportRequestByMailJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organization rooms as csv by mail according to the specified parameters 
@@ -516,11 +488,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/reports/rooms/csv/exportByMail";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: roomsReportRequestByMailJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        roomsReportRequestByMailJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export user devices report in organization by user email as CSV
@@ -538,8 +508,8 @@ namespace GallaVia.Workspaces.Resource
                 ["userEmail"] = userEmail,
             };
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: queryParameters, _headers: null);
+                null, "application/json", APIVersion.v3_0, null,
+                queryParameters);
         }
         /// <summary>
         /// Used to export user devices report in organization by user email as CSV
@@ -555,8 +525,8 @@ namespace GallaVia.Workspaces.Resource
                 ["userEmail"] = userEmail,
             };
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: queryParameters, _headers: null);
+                null, "application/json", APIVersion.v3_0, null,
+                queryParameters);
         }
         /// <summary>
         /// Used to export user devices report in organization by email
@@ -569,8 +539,7 @@ namespace GallaVia.Workspaces.Resource
             // wrapped in a JSON body.
             var localUrl = "/organizations/users/devices/csv/create";
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: emailJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                emailJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export user devices report in organization by email
@@ -581,8 +550,7 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/users/devices/csv/create";
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: emailJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                emailJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to generate "All products user activity history audit csv file for this organization" from the specified dates
@@ -594,8 +562,7 @@ namespace GallaVia.Workspaces.Resource
             // The JSON-body variant of the activity history export, posted to ".../create".
             var localUrl = "/organizations/users/activityHistory/allProducts/csv/create";
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: exportUsersActivityHistoryJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                exportUsersActivityHistoryJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to generate "All products user activity history audit csv file for this organization" from the specified dates
@@ -606,8 +573,7 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/users/activityHistory/allProducts/csv/create";
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: exportUsersActivityHistoryJson, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                exportUsersActivityHistoryJson, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to generate "All products user activity history audit csv file for this organization" from the specified dates
@@ -629,8 +595,8 @@ namespace GallaVia.Workspaces.Resource
                 ["userEmails"] = userEmails
             };
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: queryParameters, _headers: null);
+                null, "application/json", APIVersion.v3_0, null,
+                queryParameters);
         }
         /// <summary>
         /// Used to generate "All products user activity history audit csv file for this organization" from the specified dates
@@ -649,8 +615,8 @@ namespace GallaVia.Workspaces.Resource
                 ["userEmails"] = userEmails
             };
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: queryParameters, _headers: null);
+                null, "application/json", APIVersion.v3_0, null,
+                queryParameters);
         }
         /// <summary>
         /// Used to export all users in this organization as CSV
@@ -662,8 +628,7 @@ namespace GallaVia.Workspaces.Resource
             // organization.
             var localUrl = "/organizations/users/csv/create";
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all users in this organization as CSV
@@ -673,8 +638,7 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/users/csv/create";
             return m_ApiRunner.SendAPIRequestAsync<Stream>(RequestMethod.POST, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organization workspaces storage report by mail according to the specified parameters
@@ -687,11 +651,9 @@ namespace GallaVia.Workspaces.Resource
             // separate by path and request type.
             var localUrl = "/organizations/reports/workspaces/storage/csv/exportByMail";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: createWorkspacesStorageReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        createWorkspacesStorageReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// Used to export all organization workspaces storage report by mail according to the specified parameters
@@ -702,11 +664,9 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/reports/workspaces/storage/csv/exportByMail";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl,
-                                                        _requestBody: createWorkspacesStorageReportJson,
-                                                        _contentType: "application/json",
-                                                        _apiVersion: APIVersion.v3_0,
-                                                        _queryParams: null,
-                                                        _headers: null);
+                                                        createWorkspacesStorageReportJson,
+                                                        "application/json",
+                                                        APIVersion.v3_0);
         }
         /// <summary>
         /// The GEMS connectors need the URL of the GEMS server. This API will return the server URL.
@@ -718,8 +678,7 @@ namespace GallaVia.Workspaces.Resource
             // serialized. The response carries the server address for the connectors.
             var localUrl = "/organizations/gems/url";
             return m_ApiRunner.SendAPIRequest<ConnectorConfigurationJson>(RequestMethod.GET, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// The GEMS connectors need the URL of the GEMS server. This API will return the server URL.
@@ -729,8 +688,7 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/gems/url";
             return m_ApiRunner.SendAPIRequestAsync<ConnectorConfigurationJson>(RequestMethod.GET, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Send a command to the GEMS server to bring all storage monthly reports
@@ -741,9 +699,8 @@ namespace GallaVia.Workspaces.Resource
             // This POST only asks for the monthly storage reports to be generated and carries no
             // parameters. The result describes the request, not the reports.
             var localUrl = "/organizations/storage/report";
-            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: null,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.POST, localUrl, null,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Send a command to the GEMS server to bring all storage monthly reports
@@ -752,9 +709,8 @@ namespace GallaVia.Workspaces.Resource
         public Task<BulkOperationResultJson> GenerateStorageReportsV30Async()
         {
             var localUrl = "/organizations/storage/report";
-            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, _requestBody: null,
-                _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.POST, localUrl, null,
+                "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Gets the organization's tags 
@@ -774,9 +730,9 @@ namespace GallaVia.Workspaces.Resource
 
             return m_ApiRunner.SendAPIRequest<ItemListJson<TagFieldJson>>(
                             RequestMethod.GET, localUrl,
-                            _requestBody: null, _contentType: "application/json",
-                            _apiVersion: APIVersion.v3_0, _queryParams: null,
-                            _headers: queryParameters);
+                            null, "application/json",
+                            APIVersion.v3_0, null,
+                            queryParameters);
         }
         /// <summary>
         /// Gets the organization's tags 
@@ -793,9 +749,9 @@ namespace GallaVia.Workspaces.Resource
 
             return m_ApiRunner.SendAPIRequestAsync<ItemListJson<TagFieldJson>>(
                             RequestMethod.GET, localUrl,
-                            _requestBody: null, _contentType: "application/json",
-                            _apiVersion: APIVersion.v3_0, _queryParams: null,
-                            _headers: queryParameters);
+                            null, "application/json",
+                            APIVersion.v3_0, null,
+                            queryParameters);
         }
         /// <summary>
         /// Gets the organization's authentication policies
@@ -806,8 +762,7 @@ namespace GallaVia.Workspaces.Resource
             // A read-only GET. The policies come back as one AuthenticationPolicyJson, not a list.
             var localUrl = "/organizations/rules/authentication/list";
             return m_ApiRunner.SendAPIRequest<AuthenticationPolicyJson>(RequestMethod.GET, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Gets the organization's authentication policies
@@ -817,8 +772,7 @@ namespace GallaVia.Workspaces.Resource
         {
             var localUrl = "/organizations/rules/authentication/list";
             return m_ApiRunner.SendAPIRequestAsync<AuthenticationPolicyJson>(RequestMethod.GET, localUrl,
-                _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0,
-                _queryParams: null, _headers: null);
+                null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Returns all BYOK regions and their data.
@@ -829,7 +783,7 @@ namespace GallaVia.Workspaces.Resource
             // A GET with no parameters, returning every region in one ItemListJson. No paging is
             // applied here.
             var localUrl = "/organizations/byok/regions";
-            return m_ApiRunner.SendAPIRequest<ItemListJson<KMSRegionJson>>(RequestMethod.GET, localUrl, _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequest<ItemListJson<KMSRegionJson>>(RequestMethod.GET, localUrl, null, "application/json", APIVersion.v3_0);
         }
         /// <summary>
         /// Returns all BYOK regions and their data.
@@ -838,7 +792,7 @@ namespace GallaVia.Workspaces.Resource
         public Task<ItemListJson<KMSRegionJson>> GetBYOKAllRegionsV30Async()
         {
             var localUrl = "/organizations/byok/regions";
-            return m_ApiRunner.SendAPIRequestAsync<ItemListJson<KMSRegionJson>>(RequestMethod.GET, localUrl, _requestBody: null, _contentType: "application/json", _apiVersion: APIVersion.v3_0, _queryParams: null, _headers: null);
+            return m_ApiRunner.SendAPIRequestAsync<ItemListJson<KMSRegionJson>>(RequestMethod.GET, localUrl, null, "application/json", APIVersion.v3_0);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace GallaVia.Workspaces.Resource
     public System.Threading.Tasks.Task SetProtectAnywherePolicyV30Async(GallaVia.Workspaces.Json.OrganizationProtectAnywherePolicyJson organizationProtectAnywherePolicyJson)
     {
         System.String getPath = "/organizations/protectAnywhere/policy/set";
-        return this.m_ApiRunner.SendAPIRequestAsync<System.String>(RequestMethod.POST, getPath, bodyObject: organizationProtectAnywherePolicyJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<System.String>(RequestMethod.POST, getPath, organizationProtectAnywherePolicyJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -33,13 +33,13 @@ namespace GallaVia.Workspaces.Resource
         System.String getPath = "/organizations/users/roles/edit";
         // All calls in this class pin APIVersion.v3_0 and pass no query or header parameters.
         // Anything beyond the path and body must be added to both twins.
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: setRolesJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, setRolesJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> SetRolesV30Async(GallaVia.Workspaces.Json.SetRolesJson setRolesJson)
     {
         System.String getPath = "/organizations/users/roles/edit";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: setRolesJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, setRolesJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -49,13 +49,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.BulkOperationResultJson SetSecondaryLanguageV30()
     {
         System.String getPath = "/organizations/languages/secondary/set";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> SetSecondaryLanguageV30Async()
     {
         System.String getPath = "/organizations/languages/secondary/set";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -64,13 +64,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.BulkOperationResultJson SetSubdomainCustomizationV30(GallaVia.Workspaces.Json.OrganizationSubdomainCustomizationJson organizationSubdomainCustomizationJson)
     {
         System.String getPath = "/organizations/customizations/subdomain/edit";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: organizationSubdomainCustomizationJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, organizationSubdomainCustomizationJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> SetSubdomainCustomizationV30Async(GallaVia.Workspaces.Json.OrganizationSubdomainCustomizationJson organizationSubdomainCustomizationJson)
     {
         System.String getPath = "/organizations/customizations/subdomain/edit";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: organizationSubdomainCustomizationJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, organizationSubdomainCustomizationJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -82,13 +82,13 @@ namespace GallaVia.Workspaces.Resource
         System.String getPath = "/organizations/distributionLists/templates/create";
         // The string result is dropped, so this call only signals success or failure, through
         // whatever SendAPIRequest throws.
-        this.m_ApiRunner.SendAPIRequest<System.String>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        this.m_ApiRunner.SendAPIRequest<System.String>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task TemplateDistributionListsV30Async()
     {
         System.String getPath = "/organizations/distributionLists/templates/create";
-        return this.m_ApiRunner.SendAPIRequestAsync<System.String>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<System.String>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -98,13 +98,13 @@ namespace GallaVia.Workspaces.Resource
     public System.IO.Stream TemplateOrganizationBlacklistingV30(GallaVia.Workspaces.Json.EmptyJson emptyJson)
     {
         System.String getPath = "/organizations/policy/blacklist/csv/templates/create";
-        return this.m_ApiRunner.SendAPIRequest<System.IO.Stream>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: emptyJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<System.IO.Stream>(RequestMethod.POST, getPath, emptyJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<System.IO.Stream> TemplateOrganizationBlacklistingV30Async(GallaVia.Workspaces.Json.EmptyJson emptyJson)
     {
         System.String getPath = "/organizations/policy/blacklist/csv/templates/create";
-        return this.m_ApiRunner.SendAPIRequestAsync<System.IO.Stream>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: emptyJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<System.IO.Stream>(RequestMethod.POST, getPath, emptyJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -116,13 +116,13 @@ namespace GallaVia.Workspaces.Resource
         System.String getPath = "/organizations/policy/blacklist/csv/templates/create";
         // The result is returned as a raw Stream, not a parsed object, so the CSV template reaches
         // the caller unread. Reading and disposing it is left to the caller.
-        return this.m_ApiRunner.SendAPIRequest<System.IO.Stream>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<System.IO.Stream>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<System.IO.Stream> TemplateOrganizationBlacklistingV30Async()
     {
         System.String getPath = "/organizations/policy/blacklist/csv/templates/create";
-        return this.m_ApiRunner.SendAPIRequestAsync<System.IO.Stream>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<System.IO.Stream>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -132,13 +132,13 @@ namespace GallaVia.Workspaces.Resource
     public void TemplateUsersV30()
     {
         System.String getPath = "/organizations/users/templates/create";
-        this.m_ApiRunner.SendAPIRequest<System.String>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        this.m_ApiRunner.SendAPIRequest<System.String>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task TemplateUsersV30Async()
     {
         System.String getPath = "/organizations/users/templates/create";
-        return this.m_ApiRunner.SendAPIRequestAsync<System.String>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<System.String>(RequestMethod.POST, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -149,13 +149,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.BulkOperationResultJson TriggerOrganizationUserAuthenticationActivitiesReportV30(GallaVia.Workspaces.Json.UserAuthenticationAuditReportJson userAuthenticationAuditReportJson)
     {
         System.String getPath = "/organizations/audit/userAuthentication/csv/prepare";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: userAuthenticationAuditReportJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, userAuthenticationAuditReportJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> TriggerOrganizationUserAuthenticationActivitiesReportV30Async(GallaVia.Workspaces.Json.UserAuthenticationAuditReportJson userAuthenticationAuditReportJson)
     {
         System.String getPath = "/organizations/audit/userAuthentication/csv/prepare";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: userAuthenticationAuditReportJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, userAuthenticationAuditReportJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -165,13 +165,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.BulkOperationResultJson UpdateDeviceStatusV30(GallaVia.Workspaces.Json.DeviceEnableJson deviceEnableJson)
     {
         System.String getPath = "/organizations/devices/enabled/edit";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: deviceEnableJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, deviceEnableJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> UpdateDeviceStatusV30Async(GallaVia.Workspaces.Json.DeviceEnableJson deviceEnableJson)
     {
         System.String getPath = "/organizations/devices/enabled/edit";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: deviceEnableJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, deviceEnableJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -182,13 +182,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson ValidateDistrbutionListsV30(GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson validateOrganizationDistributionListsJson)
     {
         System.String getPath = "/organizations/distributionLists/validate";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: validateOrganizationDistributionListsJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson>(RequestMethod.POST, getPath, validateOrganizationDistributionListsJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson> ValidateDistrbutionListsV30Async(GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson validateOrganizationDistributionListsJson)
     {
         System.String getPath = "/organizations/distributionLists/validate";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: validateOrganizationDistributionListsJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ValidateOrganizationDistributionListsJson>(RequestMethod.POST, getPath, validateOrganizationDistributionListsJson, "application/json", APIVersion.v3_0);
     }
 
     public GallaVia.Workspaces.Json.BulkOperationResultJson ValidateDocuSignCredentialsV30()
@@ -199,13 +199,13 @@ namespace GallaVia.Workspaces.Resource
         // A GET with no parameters means the check runs against the DocuSign policy already stored
         // for the organization, not against values passed in. Save any credential change first,
         // then call this to validate it.
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.GET, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.GET, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> ValidateDocuSignCredentialsV30Async()
     {
         System.String getPath = "/organizations/docusign/policy/validate";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.GET, relativePath: getPath, bodyObject: null, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.GET, getPath, null, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -215,13 +215,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.BulkOperationResultJson ValidateExternalRepositorySettingsV30(GallaVia.Workspaces.Json.ValidateExternalRepositorySettingsJson validateExternalRepositorySettingsJson)
     {
         System.String getPath = "/organizations/external/settings/validate";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: validateExternalRepositorySettingsJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, validateExternalRepositorySettingsJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> ValidateExternalRepositorySettingsV30Async(GallaVia.Workspaces.Json.ValidateExternalRepositorySettingsJson validateExternalRepositorySettingsJson)
     {
         System.String getPath = "/organizations/external/settings/validate";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: validateExternalRepositorySettingsJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, validateExternalRepositorySettingsJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -231,13 +231,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesResponseJson ValidateUsersNotAdminsInWorkspacesV30(GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesRequestJson validateUsersNotAdminsInWorkspacesRequestJson)
     {
         System.String getPath = "/organizations/users/delete/validateAdmins";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesResponseJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: validateUsersNotAdminsInWorkspacesRequestJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesResponseJson>(RequestMethod.POST, getPath, validateUsersNotAdminsInWorkspacesRequestJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesResponseJson> ValidateUsersNotAdminsInWorkspacesV30Async(GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesRequestJson validateUsersNotAdminsInWorkspacesRequestJson)
     {
         System.String getPath = "/organizations/users/delete/validateAdmins";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesResponseJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: validateUsersNotAdminsInWorkspacesRequestJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ValidateUsersNotAdminsInWorkspacesResponseJson>(RequestMethod.POST, getPath, validateUsersNotAdminsInWorkspacesRequestJson, "application/json", APIVersion.v3_0);
     }
 
     /// <summary>
@@ -247,13 +247,13 @@ namespace GallaVia.Workspaces.Resource
     public GallaVia.Workspaces.Json.BulkOperationResultJson VerifyActiveDirectorySettingsV30(GallaVia.Workspaces.Json.VerifyActiveDirectorySettingsJson verifyActiveDirectorySettingsJson)
     {
         System.String getPath = "/organizations/activeDirectory/settings/verify";
-        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: verifyActiveDirectorySettingsJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, verifyActiveDirectorySettingsJson, "application/json", APIVersion.v3_0);
     }
 
     public System.Threading.Tasks.Task<GallaVia.Workspaces.Json.BulkOperationResultJson> VerifyActiveDirectorySettingsV30Async(GallaVia.Workspaces.Json.VerifyActiveDirectorySettingsJson verifyActiveDirectorySettingsJson)
     {
         System.String getPath = "/organizations/activeDirectory/settings/verify";
-        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(requestMethod: RequestMethod.POST, relativePath: getPath, bodyObject: verifyActiveDirectorySettingsJson, contentType: "application/json", apiVersion: APIVersion.v3_0, queryParameters: null, headerParameters: null);
+        return this.m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.BulkOperationResultJson>(RequestMethod.POST, getPath, verifyActiveDirectorySettingsJson, "application/json", APIVersion.v3_0);
     }
 
     }

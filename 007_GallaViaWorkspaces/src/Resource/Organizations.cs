@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using GallaVia.Workspaces.Core;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Utilities;
 
 namespace GallaVia.Workspaces.Resource
 {
@@ -484,7 +483,8 @@ namespace GallaVia.Workspaces.Resource
             // is left to the runner.
             queryParameters["ad"] = ad;queryParameters["prefix"] = prefix;
             var apiurlpath =  "/organizations/autocomplete/exchange";
-            // This request is a GET that still passes a JSON body alongside the query parameters.
+            // This request is a GET that passes a request object alongside the query parameters; the
+            // runner sends its fields as query values.
             // The body carries the query options, such as rootType and limit, that the summary
             // describes.
             return m_ApiRunner.SendAPIRequest<PagingItemListJson<ExchangeRecipientSuggestionJson>>(RequestMethod.GET, apiurlpath, listUserPermittedEntitiesSuggestionsJson, "application/json", APIVersion.v3_0, null, queryParameters);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Exceptions;
 using GallaVia.Workspaces.Core;
 
 namespace GallaVia.Workspaces.Resource {

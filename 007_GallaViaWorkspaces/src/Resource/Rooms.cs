@@ -4,7 +4,6 @@ using System.Web;
 using System.Threading.Tasks;
 using GallaVia.Workspaces.Core;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Exceptions;
 
 namespace GallaVia.Workspaces.Resource
 {

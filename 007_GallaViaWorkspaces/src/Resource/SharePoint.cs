@@ -1,8 +1,5 @@
 using GallaVia.Workspaces.Core;
-using GallaVia.Workspaces.Exceptions;
 using GallaVia.Workspaces.Json;
-using GallaVia.Workspaces.Utilities;
-using GallaVia.Workspaces.Versions;
 using System;
 using System.Collections.Generic;
 using System.IO;

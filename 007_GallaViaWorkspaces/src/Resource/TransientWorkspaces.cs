@@ -1,6 +1,5 @@
 using GallaVia.Workspaces.Core;
-using GallaVia.Workspaces.Core.Logger;
-using GallaVia.Workspaces.DataModel;
+using GallaVia.Workspaces.Logger;
 using GallaVia.Workspaces.Enums;
 using GallaVia.Workspaces.Helpers;
 using GallaVia.Workspaces.Json;

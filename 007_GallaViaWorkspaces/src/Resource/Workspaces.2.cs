@@ -187,7 +187,7 @@ namespace GallaVia.Workspaces.Resource
             // ListRoomsV30 if either changes.
             queryParams["workspaceTypes"] = workspaceTypes;
 
-            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryParameters: queryParams);
+            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, queryParams);
         }
         /// <summary>
         /// This is the asynchronous twin of ListRoomsForAdminV30. The path, method and query keys
@@ -202,7 +202,7 @@ namespace GallaVia.Workspaces.Resource
             queryParams["addExternalData"] = addExternalData;
             queryParams["workspaceTypes"] = workspaceTypes;
 
-            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryParameters: queryParams);
+            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, queryParams);
         }
         /// <summary>
         /// adminMode defaults to true, so a caller who gives only workspaceTypes gets the admin
@@ -224,7 +224,7 @@ namespace GallaVia.Workspaces.Resource
             queryParams["includeWorkspacePolicyData"] = includeWorkspacePolicyData;
             queryParams["workspaceTypes"] = workspaceTypes;
 
-            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryParameters: queryParams);
+            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, queryParams);
         }
         /// <summary>
         /// This is the asynchronous twin of ListRoomsV30. The defaults and query keys must match
@@ -242,7 +242,7 @@ namespace GallaVia.Workspaces.Resource
             queryParams["includeWorkspacePolicyData"] = includeWorkspacePolicyData;
             queryParams["workspaceTypes"] = workspaceTypes;
 
-            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryParameters: queryParams);
+            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.ItemListJson<GallaVia.Workspaces.Json.WorkspaceInfoJson>>(GallaVia.Workspaces.Core.RequestMethod.GET, requestPath, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, queryParams);
         }
         /// <summary>
         /// Revoked and deleted documents come back together in one result object for the rooms
@@ -310,7 +310,7 @@ namespace GallaVia.Workspaces.Resource
 
             queryParams["folderUuid"] = folderUuid;
 
-            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.FolderJson>(GallaVia.Workspaces.Core.RequestMethod.POST, requestPath, listUserRoomsUpdatedFoldersJson, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryParameters: queryParams);
+            return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.FolderJson>(GallaVia.Workspaces.Core.RequestMethod.POST, requestPath, listUserRoomsUpdatedFoldersJson, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, queryParams);
         }
         /// <summary>
         /// This is the asynchronous twin of ListUsersUpdatedFoldersV30. It sends the same query key
@@ -325,7 +325,7 @@ namespace GallaVia.Workspaces.Resource
 
             queryParams["folderUuid"] = folderUuid;
 
-            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.FolderJson>(GallaVia.Workspaces.Core.RequestMethod.POST, requestPath, listUserRoomsUpdatedFoldersJson, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, queryParameters: queryParams);
+            return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.FolderJson>(GallaVia.Workspaces.Core.RequestMethod.POST, requestPath, listUserRoomsUpdatedFoldersJson, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, queryParams);
         }
         /// <summary>
         /// This is the bulk form of the updated-folders call. It takes a selection of workspaces in

@@ -20,11 +20,17 @@ namespace StubServer.V3
                 var domains = Store.Users.Select(u => u.Email.Substring(u.Email.IndexOf('@') + 1)).Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(d => d);
                 ctx.Json(V3State.List(domains.Select((d, i) => new JObject { ["id"] = i + 1, ["address"] = d, ["roles"] = new JArray("INTERNAL") }), true));
             }), "3.0");
-            r.Add("POST", "organizations/policy/list", ctx => V3State.Locked(ctx, user => ctx.Json(V3State.OrgPolicy)), "3.0");
+            // One organization: an edit reaches every user's policy, which the user data carries too.
+            r.Add("POST", "organizations/policy/list", ctx => V3State.Locked(ctx, user => ctx.Json(Api.OrgPolicy(user))), "3.0");
             r.Add("POST", "organizations/policy/edit", ctx => V3State.Locked(ctx, user =>
             {
-                foreach (var p in ctx.Body.Properties()) V3State.OrgPolicy[p.Name] = p.Value;
-                ctx.Json(V3State.OrgPolicy);
+                foreach (var u in Store.Users)
+                {
+                    var policy = Api.OrgPolicy(u);
+                    foreach (var p in ctx.Body.Properties()) policy[char.ToUpperInvariant(p.Name[0]) + p.Name.Substring(1)] = p.Value;
+                    u.OrgPolicy = policy;
+                }
+                ctx.Json(Api.OrgPolicy(user));
             }), "3.0");
             r.Add("POST", "organizations/license/expirationtime", ctx => V3State.Locked(ctx, user =>
                 ctx.Json(new JObject { ["licenseExpirationTime"] = Api.Iso(V3State.LicenceExpiration) })), "3.0");

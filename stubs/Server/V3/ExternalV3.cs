@@ -1,19 +1,14 @@
 // Stand-in for the product's REST server, API 3.0 (part 007): cloud-storage ("transient") and iManage workspaces,
-// and the SharePoint and CIFS connectors (credentials kept per user; sealing encrypts a document version with the
-// document's content key, unsealing decrypts it again).
+// and the SharePoint and CIFS connector credentials (kept per user). Sealing and unsealing are ExternalApi's and
+// DocumentApi's.
 using System;
-using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace StubServer.V3
 {
     public class ExternalV3 : IRouteModule
     {
-        const string SEAL_MAGIC = "SEALED1";
-
         public void Register(Router r)
         {
             foreach (var kind in new[] { "transient", "imanage" })
@@ -30,24 +25,6 @@ namespace StubServer.V3
                 if (!V3State.SharePointCredentials.TryGetValue(user.Email, out var c)) throw new ApiError(404, 404, "No SharePoint credentials");
                 ctx.Json(new JObject { ["siteUrl"] = c["siteUrl"], ["username"] = c["username"] });
             }), "3.0");
-            r.Add("POST", "sharepoint/seal", ctx => V3State.Locked(ctx, user =>
-            {
-                var versionUuid = ctx.Str("versionUuid");
-                var doc = Store.Docs.FirstOrDefault(d => d.Versions.Any(v => v.Uuid == versionUuid) && Api.CanSee(d, user)) ?? throw new ApiError(404, 316, "No such version");
-                var version = doc.Versions.First(v => v.Uuid == versionUuid);
-                var header = Encoding.UTF8.GetBytes(SEAL_MAGIC + "\n" + doc.Guid + "\n" + (ctx.Str("externalUUID") ?? "") + "\n");
-                ctx.File(header.Concat(Crypt(doc, version.Data, true)).ToArray(), doc.Name + ".sealed");
-            }), "3.0");
-            r.Add("POST", "sharepoint/unseal", ctx => V3State.Locked(ctx, user =>
-            {
-                if (!ctx.Form.TryGetValue("data", out var part)) throw new ApiError(400, 328, "No content");
-                var data = part.Data;
-                int line1 = Array.IndexOf(data, (byte)'\n'), line2 = line1 < 0 ? -1 : Array.IndexOf(data, (byte)'\n', line1 + 1), line3 = line2 < 0 ? -1 : Array.IndexOf(data, (byte)'\n', line2 + 1);
-                if (line3 < 0 || Encoding.UTF8.GetString(data, 0, line1) != SEAL_MAGIC) throw new ApiError(400, 316, "Not a sealed document");
-                var doc = Api.DocFor(user, Encoding.UTF8.GetString(data, line1 + 1, line2 - line1 - 1));
-                ctx.File(Crypt(doc, data.Skip(line3 + 1).ToArray(), false), doc.Name);
-            }), "3.0");
-
             // ---- CIFS ----
             r.Add("POST", "cifs/credentials/set", ctx => V3State.Locked(ctx, user =>
             {
@@ -162,17 +139,6 @@ namespace StubServer.V3
             if (item.IsFolder) { o["fullPath"] = PathOf(ws, item); o["hasSubfolders"] = ws.Items.Any(i => i.IsFolder && i.ParentId == item.Id); }
             else { o["guid"] = item.Id; o["path"] = PathOf(ws, item); o["filename"] = item.Name; o["originalSize"] = item.Data.Length; }
             return o;
-        }
-
-        static byte[] Crypt(Doc doc, byte[] data, bool encrypt)
-        {
-            using (var aes = Aes.Create())
-            {
-                aes.Key = Convert.FromBase64String(doc.ContentKey);
-                aes.IV = new byte[16];
-                using (var t = encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor())
-                    return t.TransformFinalBlock(data, 0, data.Length);
-            }
         }
     }
 }

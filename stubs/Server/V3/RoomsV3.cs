@@ -16,8 +16,6 @@ namespace StubServer.V3
             // ---- workspaces ----
             r.Add("POST", "rooms/list", ctx => V3State.Locked(ctx, user =>
                 ctx.Json(V3State.List(Store.Rooms.Where(x => !x.Deleted && Api.RoleIn(x, user) != null).Select(x => V3State.Room(x, user))))), "3.0");
-            r.Add("GET", "rooms", ctx => V3State.Locked(ctx, user =>
-                ctx.Json(V3State.List(Store.Rooms.Where(x => !x.Deleted && Api.RoleIn(x, user) != null).Select(x => V3State.Room(x, user))))), "3.0");
             r.Add("POST", "rooms/create", ctx => V3State.Locked(ctx, user =>
             {
                 var name = ctx.Str("name");

@@ -1,5 +1,6 @@
-// Stand-in for the product's REST server, API 3.0 (part 007): sign-in, sessions, accounts, user data, devices, logs
-// and system properties, plus the /_stub/v3 switches the tests use.
+// Stand-in for the product's REST server, API 3.0 (part 007): sign-in with the organization licence check, accounts,
+// user data in the 3.0 shape, abilities, browsing data, logs, plus the /_stub/v3 switch the
+// tests use. Sessions, devices and system properties are SessionApi's (part 003 calls them under /api/3.0 as well).
 using System;
 using System.Linq;
 using System.Web;
@@ -11,16 +12,15 @@ namespace StubServer.V3
     {
         public void Register(Router r)
         {
-            r.Add("GET", "systemProperties", ctx => ctx.Json(new JObject { ["serverVersion"] = V3State.ServerVersion, ["serverRevision"] = 0, ["isAppliance"] = false }), "3.0");
-
             // sessions/create {email, password | device}: the organization licence is checked first (code 439).
             r.Add("POST", "sessions/create", ctx =>
             {
                 lock (Store.Lock)
                 {
+                    ctx.Res.KeepAlive = false;
                     if (V3State.LicenceExpired) throw new ApiError(400, 439, "The organization licence has expired");
                     var user = Store.FindUser(ctx.Str("email"));
-                    if (user == null) throw new ApiError(403, 101, "Unknown user");
+                    if (user == null) throw new ApiError(401, 101, "Unknown user");
                     var deviceId = ctx.Str("device");
                     var password = ctx.Str("password");
                     bool ok;
@@ -32,17 +32,29 @@ namespace StubServer.V3
                         if (ok) device.ActiveUser = user.Email;
                     }
                     if (!ok) throw new ApiError(403, 102, "Wrong user name or password");
-                    ctx.Json(new JObject { ["ssid"] = SessionApi.Issue(user, deviceId).Value, ["serverVersion"] = V3State.ServerVersion, ["serverRevision"] = 0 });
+                    ctx.Json(new JObject { ["ssid"] = SessionApi.Issue(user, deviceId).Value, ["serverVersion"] = Store.ServerVersion, ["serverRevision"] = Store.ServerRevision });
                 }
             }, "3.0");
 
-            r.Add("POST", "sessions/logout", ctx => V3State.Locked(ctx, user =>
+            // The API 3.0 client of part 007 always asks with includeWorkspacesList and reads the 3.0 shape; part 003's
+            // sign-in asks this path under /api/3.0 too, without that flag, and gets SessionApi's answer.
+            r.Add("GET", "users/userdata", ctx =>
             {
-                foreach (var t in Store.Tokens.Where(t => t.Value == ctx.TokenValue)) t.Expired = true;
-                ctx.Json(V3State.Bulk());
-            }), "3.0");
-
-            r.Add("GET", "users/userdata", ctx => V3State.Locked(ctx, user => ctx.Json(UserData(user))), "3.0");
+                lock (Store.Lock)
+                {
+                    var user = ctx.Auth();
+                    if (ctx.Query["includeWorkspacesList"] == null) { ctx.Json(SessionApi.UserData(user)); return; }
+                    var data = new JObject
+                    {
+                        ["email"] = user.Email, ["fullName"] = user.FullName, ["userGuid"] = user.Guid, ["userSyncWorkspaces"] = true,
+                        ["abilities"] = Abilities(user), ["organizationPolicyJson"] = Api.OrgPolicy(user), ["organizationSyncPolicyJson"] = Api.SyncPolicy(),
+                        ["orgCapabilities"] = new JArray(user.OrgCapabilities), ["orgInternalDomains"] = new JArray(user.Email.Substring(user.Email.IndexOf('@') + 1)),
+                    };
+                    if (ctx.Query["includeWorkspacesList"] == "True")
+                        data["roomList"] = V3State.List(Store.Rooms.Where(x => !x.Deleted && Api.RoleIn(x, user) != null).Select(x => V3State.Room(x, user)));
+                    ctx.Json(data);
+                }
+            }, "3.0");
             r.Add("GET", "users/{domain}/{name}/abilities", ctx => V3State.Locked(ctx, user =>
             {
                 var target = Store.FindUser(ctx.Param("name") + "@" + ctx.Param("domain")) ?? throw new ApiError(404, 101, "Unknown user");
@@ -63,6 +75,7 @@ namespace StubServer.V3
             {
                 lock (Store.Lock)
                 {
+                    ctx.Res.KeepAlive = false;
                     var email = ctx.Str("email");
                     if (string.IsNullOrEmpty(email) || string.IsNullOrEmpty(ctx.Str("password"))) throw new ApiError(400, 400, "E-mail and password are required");
                     if (Store.FindUser(email) != null) throw new ApiError(400, 308, "An account for " + email + " exists");
@@ -74,6 +87,7 @@ namespace StubServer.V3
             {
                 lock (Store.Lock)
                 {
+                    ctx.Res.KeepAlive = false;
                     var user = Store.FindUser(ctx.Str("email"));
                     if (user == null || user.Password != ctx.Str("password")) throw new ApiError(403, 102, "Wrong user name or password");
                     ctx.Json(new JObject { ["accessToken"] = SessionApi.Issue(user, null).Value });
@@ -87,34 +101,6 @@ namespace StubServer.V3
                 ctx.Json(new JObject { ["email"] = user.Email });
             }), "3.0");
             r.Add("GET", "saml/listIDPSettings", ctx => V3State.Locked(ctx, user => ctx.Json(V3State.List(Enumerable.Empty<JToken>()))), "3.0");
-
-            // ---- devices ----
-            r.Add("POST", "devices/create", ctx => AddToDevice(ctx, null), "3.0");
-            r.Add("POST", "devices/{id}/addUser", ctx => AddToDevice(ctx, ctx.Param("id")), "3.0");
-            r.Add("GET", "devices/{id}", ctx =>
-            {
-                lock (Store.Lock)
-                {
-                    var dev = Store.Devices.FirstOrDefault(d => d.Id == ctx.Param("id")) ?? throw new ApiError(404, 404, "Unknown device");
-                    ctx.Json(new JObject
-                    {
-                        ["activeUser"] = dev.ActiveUser, ["availableUsers"] = new JArray(dev.Users), ["isToWipe"] = dev.IsToWipe,
-                        ["availableUserInfo"] = new JArray(dev.Users.Select(u => new JObject { ["email"] = u, ["name"] = Store.FindUser(u)?.FullName ?? u })),
-                    });
-                }
-            }, "3.0");
-            r.Add("DELETE", "devices/{id}/{domain}/{local}", ctx => V3State.Locked(ctx, user =>
-            {
-                var dev = Store.Devices.FirstOrDefault(d => d.Id == ctx.Param("id")) ?? throw new ApiError(404, 404, "Unknown device");
-                dev.Users.RemoveAll(u => string.Equals(u, ctx.Param("local") + "@" + ctx.Param("domain"), StringComparison.OrdinalIgnoreCase));
-                ctx.Text("");
-            }), "3.0");
-            r.Add("POST", "devices/shouldWipe", ctx => V3State.Locked(ctx, user =>
-            {
-                var dev = Store.Devices.FirstOrDefault(d => d.Id == ctx.Str("device")) ?? throw new ApiError(404, 404, "Unknown device");
-                var users = ctx.List("users");
-                ctx.Json(new JObject { ["shouldWipe"] = dev.IsToWipe || users.Any(u => dev.WipeUsers.Contains(u, StringComparer.OrdinalIgnoreCase)) });
-            }), "3.0");
 
             // ---- logs ----
             r.Add("POST", "logs/add", ctx => V3State.Locked(ctx, user =>
@@ -136,44 +122,12 @@ namespace StubServer.V3
             });
         }
 
-        static void AddToDevice(Ctx ctx, string deviceId)
+        /// <summary>SessionApi's abilities, with sizes that an Int32 holds (the 3.0 reader keeps maxDocumentSize in an int).</summary>
+        static JToken Abilities(User user)
         {
-            lock (Store.Lock)
-            {
-                var email = ctx.Str("email");
-                if (Store.FindUser(email) == null) throw new ApiError(404, 101, "Unknown user");
-                var dev = deviceId == null ? null : Store.Devices.FirstOrDefault(d => d.Id == deviceId);
-                if (deviceId != null && dev == null) throw new ApiError(404, 404, "Unknown device");
-                if (dev == null) Store.Devices.Add(dev = new Device { Id = Store.NewId(), Name = ctx.Str("name") });
-                if (!dev.Users.Any(u => string.Equals(u, email, StringComparison.OrdinalIgnoreCase))) dev.Users.Add(email);
-                dev.ActiveUser = email;
-                ctx.Json(new JObject { ["device"] = dev.Id });
-            }
-        }
-
-        static JObject Abilities(User user)
-        {
-            var abilities = new JObject
-            {
-                ["enableAdvancedUploader"] = true, ["sendFlavor"] = true, ["secureTransferMode"] = 0, ["secureTransferNotAllowed"] = false,
-                ["downloadDefaultOriginal"] = true, ["downloadDefaultOff"] = false, ["noDownloadControlled"] = false, ["watermarkDefaultOff"] = true,
-                ["workspacesPolicy"] = new JObject { ["allowNonControllableFileTypes"] = true, ["useAutoComplete"] = true, ["supportedTypes"] = new JArray("pdf", "txt", "docx", "xlsx") },
-                ["exchangesPolicy"] = new JObject { ["allowNonControllableFileTypes"] = true, ["useAutoComplete"] = false, ["enableSimpleSharing"] = true },
-            };
-            if (user.Abilities != null) abilities.Merge(user.Abilities);
+            var abilities = SessionApi.UserData(user)["abilities"];
+            if ((long?)abilities["maxDocumentSize"] > int.MaxValue) abilities["maxDocumentSize"] = int.MaxValue;
             return abilities;
-        }
-
-        static JObject UserData(User user)
-        {
-            var policy = (JObject)V3State.OrgPolicy.DeepClone();
-            if (user.OrgPolicy != null) policy.Merge(user.OrgPolicy);
-            return new JObject
-            {
-                ["email"] = user.Email, ["fullName"] = user.FullName, ["userGuid"] = user.Guid, ["userSyncWorkspaces"] = true,
-                ["abilities"] = Abilities(user), ["organizationPolicyJson"] = policy, ["orgCapabilities"] = new JArray(user.OrgCapabilities),
-                ["orgInternalDomains"] = new JArray(user.Email.Substring(user.Email.IndexOf('@') + 1)),
-            };
         }
     }
 }

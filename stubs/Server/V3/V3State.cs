@@ -1,5 +1,5 @@
 // Stand-in for the product's REST server: what the API 3.0 calls of part 007 keep beyond Store (notifications,
-// favorites, organization policy, integrated-app users and tiers, connector credentials, cloud-storage and iManage
+// favorites, integrated-app users and tiers, connector credentials, cloud-storage and iManage
 // workspaces), and the views they share. Guarded by Store.Lock like Store.
 using System;
 using System.Collections.Generic;
@@ -32,14 +32,12 @@ namespace StubServer.V3
 
     public static class V3State
     {
-        public const string ServerVersion = "8.0.0";
         public static bool LicenceExpired;
         public static DateTime LicenceExpiration = DateTime.UtcNow.Date.AddDays(365);
         public static readonly Dictionary<int, string> RoomUuids = new Dictionary<int, string>();
         public static readonly Dictionary<long, string> FolderUuids = new Dictionary<long, string>();
         public static readonly List<Notification> Notifications = new List<Notification>();
         public static readonly Dictionary<string, HashSet<string>> Favorites = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
-        public static readonly JObject OrgPolicy = new JObject { ["allowDownloadOriginal"] = true, ["allowDownloadProtected"] = true, ["enableBandwidthLimit"] = false };
         public static readonly Dictionary<string, string> IappUsers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public static readonly List<JObject> Tiers = new List<JObject>();
         public static readonly Dictionary<string, JObject> SharePointCredentials = new Dictionary<string, JObject>(StringComparer.OrdinalIgnoreCase);
@@ -152,9 +150,13 @@ namespace StubServer.V3
             return o;
         }
 
-        /// <summary>Runs a handler with the signed-in user, under the store lock.</summary>
+        /// <summary>
+        /// Runs a handler with the signed-in user, under the store lock. The connection is not kept
+        /// after the answer: under Mono a kept connection may fail the client's next request on it.
+        /// </summary>
         public static void Locked(Ctx ctx, Action<User> handler)
         {
+            ctx.Res.KeepAlive = false;
             lock (Store.Lock) handler(ctx.Auth());
         }
 
@@ -163,53 +165,12 @@ namespace StubServer.V3
         {
             if (!Store.Contents.TryGetValue(guid, out var content))
                 Store.Contents[guid] = content = new Content { Guid = guid, Owner = user.Email };
-            var form = ReadMultipart(ctx);
-            if (!form.TryGetValue("data", out var data)) throw new ApiError(400, 328, "No content");
-            long start = form.TryGetValue("start", out var s) ? long.Parse(s.Text.Trim()) : 0;
-            content.FileName = form.TryGetValue("documentName", out var n) && n.Text.Trim() != "" ? n.Text.Trim() : data.FileName;
+            if (!ctx.Form.TryGetValue("data", out var data)) throw new ApiError(400, 328, "No content");
+            long start = ctx.Form.TryGetValue("start", out var s) ? long.Parse(s.Text.Trim()) : 0;
+            content.FileName = ctx.Form.TryGetValue("documentName", out var n) && n.Text.Trim() != "" ? n.Text.Trim() : data.FileName;
             content.Data.Position = start;
             content.Data.Write(data.Data, 0, data.Data.Length);
             ctx.Text("success");
-        }
-
-        /// <summary>
-        /// The parts of a chunked multipart body. The request stream may answer 0 before the
-        /// client's last chunks arrive, so it is read until the closing boundary (10 s at most).
-        /// </summary>
-        static Dictionary<string, Ctx.Part> ReadMultipart(Ctx ctx)
-        {
-            var m = System.Text.RegularExpressions.Regex.Match(ctx.Req.ContentType ?? "", "boundary=\"?([^\";]+)");
-            if (!m.Success) throw new ApiError(400, 400, "Not a multipart body");
-            var latin = System.Text.Encoding.GetEncoding(28591);
-            var end = "--" + m.Groups[1].Value + "--";
-            var body = new System.IO.MemoryStream();
-            var buffer = new byte[65536];
-            var until = DateTime.UtcNow.AddSeconds(10);
-            while (!latin.GetString(body.GetBuffer(), 0, (int)body.Length).TrimEnd().EndsWith(end) && DateTime.UtcNow < until)
-            {
-                int read = ctx.Req.InputStream.Read(buffer, 0, buffer.Length);
-                if (read > 0) body.Write(buffer, 0, read); else System.Threading.Thread.Sleep(20);
-            }
-            var parts = new Dictionary<string, Ctx.Part>(StringComparer.OrdinalIgnoreCase);
-            foreach (var piece in latin.GetString(body.ToArray()).Split(new[] { "--" + m.Groups[1].Value }, StringSplitOptions.None).Skip(1))
-            {
-                if (piece.StartsWith("--")) break;
-                var p = piece.StartsWith("\r\n") ? piece.Substring(2) : piece;
-                if (p.EndsWith("\r\n")) p = p.Substring(0, p.Length - 2);
-                var split = p.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-                if (split < 0) continue;
-                var head = p.Substring(0, split);
-                var name = System.Text.RegularExpressions.Regex.Match(head, "name=\"([^\"]*)\"");
-                var file = System.Text.RegularExpressions.Regex.Match(head, "filename=\"([^\"]*)\"");
-                var part = new Ctx.Part
-                {
-                    Name = name.Success ? name.Groups[1].Value : "",
-                    FileName = file.Success ? System.Text.Encoding.UTF8.GetString(latin.GetBytes(file.Groups[1].Value)) : null,
-                    Data = latin.GetBytes(p.Substring(split + 4)),
-                };
-                parts[part.Name] = part;
-            }
-            return parts;
         }
     }
 }

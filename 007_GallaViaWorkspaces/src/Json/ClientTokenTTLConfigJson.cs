@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by ListIdpSettingsResultItemJson.ClientsTTLConfig.
+    /// </summary>
+    public class ClientTokenTTLConfigJson : BaseJson
+    {
+    }
+}

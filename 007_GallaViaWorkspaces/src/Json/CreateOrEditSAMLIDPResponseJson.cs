@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Answer of Organizations.CreateOrEditSAMLIDPV30 (POST /organizations/rules/authentication/saml/set).
+    /// </summary>
+    public class CreateOrEditSAMLIDPResponseJson : BaseJson
+    {
+    }
+}

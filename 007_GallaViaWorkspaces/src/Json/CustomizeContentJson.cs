@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by EmailOrganizationCustomizationJson.CustomizeContentJsonList.
+    /// </summary>
+    public class CustomizeContentJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Request body of Devices.DeleteUserFromDeviceV30 (POST /devices/user/delete).
+    /// </summary>
+    public class DeleteUserFromDeviceJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by ListDevicesJson.Devices.
+    /// </summary>
+    public class DeviceForTrackingJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by RoomEmailDataJson.DocumentsToUsers.
+    /// </summary>
+    public class DocumentAndRecipientsJson : BaseJson
+    {
+    }
+}

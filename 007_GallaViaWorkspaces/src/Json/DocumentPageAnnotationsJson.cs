@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by DocumentAnnotationsJson.DocumentPageAnnotations.
+    /// </summary>
+    public class DocumentPageAnnotationsJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by ExchangeRuleRecordJson.ExchangeRule.
+    /// </summary>
+    public class ExchangeRuleJson : BaseJson
+    {
+    }
+}

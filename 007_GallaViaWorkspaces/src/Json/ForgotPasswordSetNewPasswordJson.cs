@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Request body of Authentication.SetForgotPasswordNewPasswordV30 (POST /authentication/up/password/forgot/set).
+    /// </summary>
+    public class ForgotPasswordSetNewPasswordJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// A geometrical object annotation; its data comes from MarkupDocumentAnnotationJson.
+    /// </summary>
+    public class GeometricalObjectDocumentAnnotationJson : MarkupDocumentAnnotationJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by ApplianceInstallJson.BesSettings.
+    /// </summary>
+    public class InstallApplianceBesSettingsRequestJson : BaseJson
+    {
+    }
+}

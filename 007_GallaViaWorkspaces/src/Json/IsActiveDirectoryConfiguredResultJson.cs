@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Answer of Organizations.IsActiveDirectorySettingsEnabledV30 (POST /organizations/activeDirectory/isEnabled).
+    /// </summary>
+    public class IsActiveDirectoryConfiguredResultJson : BaseJson
+    {
+    }
+}

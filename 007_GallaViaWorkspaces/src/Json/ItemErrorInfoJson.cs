@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by BulkOperationResultJson.ProblematicItems.
+    /// </summary>
+    public class ItemErrorInfoJson : BaseJson
+    {
+    }
+}

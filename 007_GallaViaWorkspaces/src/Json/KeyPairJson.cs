@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by UserKeysJson.EveryoneKeys.
+    /// </summary>
+    public class KeyPairJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Answer of Rooms.ListLastResolvedFolderPermissionRequestsV30 (POST /rooms/folders/permissions/requests/listLastResolve).
+    /// </summary>
+    public class LastResolvedFolderPermissionRequestResultJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Request body of Documents.ShareUserDocumentV30 (POST /documents/).
+    /// </summary>
+    public class ShareDocumentJson : BaseJson
+    {
+    }
+}

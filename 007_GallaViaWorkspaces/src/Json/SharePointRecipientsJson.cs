@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by ChangeDocumentsPermissionsSharePointJson.AddedRecipients.
+    /// </summary>
+    public class SharePointRecipientsJson : BaseJson
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by ListRoomsByTypeResultJson.Sharepoint.
+    /// </summary>
+    public class SharepointRoomJson : BaseJson
+    {
+    }
+}

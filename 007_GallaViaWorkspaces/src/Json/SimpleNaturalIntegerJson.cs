@@ -1,0 +1,9 @@
+namespace GallaVia.Workspaces.Json
+{
+    /// <summary>
+    /// Used by EditIdpClientSettingsJson.RefreshTokenTTL.
+    /// </summary>
+    public class SimpleNaturalIntegerJson : BaseJson
+    {
+    }
+}
