@@ -125,20 +125,20 @@ namespace LeanManagedUtils
         }
 
         /// <summary>
-        /// Blocks until a value or a subkey of the key changes. Returns at once when the key does
-        /// not exist. Off Windows the key is polled.
+        /// Blocks until a value or a subkey of the key changes. On Windows it returns at once when
+        /// the key does not exist; off Windows the key is polled, a missing one until it appears.
         /// </summary>
         public static void WaitForKeyChange(RegistryHive hive, string subKey)
         {
             using (RegistryKey baseKey = RegistryKey.OpenBaseKey(hive, RegistryView.Default))
             using (RegistryKey key = baseKey.OpenSubKey(subKey))
             {
-                if (key == null)
-                {
-                    return;
-                }
                 if (IsWindows)
                 {
+                    if (key == null)
+                    {
+                        return;
+                    }
                     RegNotifyChangeKeyValue(key.Handle, true, REG_NOTIFY_CHANGE_NAME | REG_NOTIFY_CHANGE_LAST_SET, IntPtr.Zero, false);
                     return;
                 }
