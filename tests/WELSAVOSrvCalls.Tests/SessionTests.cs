@@ -22,7 +22,9 @@ namespace WELSAVOSrvCalls.Tests
             Assert.Equal(StubServer.Alice, session.ActiveEmail);
             Assert.Equal("Alice Example", session.UserPlan.FullName);
             Assert.Contains(session.SignInManager.UserRooms, r => r.Name == "Projects");
-            Assert.True(session.Connected || session.TestConnection());
+            // The session keeps "connected" only while someone listens to ConnectionEstablished.
+            session.ConnectionEstablished += s => { };
+            Assert.True(session.TestConnection());
         }
 
         [Fact]

@@ -325,6 +325,7 @@ namespace StubServer.V3
                 versionUuid = ctx.Str("versionUuid");
             }
             var doc = Api.DocFor(user, guid);
+            DocumentApi.CheckDownload(doc, user, ctx.Str("downloadType") ?? "MAX_ALLOWED");   // part 003 downloads here too: the document's permissions hold
             var version = string.IsNullOrEmpty(versionUuid) ? doc.Current : doc.Versions.FirstOrDefault(v => v.Uuid == versionUuid) ?? throw new ApiError(404, 300, "No such version");
             Api.Log("download", user, new JObject { ["guid"] = doc.Guid, ["version"] = version.Uuid });
             ctx.File(version.Data, doc.Name);

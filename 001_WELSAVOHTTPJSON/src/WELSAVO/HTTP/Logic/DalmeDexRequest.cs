@@ -957,8 +957,10 @@ namespace WELSAVO.HTTP.Logic
         {
             var bytesSentCount = 0;
             // The form fields and the file part header go first and count towards bytesSent, so
-            // the progress total matches the full request length.
-            requestStream.Write(paramsBuffer, 0, paramsBuffer.Length);
+            // the progress total matches the full request length. An empty buffer is not written:
+            // on a chunked stream a zero-length write sends the closing 0-size chunk mid-body.
+            if (paramsBuffer.Length > 0)
+                requestStream.Write(paramsBuffer, 0, paramsBuffer.Length);
             if (progressChanged != null)
                 progressChanged.OnProgressChanged(fileRequestData, bytesTotal, paramsBuffer.Length);
             bytesSent += paramsBuffer.Length;
