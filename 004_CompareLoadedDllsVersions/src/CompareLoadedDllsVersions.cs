@@ -73,7 +73,7 @@ namespace CompareLoadedDllsVersions
             return restartExplorerNeeded;
         }
 
-        private void Initialize()
+        internal void Initialize()
         {
             // Resets every pattern to "outdated" before each matching shell process is scanned, so
             // a result left from an earlier process never carries over.
@@ -91,7 +91,7 @@ namespace CompareLoadedDllsVersions
             m_lockedDlls["(?i)(LeanManagedUtils\\.dll)"] = true;
         }
 
-        private void CheckFileVersionChanged(string modulePath, FileVersionInfo moduleVersion)
+        internal void CheckFileVersionChanged(string modulePath, FileVersionInfo moduleVersion)
         {
             var foundDll = string.Empty;
             var moduleName = Path.GetFileName(modulePath);
@@ -128,7 +128,7 @@ namespace CompareLoadedDllsVersions
                 m_lockedDlls[foundDll] = false;
         }
 
-        private bool RestartExplorerRequired()
+        internal bool RestartExplorerRequired()
         {
             foreach (var item in m_lockedDlls)
             {

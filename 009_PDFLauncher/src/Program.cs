@@ -62,7 +62,7 @@ namespace PDFLauncher
                     FileAssociation.IsProgramIDAssociatedToExe(programID, Assembly.GetEntryAssembly().Location)
                 )
                 {
-                    DalmeDex.UI.Common.WDMessageBox.Show(Resources.NoNormalPDFViewerErrorText, Resources.ErrorText, WDMBButton.Ok, WDMBIcon.Error);
+                    DalmeDex.UI.Common.WDMessageBox.Show(Resources.NoNormalPDFViewerErrorText, Resources.ErrorText, WDMBButton.OK, WDMBIcon.Error);
                     return;
                 }
 
