@@ -5,7 +5,9 @@ namespace GarbeVik {
 	using System.Diagnostics;
 	using System.Linq;
 	using Microsoft.Office.Interop.Outlook;
-	using Microsoft.Practices.Unity;
+	using Unity;
+	using Unity.Lifetime;
+	using Unity.Resolution;
 	using System.Reactive;
 	using System.Reactive.Concurrency;
 	using System.Reactive.Linq;
@@ -79,7 +81,11 @@ namespace GarbeVik {
 			this.uContainer.RegisterInstance(module.OutlookApp, new ExternallyControlledLifetimeManager());
 			this.uContainer.RegisterInstance(RDOSession, new ContainerControlledLifetimeManager());
 			this.uContainer.RegisterInstance<IScheduler>("NewThreadScheduler", NewThreadScheduler.Default, new ExternallyControlledLifetimeManager());
-			this.uContainer.RegisterInstance<IScheduler>("MainThreadScheduler", new DispatcherScheduler(mainDispatcher, System.Windows.Threading.DispatcherPriority.Normal), new ContainerControlledLifetimeManager());
+			// Mono's WindowsBase lacks the Dispatcher call that DispatcherScheduler makes.
+			var mainThreadScheduler = Environment.OSVersion.Platform == PlatformID.Win32NT
+				? (IScheduler)new DispatcherScheduler(mainDispatcher, System.Windows.Threading.DispatcherPriority.Normal)
+				: new Utils.DispatcherPostScheduler(mainDispatcher);
+			this.uContainer.RegisterInstance<IScheduler>("MainThreadScheduler", mainThreadScheduler, new ContainerControlledLifetimeManager());
 			var subject = new System.Reactive.Subjects.Subject<Microsoft.Office.Interop.Outlook.Inspector>();
 			this.uContainer.RegisterInstance<System.Reactive.Subjects.Subject<Microsoft.Office.Interop.Outlook.Inspector>>("AttachLargeFiles", subject);
 
@@ -121,8 +127,10 @@ namespace GarbeVik {
 			this.uContainer.RegisterType<Forms.IOutlookAccountsManager, Forms.OutlookAccountsManager>();
 			this.uContainer.RegisterType<Policies.IFileTypeManager, Policies.FileTypeManager>();
 			this.uContainer.RegisterType<Forms.LargeFileChooser.ILargeFileChooser, Forms.LargeFileChooser.LargeFileChooser>();
-			this.uContainer.RegisterType<Forms.Splashscreen.ISplashscreenOverlay, Forms.Splashscreen.SplashscreenOverlay>();
-			this.uContainer.RegisterType<Forms.Splashscreen.ISplashscreenView, Forms.Splashscreen.SplashscreenView>();
+			// The splash screen's windows are WPF, which exists only on Windows (not under Mono).
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
+				RegisterSplashscreenWindows();
+			}
 			this.uContainer.RegisterType<Forms.Splashscreen.ISplashscreenWindow, Forms.Splashscreen.SplashscreenWindow>();
 			this.uContainer.RegisterType<Forms.SendProtectedPrompt.ISendProtectedPrompt, Forms.SendProtectedPrompt.SendProtectedPrompt>();
 			this.uContainer.RegisterType<Forms.SendProtectedPrompt.ISendProtectedPromptOverlay, Forms.SendProtectedPrompt.SendProtectedPromptOverlay>();
@@ -139,6 +147,12 @@ namespace GarbeVik {
 				RegisterSplashscreen()
 				)
 				.Subscribe());
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void RegisterSplashscreenWindows() {
+			this.uContainer.RegisterType<Forms.Splashscreen.ISplashscreenOverlay, Forms.Splashscreen.SplashscreenOverlay>();
+			this.uContainer.RegisterType<Forms.Splashscreen.ISplashscreenView, Forms.Splashscreen.SplashscreenView>();
 		}
 
 		protected void RibbonBeforeLoad(System.Object sender, ADXRibbonBeforeLoadEventArgs e) {

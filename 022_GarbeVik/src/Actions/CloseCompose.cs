@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Models;
 
@@ -12,7 +12,7 @@ namespace GarbeVik.Actions
     public class CloseCompose : ICloseCompose
     {
         [Dependency]
-        protected RDOSession RDOSession { get; set; }
+        public RDOSession RDOSession { get; set; }
 
         public RDOMail Close(UIMailEvent mailEvent)
         {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Models;
 using GarbeVik.Utils;
@@ -17,7 +17,7 @@ namespace GarbeVik.Actions
     public class ExtractRecipients : IExtractRecipients
     {
         [Dependency]
-        protected IExchangeAddressBook AddressBook { get; set; }
+        public IExchangeAddressBook AddressBook { get; set; }
 
         public IObservable<IWDMailItem> Extract(IWDMailItem wdMailItem)
         {

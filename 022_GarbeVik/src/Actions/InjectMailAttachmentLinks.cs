@@ -4,7 +4,7 @@ using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Api;
 using GarbeVik.Models;
@@ -39,10 +39,10 @@ namespace GarbeVik.Actions
         private const string SeparatorTemplate = " | ";
 
         [Dependency("MainThreadScheduler")]
-        protected IScheduler MainThreadScheduler { get; set; }
+        public IScheduler MainThreadScheduler { get; set; }
 
         [Dependency]
-        protected IDalmeDexApi DalmeDexApi { get; set; }
+        public IDalmeDexApi DalmeDexApi { get; set; }
 
         public IObservable<IWDMailItem> Inject(IWDMailItem mailItem)
         {

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 
 namespace GarbeVik.Actions
@@ -10,7 +10,7 @@ namespace GarbeVik.Actions
     public class MoveToOutbox : IMoveToOutbox
     {
         [Dependency]
-        protected RDOSession RDOSession { get; set; }
+        public RDOSession RDOSession { get; set; }
 
         public RDOMail Move(RDOMail rdoMail)
         {

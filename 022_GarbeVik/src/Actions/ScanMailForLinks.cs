@@ -1,7 +1,7 @@
 using System;
 using System.Reactive;
 using System.Reactive.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Api;
 using GarbeVik.Models;

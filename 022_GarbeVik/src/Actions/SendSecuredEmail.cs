@@ -1,8 +1,7 @@
 using System;
 using System.Reactive;
 using System.Reactive.Linq;
-using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Models;
 
@@ -15,19 +14,19 @@ namespace GarbeVik.Actions
     public class SendSecuredEmail : ISendSecuredEmail
     {
         [Dependency]
-        protected IExtractRecipients ExtractRecipients { get; set; }
+        public IExtractRecipients ExtractRecipients { get; set; }
 
         [Dependency]
-        protected IUploadMailAttachments UploadMailAttachments { get; set; }
+        public IUploadMailAttachments UploadMailAttachments { get; set; }
 
         [Dependency]
-        protected IInjectMailAttachmentLinks InjectMailAttachmentLinks { get; set; }
+        public IInjectMailAttachmentLinks InjectMailAttachmentLinks { get; set; }
 
         [Dependency]
-        protected IStripAttachments StripAttachments { get; set; }
+        public IStripAttachments StripAttachments { get; set; }
 
         [Dependency]
-        protected ISendMail SendMail { get; set; }
+        public ISendMail SendMail { get; set; }
 
         public IObservable<Unit> Process(RDOMail rdoMail)
         {

@@ -1,6 +1,6 @@
 using System.IO;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Models;
 using GarbeVik.Policies;
@@ -10,7 +10,7 @@ namespace GarbeVik.Actions
     public class StripAttachments : IStripAttachments
     {
         [Dependency]
-        protected IFileTypeManager FileTypeManager { get; set; }
+        public IFileTypeManager FileTypeManager { get; set; }
 
         public RDOMail Remove(IWDMailItem wdMailItem)
         {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using System.Reactive;
 using System.Reactive.Linq;
@@ -20,19 +20,19 @@ namespace GarbeVik.Actions
     public class UploadMailAttachments : IUploadMailAttachments
     {
         [Dependency]
-        protected IDalmeDexApi DalmeDexApi { get; set; }
+        public IDalmeDexApi DalmeDexApi { get; set; }
 
         [Dependency]
-        protected IFileTypeManager FileTypeManager { get; set; }
+        public IFileTypeManager FileTypeManager { get; set; }
 
         [Dependency]
-        protected ITemporaryFileFactory TemporaryFileFactory { get; set; }
+        public ITemporaryFileFactory TemporaryFileFactory { get; set; }
 
         [Dependency]
-        protected IOutlookAccountsManager OutlookAccounts { get; set; }
+        public IOutlookAccountsManager OutlookAccounts { get; set; }
 
         [Dependency]
-        protected ISettingsController SettingsController { get; set; }
+        public ISettingsController SettingsController { get; set; }
 
         /// <summary>
         /// Emits the mail item once, after all qualifying attachments have uploaded, with
@@ -105,7 +105,7 @@ namespace GarbeVik.Actions
             }
             else
             {
-                accountId = account.ID;
+                accountId = account.Index;
             }
 
             string senderAddress = null;

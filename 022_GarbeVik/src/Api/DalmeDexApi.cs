@@ -9,7 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using ExchangeAPI;
 using ExchangeAPI.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 using GarbeVik.Models;
 using GarbeVik.Properties;
 using GarbeVik.Stubs;
@@ -31,11 +31,11 @@ namespace GarbeVik.Api
             ExchangeServiceCallbackObservable = exchangeServiceFactory.Callbacks;
         }
 
-        [Dependency(Name="MainThreadScheduler")]
-        protected IScheduler Scheduler { get; set; }
+        [Dependency("MainThreadScheduler")]
+        public IScheduler Scheduler { get; set; }
 
         [Dependency]
-        protected IPdfGenerator PDFGenerator { get; set; }
+        public IPdfGenerator PDFGenerator { get; set; }
 
         protected IExchangeServiceFactoy ExchangeServiceFactory { get; set; }
         protected IExchangeServiceCallbackObservable ExchangeServiceCallbackObservable { get; set; }
@@ -60,9 +60,10 @@ namespace GarbeVik.Api
                     // refusal apart from a transport error.
                     if (!sendEnabled)
                     {
-                        MessageBox.Show(
+                        // The Windows Forms box: WPF's (PresentationFramework) does not load under Mono.
+                        System.Windows.Forms.MessageBox.Show(
                             Resources.NotAbleToSendFromDevice,
-                            Resources.CompanyName, MessageBoxButton.OK);
+                            Resources.CompanyName, System.Windows.Forms.MessageBoxButtons.OK);
                         return Observable.Throw<string>(
                             new SettingsException("Attempted to UploadAttachment() but IsOutlookSendEnabled was not enabled"));
                     }

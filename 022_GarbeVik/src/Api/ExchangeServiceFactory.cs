@@ -1,6 +1,6 @@
 using ExchangeAPI;
 using ExchangeAPI.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Reactive;
 using System.Reactive.Linq;

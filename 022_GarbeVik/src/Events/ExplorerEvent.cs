@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Office.Interop.Outlook;
 using System;
 using System.Linq;
@@ -10,7 +10,7 @@ namespace GarbeVik.Events
     {
 
         [Dependency]
-        protected Microsoft.Office.Interop.Outlook._Application App { get; set; }
+        public Microsoft.Office.Interop.Outlook._Application App { get; set; }
 
         public IObservable<Explorer> Listen()
         {

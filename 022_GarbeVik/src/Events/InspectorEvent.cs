@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Office.Interop.Outlook;
 using System;
 using System.Reactive.Linq;
@@ -8,7 +8,7 @@ namespace GarbeVik.Events
     public class InspectorEvent : IInspectorEvent
     {
         [Dependency]
-        protected Microsoft.Office.Interop.Outlook._Application App { get; set; }
+        public Microsoft.Office.Interop.Outlook._Application App { get; set; }
 
         private IObservable<Inspector> stream;
         public IObservable<Inspector> Listen()

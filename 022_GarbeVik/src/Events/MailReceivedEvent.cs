@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Reactive.Disposables;
 using Redemption;
 using System.Reactive.Linq;

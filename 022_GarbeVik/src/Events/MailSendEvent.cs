@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Reactive.Concurrency;
 using Microsoft.Office.Interop.Outlook;
 using GarbeVik.Models;
@@ -13,10 +13,10 @@ namespace GarbeVik.Events
     public class MailSendEvent : IMailSendEvent
     {
         [Dependency]
-        protected IMailFilter MailFilter { get; set; }
+        public IMailFilter MailFilter { get; set; }
 
         [Dependency("MainThreadScheduler")]
-        protected IScheduler MainThreadScheduler { get; set; }
+        public IScheduler MainThreadScheduler { get; set; }
 
         /// <summary>
         /// For each mail item in the stream, emits its event whenever a protectable message is

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using GarbeVik.Forms.SendProtectedPrompt;
 using GarbeVik.Models;
 using GarbeVik.Policies;
@@ -15,19 +15,19 @@ namespace GarbeVik.Events
     public class SendProtectedPromptEvent : ISendProtectedPromptEvent
     {
         [Dependency]
-        protected IMailFilter MailFilter { get; set; }
+        public IMailFilter MailFilter { get; set; }
 
         [Dependency]
-        protected _Application OutlookApp { get; set; }
+        public _Application OutlookApp { get; set; }
 
         [Dependency]
-        protected ISendProtectedPrompt SendProtectedPrompt { get; set; }
+        public ISendProtectedPrompt SendProtectedPrompt { get; set; }
 
         [Dependency]
-        protected IShowEmailSecurityDialog ShowEmailSecurityDialog { get; set; }
+        public IShowEmailSecurityDialog ShowEmailSecurityDialog { get; set; }
 
         [Dependency("MainThreadScheduler")]
-        protected IScheduler MainThreadScheduler { get; set; }
+        public IScheduler MainThreadScheduler { get; set; }
 
         /// <summary>
         /// Resolves whether the message should be protected, asking the user only when the filter

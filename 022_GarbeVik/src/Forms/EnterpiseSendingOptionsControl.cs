@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using WELSAVO.Interfaces;
 using GarbeVik.Models;
 using GarbeVik.Properties;
+using PermissionMode = GarbeVik.Models.PermissionMode;
 
 namespace GarbeVik.Forms
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Redemption;
 using GarbeVik.Models;
 
@@ -10,7 +10,7 @@ namespace GarbeVik.Forms
     public class OutlookAccountsManager : IOutlookAccountsManager
     {
         [Dependency]
-        protected RDOSession RDOSession { get; set; }
+        public RDOSession RDOSession { get; set; }
 
         public AccountInfo GetDefaultAccount()
         {

@@ -78,7 +78,7 @@ namespace GarbeVik.Forms
 
 		private bool singleUnsupportedFile = true;
 
-		private ForwardTypes forwardType = ForwardTypes.OnlyRecipientsOrganization;
+		private ForwardTypes forwardType = ForwardTypes.ANYONE_WITH_RECEIPIENTS_DOMAIN;
 
 		private UIPermissionValue permissionsTemplate;
 
@@ -486,7 +486,7 @@ namespace GarbeVik.Forms
 				}
 				catch (Exception ex)
 				{
-					Logger.Log.LogException(LogLevel.Error, ex.Message, ex);
+					Logger.Log.LogException(NLog.LogLevel.Error, ex.Message, ex);
 				}
 				// The picker's local time is stored as UTC, like in DateTimePicker_ValueChanged.
 				expirationDate = dateTimePicker.Value.ToUniversalTime();

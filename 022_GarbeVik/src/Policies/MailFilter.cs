@@ -1,5 +1,5 @@
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Office.Interop.Outlook;
 using Redemption;
 using GarbeVik.Settings;
@@ -8,10 +8,10 @@ namespace GarbeVik.Policies {
   public class MailFilter : IMailFilter {
 
     [Dependency]
-    protected RDOSession RDOSession { get; set; }
+    public RDOSession RDOSession { get; set; }
 
     [Dependency]
-    protected ISettingsController SettingsController { get; set; }
+    public ISettingsController SettingsController { get; set; }
 
     /// <summary>
     /// Is the email eligible for protection?
@@ -36,7 +36,7 @@ namespace GarbeVik.Policies {
       // match yields 0, which is then looked up like any other id. A null SendUsingAccount throws.
       int accountId = RDOSession.Accounts.Cast<RDOAccount>().Where(
         (rdoAccount) => rdoAccount.Name == account.DisplayName).Select(
-        (rdoAccount) => rdoAccount.ID).FirstOrDefault();
+        (rdoAccount) => rdoAccount.Index).FirstOrDefault();
       return SettingsController.DalmeDexOutlookEmails.ContainsKey(accountId);
     }
 

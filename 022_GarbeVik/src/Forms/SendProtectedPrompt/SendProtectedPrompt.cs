@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using GarbeVik.Models;
 
 namespace GarbeVik.Forms.SendProtectedPrompt
@@ -26,7 +26,7 @@ namespace GarbeVik.Forms.SendProtectedPrompt
         }
 
         [Dependency]
-        protected ISendProtectedPromptOverlay SendProtectedPromptOverlay { get; set; }
+        public ISendProtectedPromptOverlay SendProtectedPromptOverlay { get; set; }
 
         public SendProtectedPrompt()
         {

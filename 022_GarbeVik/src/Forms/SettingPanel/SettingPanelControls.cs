@@ -5,7 +5,7 @@ using System.Reactive;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using GarbeVik.Models;
 using GarbeVik.Settings;
 
@@ -20,10 +20,10 @@ namespace GarbeVik.Forms.SettingPanel
         private AccountInfo[] accounts;
 
         [Dependency]
-        protected ISettingsController SettingsController { get; set; }
+        public ISettingsController SettingsController { get; set; }
 
         [Dependency]
-        protected IOutlookAccountsManager OutlookAccountsManager { get; set; }
+        public IOutlookAccountsManager OutlookAccountsManager { get; set; }
 
         public SettingPanelControls()
         {

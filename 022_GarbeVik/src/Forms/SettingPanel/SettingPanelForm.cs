@@ -1,7 +1,7 @@
 using System;
 using System.Reactive.Linq;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace GarbeVik.Forms.SettingPanel
 {
@@ -14,7 +14,7 @@ namespace GarbeVik.Forms.SettingPanel
         private IDisposable streamDisposable;
 
         [Dependency]
-        protected ISettingPanelControls SettingPanelControls{ get; set; }
+        public ISettingPanelControls SettingPanelControls{ get; set; }
 
         public SettingPanelForm()
         {

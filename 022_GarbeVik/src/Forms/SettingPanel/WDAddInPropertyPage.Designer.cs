@@ -1,5 +1,5 @@
 using AddinExpress.MSO;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.ComponentModel;
 using System.Reactive.Linq;
@@ -16,7 +16,7 @@ namespace GarbeVik.Forms.SettingPanel
         private IDisposable streamDisposable;
         
         [Dependency]
-        protected ISettingPanelControls SettingPanelControls { get; set; }
+        public ISettingPanelControls SettingPanelControls { get; set; }
 
         private IContainer components = null;
 
@@ -76,7 +76,6 @@ namespace GarbeVik.Forms.SettingPanel
 
             if (uContainer != null)
             {
-                uContainer.Teardown(this);
                 uContainer.Dispose();
             }
 

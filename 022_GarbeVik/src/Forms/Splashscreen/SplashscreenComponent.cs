@@ -40,6 +40,10 @@ namespace GarbeVik.Forms.Splashscreen
             WindowInteropHelper.Owner = handle;
         }
 
+        public void UnBindWindowToOutlook() {
+            WindowInteropHelper.Owner = IntPtr.Zero;
+        }
+
         public void Focus() {
             base.Focus();
         }

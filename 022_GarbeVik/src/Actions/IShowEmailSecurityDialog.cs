@@ -1,0 +1,10 @@
+namespace GarbeVik.Actions
+{
+    /// <summary>
+    /// Opens the sharing-permission dialog.
+    /// </summary>
+    public interface IShowEmailSecurityDialog
+    {
+        void Show();
+    }
+}

@@ -1,0 +1,10 @@
+namespace GarbeVik.Models
+{
+    /// <summary>
+    /// Values of IBrariBex.WhoGetsPermissions, the same scopes as WELSAVO.Interfaces.ForwardTypes.
+    /// </summary>
+    public static class WhoGetsPermissionsOptions
+    {
+        public const int EVERYONE = (int)WELSAVO.Interfaces.ForwardTypes.EVERYONE;
+    }
+}
