@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace TelbeTro
@@ -13,13 +14,21 @@ namespace TelbeTro
 
         public void Run()
         {
+            // COM class registration does not exist off Windows (Mono throws); the engine goes on
+            // without it.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             // MultipleUse lets every client activation share this one registration until Stop
             // revokes the cookie.
-            m_Cookie = m_RegServices.RegisterTypeForComClients(typeof(GarriRex.SollaNo), RegistrationClassContext.LocalServer | RegistrationClassContext.RemoteServer , RegistrationConnectionType.MultipleUse);
+            m_Cookie = m_RegServices.RegisterTypeForComClients(typeof(TelbeTro.SollaNo), RegistrationClassContext.LocalServer | RegistrationClassContext.RemoteServer , RegistrationConnectionType.MultipleUse);
         }
 
         public void Stop()
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             m_RegServices.UnregisterTypeForComClients(m_Cookie);
         }
 

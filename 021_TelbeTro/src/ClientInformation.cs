@@ -16,26 +16,8 @@ using System.Threading;
 
 namespace TelbeTro
 {
-	[InterfaceType( System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual )]
-	public interface IRegEvents
-	{
-		[DispId(1)]
-		string UploadComplete( string DocId,
-								string URL );
-
-		[DispId(2)]
-		string UnexpectedError( string DocId,
-								int hr );
-	}
-
-	delegate void FireEventUploadCompleteDel( string DocId,
-												string URL );
-
-	delegate void FireEventUnexpectedErrorDel( string DocId,
-												int hr );
-
 	/// <summary>
-	/// COM clients subscribe to UploadComplete and UnexpectedError through IRegEvents; the Guid is
+	/// COM clients subscribe to OnUploadComplete and OnUnexpectedError through IRegEvents; the Guid is
 	/// the registered class identity, so changing it breaks existing registrations.
 	/// </summary>
 	[ComVisible( true )]
@@ -160,8 +142,8 @@ namespace TelbeTro
 				handler( DocId, hr );
 		}
 
-		event FireEventUploadCompleteDel OnUploadComplete;
-		event FireEventUnexpectedErrorDel OnUnexpectedError;
+		public event FireEventUploadCompleteDel OnUploadComplete;
+		public event FireEventUnexpectedErrorDel OnUnexpectedError;
 
 		/// <summary>
 		/// Returns the supported extensions joined by ';', taken from the first session for the

@@ -305,11 +305,11 @@ namespace TelbeTro
                     License.E_DRM_QUERY_REPORTS_NO_RESULTS);
             }
 
-            if (attributes[i].EncodingType == (uint)(RMSLicenseAttributeEncoding.EncodingType.ENCODING_TYPE_STRING))
+            if (attributes[i].EncodingType == (uint)(DRMENCODINGTYPE.STRING))
             {
                 res = attributes[i].StrVal;
             }
-            else if (attributes[i].EncodingType == (uint)(RMSLicenseAttributeEncoding.EncodingType.ENCODING_TYPE_TIME))
+            else if (attributes[i].EncodingType == (uint)(DRMENCODINGTYPE.TIME))
             {
                 res = attributes[i].TimeVal;
             }

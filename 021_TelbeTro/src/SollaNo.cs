@@ -4,13 +4,10 @@ using System.Runtime.InteropServices;
 
 using WELSAVO.Interfaces;
 
-using DalmeDex.Engine.Database;
-using DalmeDex.Engine.Drawing;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
 
 using SQLiteDal;
-using SQLiteDal.DALayers;
 using System.Data;
 using LeanManagedUtils;
 

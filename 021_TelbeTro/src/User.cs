@@ -1,6 +1,5 @@
 using WELSAVO.Interfaces;
 
-using SQLiteDal.DALayers;
 using SQLiteDal;
 using DalmeDex.Engine.ServerInterop;
 

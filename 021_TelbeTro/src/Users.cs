@@ -8,7 +8,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 
 using SQLiteDal;
-using DalmeDex.Engine.Database;
+using CommonDal;
 using DalmeDex.Engine.Email;
 using DalmeDex.Engine.ServerInterop;
 using System.Data;
@@ -67,10 +67,8 @@ namespace TelbeTro
         {
             using (var dal = new DAL(Sessions.Instance.DatabasePath))
             {
-                // Quotes are doubled here because the DAL apparently embeds values in SQL text. No
-                // duplicate check is made, so a repeated call inserts another owner row.
-                string usrEmail = email.Replace("'", "''");
-                dal.Permissions.InsertPermission(m_DocId, usrEmail, (int)PermissionType.Owner);
+                // No duplicate check is made, so a repeated call inserts another owner row.
+                dal.Permissions.InsertPermission(m_DocId, email, (int)PermissionType.Owner);
             }
         }
 
@@ -95,11 +93,10 @@ namespace TelbeTro
                     if (EmailUtils.IsEmailAddress(email))
                     {
                         // The duplicate test ignores case, but the stored value keeps the caller's
-                        // case with quotes doubled.
+                        // case.
                         if (!perms.AsEnumerable().Any(x => string.Equals(x.Field<string>("useremail"), email, StringComparison.InvariantCultureIgnoreCase)))
                         {
-                            var mail = email.Replace("'", "''");
-                            dal.Permissions.InsertPermission(m_DocId, mail, permset);
+                            dal.Permissions.InsertPermission(m_DocId, email, permset);
                         }
                     }
                     else
@@ -140,9 +137,7 @@ namespace TelbeTro
                         // domain add it only once.
                         if (!perms.AsEnumerable().Any(x => string.Equals(x.Field<string>("useremail"), domain, StringComparison.InvariantCultureIgnoreCase)))
                         {
-                            var mail = domain.Replace("'", "''");
-
-                            dal.Permissions.InsertPermission(m_DocId, mail, permset, (int)UserType.Domain);
+                            dal.Permissions.InsertPermission(m_DocId, domain, permset, (int)UserType.Domain);
                         }
                     }
                     else

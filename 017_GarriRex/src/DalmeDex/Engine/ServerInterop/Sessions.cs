@@ -2028,25 +2028,23 @@ namespace DalmeDex.Engine.ServerInterop
 
         private static string GetServerFromKey(string key)
         {
-            // The key must split into exactly two parts. A server or email that itself contains
-            // ':' (such as a host with a port) gives more than two tokens, so the result is an
-            // empty string and that session matches no server.
-            string[] tokens = key.Split(Sessions.SplitterChar);
-            if (tokens.Length != 2)
+            // The email is after the last ':'; the server before it may hold a port ("host:port").
+            int split = key.LastIndexOf(Sessions.SplitterChar);
+            if (split < 0)
             {
                 return string.Empty;
             }
-            return tokens[0];
+            return key.Substring(0, split);
         }
 
         private static string GetEmailFromKey(string key)
         {
-            string[] tokens = key.Split(Sessions.SplitterChar);
-            if (tokens.Length != 2)
+            int split = key.LastIndexOf(Sessions.SplitterChar);
+            if (split < 0)
             {
                 return string.Empty;
             }
-            return tokens[1];
+            return key.Substring(split + 1);
         }
 
         private void apiSession_SessionExpired(object sender)
