@@ -1,5 +1,5 @@
 // Stand-in for the Docotic.Pdf library (BitMiracle.Docotic.LicenseManager), which is not served:
-// only the member the product calls. Any key is accepted.
+// only the member the product calls. It keeps no licensing of its own: the key is not checked.
 namespace BitMiracle.Docotic
 {
     public static class LicenseManager

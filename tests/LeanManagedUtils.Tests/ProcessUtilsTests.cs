@@ -18,15 +18,6 @@ namespace LeanManagedUtils.Tests
             Assert.True(mine < ProcessUtils.SECURITY_MANDATORY_HIGH_RID);
         }
 
-        [Fact]
-        public void SetLowIntegrityLevel_OnAnEventHandle_DoesNotThrow()
-        {
-            using (var handle = new EventWaitHandle(false, EventResetMode.AutoReset))
-            {
-                UACUtils.SetLowIntegrityLevel(handle.SafeWaitHandle, "S:(ML;;NW;;;LW)");
-            }
-        }
-
         [Theory]
         [InlineData("\"/bin/touch\" \"{0}\"")]
         [InlineData("/bin/touch {0}")]

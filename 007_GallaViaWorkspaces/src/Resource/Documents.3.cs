@@ -643,7 +643,7 @@ namespace GallaVia.Workspaces.Resource
                 { "markAsExplicit", markAsExplicit },
             };
 
-            // This is a GET, and the flags go in the named queryparams slot.
+            // This is a GET, and the flags go in the query-string slot.
             return m_ApiRunner.SendAPIRequest<GallaVia.Workspaces.Json.DocumentJson>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, Pms);
         }
 
@@ -662,7 +662,7 @@ namespace GallaVia.Workspaces.Resource
                 { "markAsExplicit", markAsExplicit },
             };
 
-            // The query parameters are passed by name, the same as the blocking GET.
+            // The flags go in the query-string slot, the same as the blocking GET.
             return m_ApiRunner.SendAPIRequestAsync<GallaVia.Workspaces.Json.DocumentJson>(GallaVia.Workspaces.Core.RequestMethod.GET, UrlStr, null, "application/json", GallaVia.Workspaces.Core.APIVersion.v3_0, null, Pms);
         }
 

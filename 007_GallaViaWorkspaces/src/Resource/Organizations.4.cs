@@ -282,8 +282,7 @@ namespace GallaVia.Workspaces.Resource
                 ["includeNames"] = includeNames
             };
 
-            // The dictionary is passed through the _headers argument while _queryParams stays
-            // null. It must travel the same way as in the async variant.
+            // The dictionary travels as the query string, the same way as in the async variant.
             return m_ApiRunner.SendAPIRequest<Stream>(RequestMethod.POST, localUrl,
                                         null,
                                         "application/json",
