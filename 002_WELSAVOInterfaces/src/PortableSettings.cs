@@ -22,6 +22,10 @@ namespace WELSAVO.Interfaces
         protected string _assemblySectionName;
         protected string _exePath;
 
+        // One config file is read and rewritten by every thread of the program: a read during a
+        // rewrite sees an empty file, and saving what it read empties the file for good.
+        private static readonly object s_FileLock = new object();
+
         public PortableSettings(string sectionName)
         {
             // For the uploader process, the config file under the user's application-data folder
@@ -43,14 +47,17 @@ namespace WELSAVO.Interfaces
 
             try
             {
-                // Under a web request, the site's root web.config is opened. Otherwise the
-                // executable's config is used, or the uploader path when it is set.
-                if (System.Web.HttpContext.Current != null && !System.Web.HttpContext.Current.Request.PhysicalPath.Equals(string.Empty))
-                    configuration = WebConfigurationManager.OpenWebConfiguration("~");
-                else if (string.IsNullOrEmpty(_exePath))
-                    configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                else
-                    configuration = ConfigurationManager.OpenExeConfiguration(_exePath);
+                lock (s_FileLock)
+                {
+                    // Under a web request, the site's root web.config is opened. Otherwise the
+                    // executable's config is used, or the uploader path when it is set.
+                    if (System.Web.HttpContext.Current != null && !System.Web.HttpContext.Current.Request.PhysicalPath.Equals(string.Empty))
+                        configuration = WebConfigurationManager.OpenWebConfiguration("~");
+                    else if (string.IsNullOrEmpty(_exePath))
+                        configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                    else
+                        configuration = ConfigurationManager.OpenExeConfiguration(_exePath);
+                }
             }
             catch
             {
@@ -122,7 +129,10 @@ namespace WELSAVO.Interfaces
         /// </summary>
         public void Save()
         {
-            _configuration.Save();
+            lock (s_FileLock)
+            {
+                _configuration.Save();
+            }
         }
 
         public void Reload()

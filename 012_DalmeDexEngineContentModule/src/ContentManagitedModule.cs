@@ -3,7 +3,7 @@ namespace DalmeDex.Engine.ContentModule
     /// <summary>
     /// Names the possible sync states of a local copy; the order sets the underlying values.
     /// </summary>
-    public enum SyncState { NotSynced, Synced, LocalChanges, ServerChanges };
+    public enum SyncState { NotSynced, Synced, LocalChanges, ServerChanges, LockedOnServer, MODIFIED_LOCALLY = LocalChanges };
     public enum RoomCreateAndRenameResult { Success, NoPermissions, Error };
 
     /// <summary>

@@ -227,8 +227,12 @@ namespace DalmeDex.Engine.ContentModule
         /// Returns false if the permission lookup throws. The out values then keep whatever they
         /// held when it threw, so callers should check the result before using them.
         /// </summary>
-        public bool GetUserPermissionsForRoom(string path, out bool isAdmin, out bool canDeleteWS, out bool isViewer, out bool isDocOriginal, out bool canCopyToExchange, out bool isWSPersonal, out bool isExternalWS, out bool canTrackActivity, out bool canSendFile)
+        public bool GetUserPermissionsForRoom(string path, out bool isAdmin, out bool canDeleteWS, out bool isViewer, out bool isDocOriginal, out bool canCopyToExchange, out bool isWSPersonal, out bool isExternalWS, out bool canTrackActivity, out bool canSendFile, out bool canLockFiles, out bool canUnlockFiles, out bool isFileSynced)
         {
+            // This engine keeps no document locks.
+            canLockFiles = false;
+            canUnlockFiles = false;
+            isFileSynced = HasValidSyncId(path);
             isAdmin = false;
             canDeleteWS = false;
             // Defaults to viewer and grants nothing else, so a caller that ignores the result gets
@@ -258,8 +262,23 @@ namespace DalmeDex.Engine.ContentModule
         /// Errors are only logged and nothing reports them to the caller. Values set before the
         /// failure stay, and the rest keep their defaults.
         /// </summary>
-        public void GetGeneralUserPermissions(string path, out bool canSendViaExchange, out bool fileSupported, out bool canCreateWS, out bool hasPersonalWS)
+        public void GetGeneralUserPermissions(string path, out bool canSendViaExchange, out bool fileSupported, out bool canCreateWS, out bool hasPersonalWS, out bool fileConvertible, out bool isConnectedToServer, out bool canSignWithDocuSign, out bool itemInSyncedFolder)
         {
+            // No conversion or e-signing is offered by this engine.
+            fileConvertible = false;
+            canSignWithDocuSign = false;
+            isConnectedToServer = false;
+            itemInSyncedFolder = false;
+            try
+            {
+                isConnectedToServer = Sessions.Instance.IsServerConnected(Sessions.Instance.SyncServer);
+                string root = WCFServer.Instance.SyncRootPath;
+                itemInSyncedFolder = !string.IsNullOrEmpty(root) && path.StartsWith(root + System.IO.Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log.ErrorException("Failed to get the connection state", ex);
+            }
             canSendViaExchange = false;
             canCreateWS = false;
             hasPersonalWS = false;
@@ -390,8 +409,18 @@ namespace DalmeDex.Engine.ContentModule
         /// </summary>
         public bool HasAnnotations(string localPath, out bool syncIDexists, out bool annotationsAvailable)
         {
+            bool localPDFExists;
+            return HasAnnotations(localPath, out syncIDexists, out annotationsAvailable, out localPDFExists);
+        }
+
+        /// <summary>
+        /// As above; localPDFExists tells whether the file itself is a PDF on disk.
+        /// </summary>
+        public bool HasAnnotations(string localPath, out bool syncIDexists, out bool annotationsAvailable, out bool localPDFExists)
+        {
             annotationsAvailable = false;
             syncIDexists = false;
+            localPDFExists = ZlpIOHelper.FileExists(localPath) && string.Equals(ZlpPathHelper.GetExtension(localPath), ".pdf", StringComparison.InvariantCultureIgnoreCase);
 
             try
             {
@@ -497,6 +526,90 @@ namespace DalmeDex.Engine.ContentModule
                                           }
                                       });
             t.Start();
+        }
+
+        /// <summary>
+        /// Downloads the named workspaces (all of them with force and no names).
+        /// </summary>
+        public void Download(System.Collections.Generic.HashSet<string> roomNames, bool force)
+        {
+            var download = DownloadManager.Instance.DownloadDelegate;
+            if (download == null)
+            {
+                Logger.Log.Warn("No download handler is registered");
+                return;
+            }
+            Thread t = new Thread(() => download(roomNames, force));
+            t.Start();
+        }
+
+        public bool HasValidSyncId(string localPath)
+        {
+            try
+            {
+                return SyncId.CreateFromFile(localPath) != null;
+            }
+            catch (Exception ex)
+            {
+                Logger.Log.ErrorException("Failed to read the sync id of " + localPath, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// This engine keeps no document locks: nothing is ever locked.
+        /// </summary>
+        public bool IsLocked(string path, out string lockingUser)
+        {
+            lockingUser = null;
+            return false;
+        }
+
+        public void LockFile(string path)
+        {
+            Logger.Log.Warn("Locking documents is not offered by this engine: " + path);
+        }
+
+        public void UnlockFile(string path)
+        {
+            Logger.Log.Warn("Unlocking documents is not offered by this engine: " + path);
+        }
+
+        /// <summary>
+        /// Creating annotations opens the annotations viewer the same way as showing them.
+        /// </summary>
+        public void Annotate(string path)
+        {
+            ShowAnnotations(path);
+        }
+
+        public bool AnnotationsAreDownloading(string docPath)
+        {
+            return DownloadManager.Instance.IsFileInAnyQueue(docPath);
+        }
+
+        public bool IsInstancePaused()
+        {
+            return IsPaused();
+        }
+
+        public void SignWithDocuSign(System.Collections.Generic.List<string> m_Files)
+        {
+            Logger.Log.Warn("E-signing is not offered by this engine");
+        }
+
+        public bool ServerHasNewShare()
+        {
+            try
+            {
+                var session = Sessions.Instance.GetSyncUserSession();
+                return session != null && session.SignInManager.ServerVersion >= new Version("4.0.0.0");
+            }
+            catch (Exception ex)
+            {
+                Logger.Log.ErrorException("Failed to read the server version", ex);
+                return false;
+            }
         }
 
         //Used only for online upload workspaces in the drop screen

@@ -12,7 +12,6 @@ using WELSAVO.SrvCalls.Logic;
 
 using Amib.Threading;
 
-using Trinet.Core.IO.Ntfs;
 
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
@@ -302,7 +301,7 @@ namespace DalmeDex.Engine.ContentModule
                 }
 
                 // Remove the old quick start guide link from the sync root.
-                var fileName = syncRootFolder + "\\" + "Quick Start Guide.pdf.url";
+                var fileName = Path.Combine(syncRootFolder, "Quick Start Guide.pdf.url");
                 if (File.Exists(fileName))
                 {
                     File.Delete(fileName);
@@ -335,12 +334,12 @@ namespace DalmeDex.Engine.ContentModule
 
         public void DeleteShortcuts()
         {
-            string shortcutfilename = "\\" + Properties.Resources.DesktopShortcutName;
+            string shortcutfilename = Properties.Resources.DesktopShortcutName;
 
             // delete current and old shortcut
             DeleteShortcuts(shortcutfilename);
 
-            string oldshortcutfilename = "\\" + Properties.Resources.DesktopShortcutOldName;
+            string oldshortcutfilename = Properties.Resources.DesktopShortcutOldName;
 
             DeleteShortcuts(oldshortcutfilename);
 
@@ -1441,7 +1440,7 @@ namespace DalmeDex.Engine.ContentModule
                     // remove error from sync bar
                     SyncErrorHandler.Instance.ClearDownloadError(sourcePath); 
 
-				    dal.Rooms.UpdateRoomName(session.Connection.ServerHostName, room.Id, serverRoom.Name);
+				    dal.Rooms.UpdateRoomName(Sessions.Instance.SyncServer, room.Id, serverRoom.Name);
 					UploadManager.Instance.ChangeDocumentsRoomName(dal, room.Id, room.Name, serverRoom.Name, session.Connection.ServerHostName);
 				}
 				else if (new DirectoryInfo(desPath).Exists) // small timing window that this call was executed at, 
@@ -1449,7 +1448,7 @@ namespace DalmeDex.Engine.ContentModule
                                                             // Update the DB as well
 				{
 					// The folder is already renamed - only update the DB
-					dal.Rooms.UpdateRoomName(session.Connection.ServerHostName, room.Id, serverRoom.Name);
+					dal.Rooms.UpdateRoomName(Sessions.Instance.SyncServer, room.Id, serverRoom.Name);
                     UploadManager.Instance.ChangeDocumentsRoomName(dal, room.Id, room.Name, serverRoom.Name, session.Connection.ServerHostName);
 				}
 				else
@@ -1743,9 +1742,10 @@ namespace DalmeDex.Engine.ContentModule
                 IServerFolder rootFolder = null;
 				if (updatedFolders != null)
                 {
-                    // Throws if the folder list has no entry for this room; the catch below logs
-                    // it and skips the room.
-                    rootFolder = updatedFolders.FirstOrDefault(x => x.WorkspaceId == room.Id).Folders;
+                    // A room with no entry in the folder list has no folder changes; its
+                    // documents are still checked.
+                    var roomFolders = updatedFolders.FirstOrDefault(x => x.WorkspaceId == room.Id);
+                    rootFolder = roomFolders == null ? null : roomFolders.Folders;
 				}
 
                 var willDownload = downloader.RetrieveDownloadInfo(dparams, updatedDocs, rootFolder, isNew);
@@ -2034,7 +2034,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 CurrentDownloadQueue.CandidateDownloadStarted(args.ID);
             }
-            m_TotalProgress += args.Progress;
+            m_TotalProgress += (int)args.Progress;
             if (DownLoadScreen != null && args.Progress == 0)
             {
                 DownLoadScreen.DocumentDownloadStarted(CurrentDownloadQueue.GetStartedCandidate(args.ID));
@@ -2224,7 +2224,7 @@ namespace DalmeDex.Engine.ContentModule
 
         private void DeleteOldShortcuts()
         {
-            string oldshortcutfilename = "\\" + Properties.Resources.DesktopShortcutOldName;
+            string oldshortcutfilename = Properties.Resources.DesktopShortcutOldName;
 
             DeleteShortcuts(oldshortcutfilename);
 
@@ -2234,7 +2234,7 @@ namespace DalmeDex.Engine.ContentModule
         private void DeleteShortcuts(string shortcutfilename)
         {
             // Delete Shortcut from Desktop
-            string ShortcutFileNameOnDesktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + shortcutfilename;
+            string ShortcutFileNameOnDesktop = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), shortcutfilename);
 
             if (File.Exists(ShortcutFileNameOnDesktop))
             {
@@ -2256,7 +2256,7 @@ namespace DalmeDex.Engine.ContentModule
             
 
             // Delete Shortcut from Explorer (Links folder)
-            string shortcutFileNameInLinksFolder = Path.Combine(Sessions.Instance.UserProfileFolder, "Links") + shortcutfilename;
+            string shortcutFileNameInLinksFolder = Path.Combine(Path.Combine(Sessions.Instance.UserProfileFolder, "Links"), shortcutfilename);
 
             if (File.Exists(shortcutFileNameInLinksFolder))
             {
@@ -2339,7 +2339,7 @@ namespace DalmeDex.Engine.ContentModule
             string SyncRootFolder = WCFServer.Instance.GetSyncRootFolder();
             if (!string.IsNullOrEmpty(SyncRootFolder))
             {
-                string fileName = SyncRootFolder + "\\" + "Quick Start Guide.pdf";
+                string fileName = Path.Combine(SyncRootFolder, "Quick Start Guide.pdf");
                 if (File.Exists(fileName))
                 {
                     try

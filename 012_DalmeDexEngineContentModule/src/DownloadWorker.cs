@@ -1,14 +1,6 @@
 using System;
 using WELSAVO.Interfaces;
-using ZetaLongPaths;
-using DalmeDex.Engine.ServerInterop;
-using DalmeDex.Engine.DAL;
-using DalmeDex.Utils.ThreadPool;
-using DalmeDex.Engine.SyncManager;
-using WELSAVO.ServerCalls;
 using System.IO;
-using ZetaLongPaths.Exceptions;
-using DalmeDex.Utils.Logger;
 
 namespace DalmeDex.Engine.ContentModule
 {

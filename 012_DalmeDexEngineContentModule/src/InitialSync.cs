@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using Trinet.Core.IO.Ntfs;
 using Utils=GarriRex.Utils;
 using System.Web;
 using DalmeDex.Engine.ContentModule.Properties;

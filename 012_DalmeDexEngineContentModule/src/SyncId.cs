@@ -4,7 +4,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using NTFS;
-using Utils;
 using GarriRex.Utils;
 using DalmeDex.Engine.ManagedInterfaces;
 
@@ -150,7 +149,11 @@ namespace DalmeDex.Engine.ContentModule
 			{
 				WriteToStream(fsid);
 				// restore the directory last modified date
-				FileSysUtils.SetFileWriteTime(fsid.SafeFileHandle, IntPtr.Zero, IntPtr.Zero, ref lastWrite);
+				// (off Windows the stream is an extended attribute, which leaves the write time as it was)
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				{
+					FileSysUtils.SetFileWriteTime(fsid.SafeFileHandle, IntPtr.Zero, IntPtr.Zero, ref lastWrite);
+				}
 			}
 
 			if (roFlagOff)

@@ -12,7 +12,6 @@ namespace DalmeDex.Engine.ContentModule
     using System.Data;
     using GarriRex.Utils;
     using DalmeDex.UI.Common;
-    using DalmeDex.Logger;
 
     public partial class UploadManager : IUploadManager, IUploadManagerCommon
     {
@@ -269,9 +268,9 @@ namespace DalmeDex.Engine.ContentModule
                         candidate.ParentId = parentRow["FOLDER_ID"] as long?;
                     }
 
-                    var existing = dal.SyncDirs.GetFolderByLocalId(candidate.ID.FileSystemId.ToString());
-                    // A FileSystemId of 0 counts as "no local id", so it never matches an existing
-                    // row. The check cancels the create only when the same local id already exists
+                    var existing = candidate.ID.FileSystemId != 0 ? dal.SyncDirs.GetFolderByLocalId(candidate.ID.FileSystemId.ToString()) : null;
+                    // A FileSystemId of 0 counts as "no local id", so it is not looked up (several
+                    // rows may carry it). The check cancels the create only when the same local id already exists
                     // in the same room, which keeps a second server folder from being made for one
                     // local folder.
                     if(candidate.ID.FileSystemId != 0 && existing != null && (long)existing["ROOM_ID"] == candidate.ID.RoomId)

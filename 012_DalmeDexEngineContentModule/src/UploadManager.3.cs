@@ -5,15 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Trinet.Core.IO.Ntfs;
 using System.Collections.Concurrent;
 
 using WELSAVO.Interfaces;
 using WELSAVO.SrvCalls.Logic;
 
-using QueryDocsRequest = WELSAVO.SrvCalls.Requests.QueryDocsRequest;
 
-using DalmeDex.Engine.ContentModule.ManageSyncContents.ManageContents;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
 using DalmeDex.UI.Common;
@@ -22,6 +19,7 @@ using DalmeDex.UI.Sync;
 using GarriRex;
 using GarriRex.Utils;
 using SQLiteDal;
+using UploadStatus = WELSAVO.Interfaces.UploadStatus;
 
 namespace DalmeDex.Engine.ContentModule
 {
@@ -384,7 +382,7 @@ namespace DalmeDex.Engine.ContentModule
                     // locally; otherwise the original path is kept.
                     currentPath = (File.Exists(newFilePath) ? newFilePath : candidate.LocalPath);
 
-                    if (!dal.Rooms.RoomExists(session.Connection.ServerHostName, candidate.Room.Id))
+                    if (!dal.Rooms.RoomExists(Sessions.Instance.SyncServer, candidate.Room.Id))
                     {
                         return currentPath; // Folder was deleted - even though it doesn't seem to be the case since we got the doc id.
                     }

@@ -1,6 +1,5 @@
 using Amib.Threading;
 using WELSAVO.Interfaces;
-using WELSAVO.SrvCalls.API.CommandSet;
 using WELSAVO.SrvCalls.Logic;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
@@ -16,15 +15,12 @@ using System.Runtime.InteropServices;
 using DalmeDex.Engine.ContentModule.Properties;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
-using DalmeDex.UI.AVCModule;
 using WELSAVO.HTTP.JSON;
 using DalmeDex.UI.Common;
-using DalmeDex.UI.Domain;
 using DalmeDex.UI.Dialogs;
 using System.Collections.Concurrent;
 using DalmeDex.UI.Sync;
 using System.ServiceModel;
-using WELSAVO.SrvCalls.Logic.Exceptions;
 using WELSAVO.SrvCalls;
 
 

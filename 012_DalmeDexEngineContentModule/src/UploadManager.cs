@@ -15,8 +15,6 @@ using System.Data;
 
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
-using DalmeDex.Engine.SyncServerWSAPI.Types.Requests;
-using DalmeDex.Engine.SyncServerWSAPI.Types.Results;
 using DalmeDex.UI.Common;
 using DalmeDex.UI.Dialogs;
 using GarriRex.Utils;
@@ -359,7 +357,7 @@ namespace DalmeDex.Engine.ContentModule
         /// <summary>
         /// Runs the share action on the tray form's UI thread, since it may show dialogs.
         /// </summary>
-        public void QuickShareWS(string path, bool isOutside, bool sameVolume)
+        public void QuickShareWS(string path, bool isOutside = false, bool sameVolume = true)
         {
             try
             {
@@ -433,7 +431,7 @@ namespace DalmeDex.Engine.ContentModule
                         if (room.Id != 0)
                         {
                             m_LockedFiles.AddPath(fullPath, new LockedFile(fullPath));
-                            dal.SyncDocs.SetSyncStateByPath(fullPath, (long)SyncState.LockedOnServer);
+                            dal.SyncDocs.SetSyncStateByPath(fullPath, (int)SyncState.LockedOnServer);
                         }
                     }
 
@@ -467,7 +465,7 @@ namespace DalmeDex.Engine.ContentModule
                 }
                 using (DAL dal = new DAL(Sessions.Instance.DatabasePath))
                 {
-                    dal.SyncDocs.SetSyncStateByPath(fullPath, (long)SyncState.Synced);
+                    dal.SyncDocs.SetSyncStateByPath(fullPath, (int)SyncState.Synced);
                 }
                 FileSysUtils.RefreshPath(fullPath, WCFServer.Instance.SyncRootPath);
             }
@@ -523,7 +521,7 @@ namespace DalmeDex.Engine.ContentModule
                             mayBeChanged = false;
                             // file was not modified but "closed" nevertheless - remove from ignore list
                             RemoveFromIgnorePath(fullPath);
-                            dal.SyncDocs.SetSyncStateByPath(fullPath, (long)SyncState.Synced);
+                            dal.SyncDocs.SetSyncStateByPath(fullPath, (int)SyncState.Synced);
 
                             FileSysUtils.RefreshPath(fullPath, WCFServer.Instance.SyncRootPath);
                             Logger.Log.Debug(@"Ignoring file {0} because it hasn't changed since last version", fullPath);
@@ -557,7 +555,7 @@ namespace DalmeDex.Engine.ContentModule
                             PathIgnored(fullPath, error);
                             // A file rejected by policy is marked Synced so it does not show as
                             // pending.
-                            dal.SyncDocs.SetSyncStateByPath(fullPath, (long)SyncState.Synced);
+                            dal.SyncDocs.SetSyncStateByPath(fullPath, (int)SyncState.Synced);
                             string html = null;
                             // Code 1015 selects the unsupported file type message. Any other
                             // policy failure gets the size limit message.
@@ -806,7 +804,7 @@ namespace DalmeDex.Engine.ContentModule
             m_LockedFiles.MarkAllAsRead();
         }
 
-        public void AddFileToPersonalWS(string path, bool move)
+        public void AddFileToPersonalWS(string path, bool move = true)
         {
             try
             {
@@ -916,7 +914,7 @@ namespace DalmeDex.Engine.ContentModule
 
                     // Marking the folder LockedOnServer keeps it out of sync while the operation
                     // runs.
-                    dal.SyncDirs.SetSyncStateByPath(fullPath, (long)SyncState.LockedOnServer);
+                    dal.SyncDirs.SetSyncStateByPath(fullPath, (int)SyncState.LockedOnServer);
                 }
             }
             catch (Exception ex)

@@ -1,9 +1,6 @@
 using WELSAVO.SrvCalls.Logic;
-using WELSAVO.SrvCalls.Service;
 using Microsoft.Win32;
 using SQLiteDal;
-using SQLiteDal.BusinessLogic;
-using SyncIVXOperations;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -21,10 +18,6 @@ using DalmeDex.UI.Dialogs;
 using DalmeDex.UI.Logic;
 using GarriRex;
 using GarriRex.Utils;
-using GarriRex.Utils.Network;
-using GarriRex.Utils.Synchronization;
-using GarriRex.Utils.Wopi;
-using GarriRex.Utils.WPF;
 
 namespace DalmeDex.Engine.ContentModule
 {
@@ -543,7 +536,7 @@ namespace DalmeDex.Engine.ContentModule
 
         private OverlayIcon ShouldDisplayOverlayIconFile(string path)
         {
-            if (SyncMonitor.Instance.IgnoreFile(path, OperationType.IconOverlays, readOnlyWarning: false))
+            if (SyncMonitor.Instance.IgnoreFile(path, OperationType.IconOverlays, printLogs: false))
             {
                 return OverlayIcon.None;
             }
@@ -579,14 +572,14 @@ namespace DalmeDex.Engine.ContentModule
             }
 
             //otherwise, show NoActionRequired or IconOverlays
-            bool isLocked, hasAnnotations;
+            bool syncIDExists, annotationsAvailable, localPDFExists;
             // A true result takes priority over the annotations flag and gives the combined
             // annotations-and-lock icon.
-            if (((IDownloadLauncher)Sessions.Instance.DownloadLauncher).HasAnnotations(path, out hasAnnotations, out isLocked))
+            if (((IDownloadLauncher)Sessions.Instance.DownloadLauncher).HasAnnotations(path, out syncIDExists, out annotationsAvailable, out localPDFExists))
             {
                 return OverlayIcon.Annotations_Lock;
             }
-            if (hasAnnotations)
+            if (syncIDExists)
             {
                 return OverlayIcon.NoActionRequired;
             }
@@ -595,7 +588,7 @@ namespace DalmeDex.Engine.ContentModule
 
         private OverlayIcon ShouldDisplayOverlayIconFolder(string path)
         {
-            if (SyncMonitor.Instance.IgnoreFolder(path, OperationType.IconOverlays, readOnlyWarning: false))
+            if (SyncMonitor.Instance.IgnoreFolder(path, OperationType.IconOverlays, printLogs: false))
             {
                 return OverlayIcon.None;
             }

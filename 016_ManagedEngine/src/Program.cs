@@ -158,7 +158,7 @@ namespace ManagedEngine
 			}
 
 			// get current number of instances (also counting current)
-			int processesCount = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
+			int processesCount = GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
 
 			// check if requested for uninstall
 			if (flags.Contains(SD_UNINSTALL_SERVER_PARAMETER, StringComparer.InvariantCultureIgnoreCase))
@@ -264,7 +264,7 @@ namespace ManagedEngine
 			string processNameSD = SD_WATCHDOG_PROCESS_NAME;
 			string processNameEngine = SD_ENGINE_PROCESS_NAME;
 
-			foreach (var sdProcess in Process.GetProcessesByName(processNameSD))
+			foreach (var sdProcess in GetProcessesByName(processNameSD))
 			{
 				try
 				{
@@ -279,7 +279,7 @@ namespace ManagedEngine
 
 			var currentPid = Process.GetCurrentProcess().Id;
 
-			foreach (var engProcess in Process.GetProcessesByName(processNameEngine))
+			foreach (var engProcess in GetProcessesByName(processNameEngine))
 			{
 				try
 				{
@@ -314,6 +314,43 @@ namespace ManagedEngine
 		static void StartServices(bool isFirstTime, bool isUpgrade, bool isSilent)
 		{
 			ServiceModel.Instance.RunServices(isFirstTime, isUpgrade, isSilent);
+		}
+
+		// Under Mono every other managed process is named after the runtime ("mono-sgen"); only the
+		// current process carries its program's name. Off Windows another process's name is the
+		// program that the runtime on its command line runs.
+		static Process[] GetProcessesByName(string processName)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+			{
+				return Process.GetProcessesByName(processName);
+			}
+
+			return Process.GetProcesses().Where(p => String.Equals(GetProcessName(p), processName, StringComparison.OrdinalIgnoreCase)).ToArray();
+		}
+
+		static string GetProcessName(Process p)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT || p.Id == Process.GetCurrentProcess().Id)
+			{
+				return p.ProcessName;
+			}
+
+			try
+			{
+				var args = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0');
+				if (!Path.GetFileName(args[0]).StartsWith("mono", StringComparison.Ordinal))
+				{
+					return null;
+				}
+
+				var program = args.FirstOrDefault(x => x.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
+				return program == null ? null : Path.GetFileNameWithoutExtension(program);
+			}
+			catch (Exception)
+			{
+				return null;
+			}
 		}
 
 		#endregion
@@ -419,7 +456,7 @@ namespace ManagedEngine
 						if (p != null)
 						{
 							var curProcName = Process.GetCurrentProcess().ProcessName;
-							var otherProcName = p.ProcessName;
+							var otherProcName = GetProcessName(p);
 
 							// make sure we're working against an engine process (Sanity)
 							if (String.Equals(curProcName, otherProcName))

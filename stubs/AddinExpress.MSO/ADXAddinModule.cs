@@ -1,10 +1,12 @@
 // Stand-in for AddinExpress.MSO.ADXAddinModule (Add-in Express), not the vendor's code: the members
-// the add-ins call, plus host-side methods (OnConnection, OnStartupComplete, ...) through which a
-// test or example plays the Office host that loads the module.
+// the add-ins call, plus host-side methods (OnConnection, OnStartupComplete, ...; also through
+// Extensibility.IDTExtensibility2, DeliverPostedMessages) through which a test or example plays
+// the Office host that loads the module.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Extensibility;
 
 namespace AddinExpress.MSO
 {
@@ -12,9 +14,26 @@ namespace AddinExpress.MSO
 
     public delegate void ADXRibbonBeforeLoad_EventHandler(object sender, ADXRibbonBeforeLoadEventArgs e);
 
+    public delegate void ADXSendMessage_EventHandler(object sender, ADXSendMessageEventArgs e);
+
+    [Flags]
     public enum ADXOfficeHostApp
     {
-        ohaOutlook
+        ohaOutlook = 1,
+        ohaWord = 2,
+        ohaExcel = 4,
+        ohaPowerPoint = 8
+    }
+
+    /// <summary>A message the module posted to itself with SendMessage, delivered later by the host.</summary>
+    public class ADXSendMessageEventArgs : EventArgs
+    {
+        public ADXSendMessageEventArgs(int message)
+        {
+            Message = message;
+        }
+
+        public int Message { get; private set; }
     }
 
     public class ADXRibbonBeforeLoadEventArgs : EventArgs
@@ -28,8 +47,10 @@ namespace AddinExpress.MSO
         public string Xml { get; set; }
     }
 
-    public class ADXAddinModule : Component
+    public class ADXAddinModule : Component, IDTExtensibility2
     {
+        private readonly Queue<int> m_PostedMessages = new Queue<int>();
+
         /// <summary>The module most recently created in this process (the one the host loaded).</summary>
         public static ADXAddinModule CurrentInstance { get; private set; }
 
@@ -50,6 +71,16 @@ namespace AddinExpress.MSO
         public event ADXEvents_EventHandler AddinBeginShutdown;
         public event ADXEvents_EventHandler AddinFinalize;
         public event ADXRibbonBeforeLoad_EventHandler OnRibbonBeforeLoad;
+        public event ADXSendMessage_EventHandler OnSendMessage;
+
+        /// <summary>Posts a message to the module; OnSendMessage raises it once the host gets to it (DeliverPostedMessages).</summary>
+        public void SendMessage(int message)
+        {
+            lock (m_PostedMessages)
+            {
+                m_PostedMessages.Enqueue(message);
+            }
+        }
 
         public virtual IContainer GetContainer()
         {
@@ -111,6 +142,50 @@ namespace AddinExpress.MSO
         {
             AddinFinalize?.Invoke(this, EventArgs.Empty);
             HostApplication = null;
+        }
+
+        /// <summary>Host side: the host's message loop reaches the messages posted with SendMessage.</summary>
+        public void DeliverPostedMessages()
+        {
+            while (true)
+            {
+                int message;
+                lock (m_PostedMessages)
+                {
+                    if (m_PostedMessages.Count == 0)
+                    {
+                        return;
+                    }
+                    message = m_PostedMessages.Dequeue();
+                }
+                OnSendMessage?.Invoke(this, new ADXSendMessageEventArgs(message));
+            }
+        }
+
+        // ---- host side through the COM add-in interface ----
+
+        void IDTExtensibility2.OnConnection(object Application, ext_ConnectMode ConnectMode, object AddInInst, ref Array custom)
+        {
+            OnConnection(Application);
+        }
+
+        void IDTExtensibility2.OnDisconnection(ext_DisconnectMode RemoveMode, ref Array custom)
+        {
+            OnDisconnection();
+        }
+
+        void IDTExtensibility2.OnAddInsUpdate(ref Array custom)
+        {
+        }
+
+        void IDTExtensibility2.OnStartupComplete(ref Array custom)
+        {
+            OnStartupComplete();
+        }
+
+        void IDTExtensibility2.OnBeginShutdown(ref Array custom)
+        {
+            OnBeginShutdown();
         }
     }
 }

@@ -10,6 +10,8 @@ namespace Microsoft.Office.Interop.Word
 
     public interface _Application
     {
+        string Version { get; }
+        Document ActiveDocument { get; }
     }
 
     public interface ApplicationEvents4_Event
@@ -25,6 +27,7 @@ namespace Microsoft.Office.Interop.Word
     public interface Document
     {
         Application Application { get; }
+        string FullName { get; }
     }
 
     public interface Selection
@@ -41,6 +44,9 @@ namespace Microsoft.Office.Interop.Word
     {
         public event ApplicationEvents4_WindowBeforeRightClickEventHandler WindowBeforeRightClick;
         public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
+
+        public string Version { get; set; }
+        public Document ActiveDocument { get; set; }
 
         /// <summary>Host side: the user right-clicks the selection. Returns true when a handler cancelled the menu.</summary>
         public bool RaiseWindowBeforeRightClick(Selection selection)
@@ -65,6 +71,7 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public Application Application { get; private set; }
+        public string FullName { get; set; }
     }
 
     public class SelectionClass : Selection

@@ -11,8 +11,15 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace GarbeVik.Tests
 {
-    public class AddinTests
+    public class AddinTests : IClassFixture<Engine>
     {
+        private readonly Engine F;
+
+        public AddinTests(Engine engine)
+        {
+            F = engine;
+        }
+
         private const string SendProtectedId = "adxRibbonButton_250170df83bb4e1989c8b315e1915bef";
         private const string SendLargeId = "adxRibbonButton_15154111970c42d2b85c03f790610970";
         private const string SettingsId = "adxRibbonButton_fcf8095d9eb44fda95b8a9c7aca268ae";
@@ -30,9 +37,12 @@ namespace GarbeVik.Tests
 
                 var sent = sentItems[0];
                 Assert.True(sent.Sent);
-                Assert.Equal(new[] { "Report.docx:bob@partner.test" }, host.Engine.Created);
-                Assert.Contains("http://127.0.0.1/view/", sent.HTMLBody);
-                Assert.Contains("http://127.0.0.1/download/", sent.HTMLBody);
+                // Uploaded by the engine to the server, with the mail's recipients.
+                var doc = F.Documents().Single(d => (string)d["Name"] == "Report.docx");
+                Assert.Equal(new[] { "bob@partner.test" }, doc["Recipients"].Select(r => (string)r));
+                Assert.Contains("/viewer/" + doc["Guid"], sent.HTMLBody);
+                // The add-in asks for no download permission: a viewable file gets no download link.
+                Assert.DoesNotContain("/documents/" + doc["Guid"] + "/download", sent.HTMLBody);
                 Assert.Equal(0, sent.Attachments.Count);
                 Assert.Empty(host.Folder_(rdoDefaultFolders.olFolderOutbox).Items);
             }
@@ -47,11 +57,11 @@ namespace GarbeVik.Tests
         {
             using (var host = new OutlookHost(mapAccount))
             {
-                var mail = withAttachment ? host.NewMail("Report.docx") : host.NewMail();
+                var mail = withAttachment ? host.NewMail("Plain.docx") : host.NewMail();
 
                 Assert.True(host.Send(mail));
                 Assert.True(mail.Sent);
-                Assert.Empty(host.Engine.Created);
+                Assert.Equal(0, F.Queued("Plain.docx"));
             }
         }
 
@@ -60,7 +70,8 @@ namespace GarbeVik.Tests
         {
             using (var host = new OutlookHost())
             {
-                var mail = host.NewMail("fail.docx");
+                // A file the engine's upload policy refuses (its global ignore list).
+                var mail = host.NewMail("~notes.docx");
 
                 var outbox = host.Folder_(rdoDefaultFolders.olFolderOutbox).Items;
                 // The add-in's pipeline has no error handler: the failure surfaces on Outlook's
@@ -68,7 +79,7 @@ namespace GarbeVik.Tests
                 var error = Record.Exception(() =>
                 {
                     host.Send(mail);
-                    host.PumpUntil(() => false, 1000);
+                    host.PumpUntil(() => false, 5000);
                 });
                 Assert.Contains("upload file", error?.GetBaseException().Message);
                 Assert.False(mail.Sent);
@@ -86,8 +97,8 @@ namespace GarbeVik.Tests
             {
                 host.Addin.OnBeginShutdown();
 
-                Assert.True(host.Send(host.NewMail("Report.docx")));
-                Assert.Empty(host.Engine.Created);
+                Assert.True(host.Send(host.NewMail("Late.docx")));
+                Assert.Equal(0, F.Queued("Late.docx"));
             }
         }
 

@@ -15,85 +15,19 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 namespace GarbeVik.Tests
 {
     /// <summary>
-    /// Answers for the engine's side of IExchangeService, which is not in the build yet: keeps the
-    /// documents of each mail and reports the upload through the callback after StartUpload has
-    /// returned, as completed or, for files named "fail*", as failed.
-    /// </summary>
-    public class EngineExchangeService : IExchangeService
-    {
-        private readonly Dictionary<string, string[]> m_Docs = new Dictionary<string, string[]>();
-
-        public IExchangeServiceCallback Callback { get; set; }
-        public List<string> VerifiedUsers { get; } = new List<string> { OutlookHost.Sender };
-        public List<string> Created { get; } = new List<string>();
-
-        public void InitializeCallback() { }
-        public List<string> GetVerifiedUsers() { return VerifiedUsers.ToList(); }
-
-        public void GetSenderAbilities(string email, out bool found, out bool outlookSendEnabled, out bool outlookMSEnabled)
-        {
-            found = VerifiedUsers.Contains(email);
-            outlookSendEnabled = found;
-            outlookMSEnabled = false;
-        }
-
-        public void CreateDocument(string mailId, string user, int watermark, long expirationMillis, string[] recipients,
-            string fileName, string filePath, int securedTransferState, out string fileId)
-        {
-            fileId = Guid.NewGuid().ToString("N");
-            lock (m_Docs)
-            {
-                m_Docs[fileId] = new[] { mailId, fileName, File.ReadAllText(filePath) };
-                Created.Add(fileName + ":" + string.Join(",", recipients));
-            }
-        }
-
-        public void StartUpload(string mailId)
-        {
-            List<KeyValuePair<string, string[]>> docs;
-            lock (m_Docs)
-            {
-                docs = m_Docs.Where(d => d.Value[0] == mailId).ToList();
-            }
-            ThreadPool.QueueUserWorkItem(_ =>
-            {
-                Thread.Sleep(50);
-                var failed = docs.FirstOrDefault(d => d.Value[1].StartsWith("fail"));
-                if (failed.Value != null)
-                    Callback.UploadError(mailId, failed.Key);
-                else
-                    Callback.UploadCompleted(mailId);
-            });
-        }
-
-        public void GetUploadedFileInfo(string fileId, out long size, out string url, out string viewUrl,
-            out string isSupportedFileType, out bool downloadEnabled, out string serverGuid)
-        {
-            size = 1;
-            url = "http://127.0.0.1/download/" + fileId;
-            viewUrl = "http://127.0.0.1/view/" + fileId;
-            isSupportedFileType = "true";
-            downloadEnabled = true;
-            serverGuid = fileId;
-        }
-
-        public void SetSetting(string name, string value) { }
-        public string GetSetting(string name) { return name == "EmailServer" ? "127.0.0.1" : null; }
-    }
-
-    /// <summary>
     /// Plays Outlook for one test: Outlook with a main window, the add-in loaded, connected and
-    /// started, Outlook account "Work" (index 1) mapped to send protected.
+    /// started, Outlook account "Work" (index 1) mapped to send protected, and the add-in's Exchange
+    /// service calls going to the engine's service object in-process.
     /// </summary>
     public sealed class OutlookHost : IDisposable
     {
-        public const string Sender = "sender@example.test";
+        public const string Sender = Tests.Engine.Alice;
         private static readonly object SettingsLock = new object();
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "GarbeVik.Tests." + Guid.NewGuid().ToString("N"));
         public readonly Outlook.ApplicationClass Outlook = new Outlook.ApplicationClass();
         public readonly Outlook.ExplorerClass Explorer;
-        public readonly EngineExchangeService Engine = new EngineExchangeService();
+        public readonly GarriRex.Exchange.ExchangeService Engine = new GarriRex.Exchange.ExchangeService();
         public readonly Settings.SettingsController Settings = new Settings.SettingsController();
         public readonly AddinModule Addin;
 
@@ -126,7 +60,7 @@ namespace GarbeVik.Tests
             Addin.RDOSession.Accounts.Add(new RDOAccount { ID = 7, Index = 1, Name = "Work", SMTPAddress = Sender });
             Addin.RDOSession.AddressBook.Entries.Add(new RDOAddressEntry { Name = "Bob Partner", SMTPAddress = "bob@partner.test" });
             var callbacks = new Api.ExchangeServiceFactory.ExchangeCallbacks();
-            Engine.Callback = callbacks;
+            CallbackChannel.Connect(Engine, callbacks);
             Addin.InjectionContainer.RegisterInstance<Api.IExchangeServiceFactoy>(new Api.ExchangeServiceFactory(Engine, callbacks));
             Addin.OnStartupComplete();
         }

@@ -176,7 +176,7 @@ namespace ManagedEngine.Logic
                         // UpdateAllUsers throws, the reset to null is skipped and the value stays
                         // empty.
                         Sessions.Instance.PendingSyncEmail = string.Empty;
-                        Sessions.Instance.UpdateAllUsers(shouldCreateSyncRoot: true, doChangeChecks: true, dal: dal, doDownloadDataAndKeys: true);
+                        Sessions.Instance.UpdateAllUsers(true, true, dal, true);
 
                         Sessions.Instance.PendingSyncEmail = null;
 
@@ -215,7 +215,7 @@ namespace ManagedEngine.Logic
 
                     SystemTrayIconForm.SetValid();
 
-                    FlashCookieMonitor.Instance.MonitorFlashCookieDirectory(starting: true);
+                    FlashCookieMonitor.Instance.MonitorFlashCookieDirectory(firstTime: true);
 
                     StartMonitoringServices();
 
@@ -500,7 +500,7 @@ namespace ManagedEngine.Logic
                 try
                 {
                     session.LogDeviceAction(WELSAVO.Interfaces.DeviceType.DesktopKeyManager,
-                                            WELSAVO.Interfaces.DeviceAction.Update,
+                                            WELSAVO.Interfaces.DeviceAction.UPGRADE,
                                             Assembly.GetExecutingAssembly().GetName().Version.ToString());
                 }
                 catch (WELSAVO.Interfaces.ServerException e)
@@ -514,7 +514,7 @@ namespace ManagedEngine.Logic
 
             if (isFirstTime)
             {
-                UserSettings.WhenToSendWithDalmeDex = WhenToSendWithDalmeDex.BuiltInPanel;
+                DalmeDex.UI.Registry.UserSettings.WhenToSendWithDalmeDex = WhenToSendWithDalmeDex.BuiltInPanel;
 
                 WELSAVO.SrvCalls.Logic.ApiSession session;
                 try
@@ -530,7 +530,7 @@ namespace ManagedEngine.Logic
                 try
                 {
                     session.LogDeviceAction(WELSAVO.Interfaces.DeviceType.DesktopKeyManager,
-                                            WELSAVO.Interfaces.DeviceAction.Install,
+                                            WELSAVO.Interfaces.DeviceAction.INSTALL,
                                             Assembly.GetExecutingAssembly().GetName().Version.ToString());
                 }
                 catch (WELSAVO.Interfaces.ServerException e)
@@ -543,7 +543,7 @@ namespace ManagedEngine.Logic
             }
 
             // A null or empty result from GetActiveSyncExists is treated as having no active sync.
-            bool doesntHaveActiveSyncs = string.IsNullOrEmpty(SyncUtils.Instance.GetActiveSyncExists());
+            bool doesntHaveActiveSyncs = string.IsNullOrEmpty(SyncUtils.Instance.GetActiveSyncExists(null));
 
             // Sign-in is prompted only with no open session for the email server and either a
             // first run or no active sync. With sessions open, it is prompted only when no sync is
@@ -591,7 +591,7 @@ namespace ManagedEngine.Logic
             }
             else
             {
-                SignInHelper.StartLogIn(isFirstTime: true, forcePassword: false, isLaunchingSync: false);
+                SignInHelper.StartLogIn(true, false, false, false, false);
             }
         }
 

@@ -47,7 +47,7 @@ namespace ManagedEngine.Logic
         
             // The uninstall is reported before local state is removed. If this fails, it is only
             // logged and the cleanup carries on.
-            LogDeviceAction(Sessions.Instance.Version, WELSAVO.Interfaces.DeviceAction.Uninstall);
+            LogDeviceAction(Sessions.Instance.Version, WELSAVO.Interfaces.DeviceAction.UNINSTALL);
    
             Sessions.Instance.SystemTrayIconForm.HideIcon();
 

@@ -43,7 +43,7 @@ namespace ManagedEngine.Tasks
                 {
                     // Age is measured from the last access time, not the creation time, so a
                     // download that is still being touched is kept.
-                    if ((DateTime.Now - fi.LastAccessTime).TotalSeconds > Settings.Default.TBDTimeoutInSec)
+                    if ((DateTime.Now - fi.LastAccessTime).TotalSeconds > ManagedEngine.Properties.Settings.Default.TBDTimeoutInSec)
                     {
                         Logger.Log.Info("About to delete " + fi.FullName);
                         fi.Delete();

@@ -31,8 +31,7 @@ namespace ManagedEngine.Tasks
         {
             using (var dal = new DAL(Sessions.Instance.DatabasePath))
             {
-                Sessions.Instance.UpdateAllUsers(mDetailsUpdatesRequested: true, mRefreshRoomsRequired: true,
-                    dal: dal, refreshImages: true);
+                Sessions.Instance.UpdateAllUsers(true, true, dal, true);
                 // Set inside the using block, so a throw from the update leaves the current
                 // interval in place.
                 m_TimerIntervalMs = STEADY_STATE_INTERVAL;

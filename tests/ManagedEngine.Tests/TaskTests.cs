@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DalmeDex.Engine.ContentModule;
+using DalmeDex.Engine.ServerInterop;
+using ManagedEngine.Tasks;
+using Newtonsoft.Json.Linq;
+using WELSAVO.Interfaces;
+using Xunit;
+
+namespace ManagedEngine.Tests
+{
+    /// <summary>
+    /// One run of each polling task against stubs/Server, with Alice signed in; the result is
+    /// looked for on the server or in the database.
+    /// </summary>
+    [Collection("signed in")]
+    public class TaskTests
+    {
+        private readonly SignedInEngine m_Engine;
+
+        public TaskTests(SignedInEngine engine)
+        {
+            m_Engine = engine;
+        }
+
+        private JObject[] Actions(string kind) { return m_Engine.Server.Actions(kind); }
+
+        [Fact]
+        public void TrackingReport_SendsTheStoredEvents_AndDeletesThem()
+        {
+            int sent = Actions("logAction").Length;
+            using (var dal = m_Engine.Dal())
+            {
+                dal.DocumentTrackingReports.InsertReport(SignedInEngine.AgreementDoc, SignedInEngine.Alice, m_Engine.Server.Url, (int)LogActionType.PRINT, DateTime.Now, null, null);
+            }
+
+            SignedInEngine.Run(new TrackingReportTask());
+
+            JObject[] actions = Actions("logAction");
+            Assert.Equal(sent + 1, actions.Length);
+            Assert.Equal(SignedInEngine.AgreementDoc, (string)actions.Last()["guid"]);
+            using (var dal = m_Engine.Dal())
+            {
+                Assert.Equal(0, dal.DocumentTrackingReports.GetAllTrackingReports().Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DailyReport_PostsTheEngineVersionAndHost_ToTheServerLog()
+        {
+            int logged = Actions("deviceLog").Length;
+
+            SignedInEngine.Run(new DailyReportTask());
+
+            JObject[] logs = Actions("deviceLog");
+            Assert.Equal(logged + 1, logs.Length);
+            Assert.Contains("version: 5.1.0.0, user: " + SignedInEngine.Alice, logs.Last().ToString());
+        }
+
+        [Fact]
+        public void CheckUsersKeys_RegistersTheUsersKeyPair()
+        {
+            SignedInEngine.Run(new CheckUsersKeysTask());
+
+            JObject alice = m_Engine.Server.State()["users"].Cast<JObject>().Single(u => (string)u["Email"] == SignedInEngine.Alice);
+            Assert.False(string.IsNullOrEmpty((string)alice["PublicKey"]));
+        }
+
+        [Fact]
+        public void LicenseManagement_DeletesTheLicenceOfARevokedDocument()
+        {
+            using (var dal = m_Engine.Dal())
+            {
+                dal.Licenses.LicenseUpdate(SignedInEngine.Alice, SignedInEngine.RevokedDoc, "1", "<XrML/>", "", m_Engine.Server.Url);
+                Assert.True(dal.Licenses.LicenseExists(SignedInEngine.Alice, SignedInEngine.RevokedDoc, null));
+            }
+
+            SignedInEngine.Run(new LicenseManagementTask());
+
+            using (var dal = m_Engine.Dal())
+            {
+                Assert.False(dal.Licenses.LicenseExists(SignedInEngine.Alice, SignedInEngine.RevokedDoc, null));
+            }
+        }
+
+        [Fact]
+        public void CheckVersionUpdate_DownloadsTheNewerSetup_AndAsksTheUser()
+        {
+            m_Engine.TrayCalls.Clear();
+
+            SignedInEngine.Run(new CheckVersionUpdateTask());
+
+            object[] ask = m_Engine.TrayCalls.Single(c => (string)c[0] == "AskUserToUpgradeVersion");
+            Assert.Equal("setup of version 99.1", File.ReadAllText((string)ask[2]));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SyncCleanup_DeletesStalePartialDownloads_OnlyWhenTheSettingIsOn(bool on)
+        {
+            string room = Path.Combine(m_Engine.SyncFolder, "Projects");
+            Directory.CreateDirectory(room);
+            string stale = Path.Combine(room, "old.docx.tbd"), fresh = Path.Combine(room, "new.docx.tbd");
+            File.WriteAllText(stale, "part");
+            File.WriteAllText(fresh, "part");
+            File.SetLastAccessTime(stale, DateTime.Now.AddHours(-2));
+            // The sync root as WCFServer.Init takes it from the sync user at the engine's start.
+            typeof(WCFServer).GetField("m_SyncRootPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(WCFServer.Instance, m_Engine.SyncFolder);
+            bool setting = Properties.Settings.Default.RunSyncTbdFilesCleanUpTask;
+            Properties.Settings.Default.RunSyncTbdFilesCleanUpTask = on;
+            try
+            {
+                SignedInEngine.Run(new SyncCleanupTask());
+            }
+            finally
+            {
+                Properties.Settings.Default.RunSyncTbdFilesCleanUpTask = setting;
+            }
+
+            Assert.Equal(!on, File.Exists(stale));
+            Assert.True(File.Exists(fresh));
+            Directory.Delete(room, true);
+        }
+
+        [Fact]
+        public void ManualUploads_QueuesPendingFiles_AndMailsACompletedBatchOnce()
+        {
+            string queued = Path.Combine(m_Engine.Folder, "report.docx"), done = Path.Combine(m_Engine.Folder, "agreement.docx");
+            File.WriteAllText(queued, "report");
+            string queuedBatch = Guid.NewGuid().ToString(), doneBatch = Guid.NewGuid().ToString();
+            using (var dal = m_Engine.Dal())
+            {
+                dal.ManualUploads.InsertUpload(queued, 1, null, false, queuedBatch);
+                dal.ManualUploads.InsertUpload(done, 1, null, true, doneBatch);
+                dal.ManualUploads.SetCompletedState(done, doneBatch, SignedInEngine.AgreementDoc);
+            }
+            int mails = Actions("mail").Length;
+
+            SignedInEngine.Run(new ManageManualUploadsTask());
+
+            JObject[] sent = Actions("mail");
+            Assert.Equal(mails + 1, sent.Length);
+            Assert.Contains(SignedInEngine.AgreementDoc, sent.Last().ToString());
+            using (var dal = m_Engine.Dal())
+            {
+                Assert.Equal(0, dal.ManualUploads.GetUploadsByBatch(doneBatch).Rows.Count);
+                Assert.Equal(1L, (long)dal.ManualUploads.GetUploadsByBatch(queuedBatch).Rows[0]["state"]);
+                dal.ManualUploads.DeleteUpload(queued, queuedBatch);
+            }
+        }
+    }
+}
