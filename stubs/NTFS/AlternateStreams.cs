@@ -126,7 +126,7 @@ namespace NTFS
                 s_PendingRemovals[Key(name)] = DateTime.UtcNow;
                 if (s_FlushTimer == null)
                 {
-                    s_FlushTimer = new System.Threading.Timer(FlushRemovals, null, 50, 50);
+                    s_FlushTimer = new System.Threading.Timer(FlushRemovals, null, 60, System.Threading.Timeout.Infinite);
                 }
             }
         }
@@ -190,6 +190,16 @@ namespace NTFS
                 foreach (string key in due)
                 {
                     s_PendingRemovals.Remove(key);
+                }
+                // Runs again only while removals wait.
+                if (s_PendingRemovals.Count > 0)
+                {
+                    s_FlushTimer.Change(60, System.Threading.Timeout.Infinite);
+                }
+                else
+                {
+                    s_FlushTimer.Dispose();
+                    s_FlushTimer = null;
                 }
             }
             foreach (string key in due)
@@ -292,6 +302,10 @@ namespace NTFS
                 {
                     AlternateStreams.CancelRemoval(m_TargetPath, m_Attribute.Substring(AlternateStreams.AttributePrefix.Length));
                     Xattr.Set(m_TargetPath, m_Attribute, File.ReadAllBytes(m_CopyPath));
+                    // The write is one change notice (inotify IN_ATTRIB); a short pause keeps it
+                    // from merging with the notice of a change right after it (e.g. the write time
+                    // set next), as on NTFS each of the two is reported.
+                    System.Threading.Thread.Sleep(50);
                 }
             }
             finally

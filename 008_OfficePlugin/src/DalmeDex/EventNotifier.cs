@@ -273,7 +273,7 @@ namespace DalmeDex
                 try
                 {
                     Logger.LogDebug($"NotifyOpen::Entering Method. app={app}. version={version}. DocId={DocId}. Host={Host}. wsId={workspaceId}. docPath{documentPath}.");
-                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.LogActionOpen, Host, DocId, workspaceId, documentPath);
+                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.Open, Host, DocId, workspaceId, documentPath);
                 }
                 catch (Exception e)
                 {
@@ -283,7 +283,7 @@ namespace DalmeDex
                     WCFClient.CommonWCFServer = null;
                     Logger.LogWarn("Caught Exception in WCFClient.CommonWCFServer.NotifyOpen(): " + e.Message);
 
-                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.LogActionOpen, Host, DocId, workspaceId, documentPath);
+                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.Open, Host, DocId, workspaceId, documentPath);
                 }
             }
 
@@ -292,14 +292,14 @@ namespace DalmeDex
                 try
                 {
                     Logger.LogDebug($"NotifySave::Entering Method. app={app}. version={version}. DocId={DocId}. Host={Host}. wsId={workspaceId}. docPath{documentPath}.");
-                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.LogActionSave, Host, DocId, workspaceId, documentPath);
+                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.Save, Host, DocId, workspaceId, documentPath);
                 }
                 catch (Exception e)
                 {
                     WCFClient.CommonWCFServer = null;
                     Logger.LogWarn("Caught Exception in WCFClient.CommonWCFServer.NotifySave(): " + e.Message);
 
-                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.LogActionSave, Host, DocId, workspaceId, documentPath);
+                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.Save, Host, DocId, workspaceId, documentPath);
                 }
             }
 
@@ -308,14 +308,14 @@ namespace DalmeDex
                 try
                 {
                     Logger.LogDebug($"NotifyPrint::Entering Method. app={app}. version={version}. DocId={DocId}. Host={Host}. wsId={workspaceId}. docPath{documentPath}.");
-                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.LogActionPrint, Host, DocId, workspaceId, documentPath);
+                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.Print, Host, DocId, workspaceId, documentPath);
                 }
                 catch (Exception e)
                 {
                     WCFClient.CommonWCFServer = null;
                     Logger.LogWarn("Caught Exception in WCFClient.CommonWCFServer.NotifyPrint(): " + e.Message);
 
-                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.LogActionPrint, Host, DocId, workspaceId, documentPath);
+                    WCFClient.CommonWCFServer.NotifyEvent(app, version, LogActionEventType.Print, Host, DocId, workspaceId, documentPath);
                 }
             }
         }
