@@ -956,7 +956,30 @@ namespace DalmeDex.Engine.ContentModule
         }
 
         public void Init()
-        { }
+        {
+            // What DownloadLauncher.Download (the Explorer menu's "download") hands its rooms to.
+            DownloadDelegate = Download;
+        }
+
+        /// <summary>
+        /// Syncs the named workspaces (with force and no names: every workspace, Inbox and Sent).
+        /// </summary>
+        private void Download(HashSet<string> roomNames, bool force)
+        {
+            try
+            {
+                var session = Sessions.Instance.GetSyncUserSession();
+                if (session == null)
+                {
+                    throw new NoSessionFoundException("Could not find session for sync");
+                }
+                UpdateWorkspacesInDB(ExtractRoomsToDownload(session, force, roomNames ?? new HashSet<string>()), new List<IVDR>());
+            }
+            catch (Exception ex)
+            {
+                HandleDownloadError(ex);
+            }
+        }
 
         public void SyncRoomIdsWithDB(DAL dal)
         {

@@ -106,7 +106,7 @@ namespace DalmeDex.Engine.ContentModule
         }
 
         /// <summary>
-        /// Office's owner-file prefix ("~$report.docx" next to "report.docx").
+        /// Prefix of the owner file an editor keeps beside an open document ("~$report.docx" next to "report.docx").
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("~$")]

@@ -17,6 +17,9 @@ namespace TelbeTro
 
         private ServiceHost m_NotificationsServerHost;
 
+        // The Outlook add-in's Exchange service, on the same pipe address.
+        private ServiceHost m_ExchangeServiceHost;
+
         private bool m_Started;
 
 
@@ -105,6 +108,10 @@ namespace TelbeTro
                     // passed on to the caller.
                     m_NotificationsServerHost.Open();
 
+                    m_ExchangeServiceHost = new ServiceHost(typeof(GarriRex.Exchange.ExchangeService), new Uri(Consts.OFFICE_ADDIN_PIPE_LOCALHOST));
+                    m_ExchangeServiceHost.AddServiceEndpoint(typeof(ExchangeAPI.Interfaces.IExchangeService), new CustomNamedPipeBinding(), Consts.EXCHANGE_SERVICE_SUFFIX);
+                    m_ExchangeServiceHost.Open();
+
                     Logger.Log.Info("Notifications WCF Service started");
                 }
                 catch (Exception ex)
@@ -129,6 +136,10 @@ namespace TelbeTro
             {
                 m_NotificationsServerHost.Close();
                 ((IDisposable)m_NotificationsServerHost).Dispose();
+            }
+            if (m_ExchangeServiceHost != null && m_ExchangeServiceHost.State == CommunicationState.Opened)
+            {
+                m_ExchangeServiceHost.Close();
             }
             m_Started = false;
 

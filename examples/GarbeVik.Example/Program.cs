@@ -2,18 +2,31 @@
 // the stand-ins in stubs/ and does Outlook's part only: load the add-in module, connect and start
 // it, open a compose window with a mail and an attachment, send it, press the ribbon buttons, open
 // the options page, shut down.
-// The engine's Exchange service (IExchangeService) has no engine-side implementation in the build
-// yet, so ExampleExchangeService below answers for the engine in-process.
+// The add-in's Exchange service calls go to the engine's own service object
+// (GarriRex.Exchange.ExchangeService) in-process, since named pipes don't exist under Mono; the
+// engine is set up as its start does (local database, the user signed in to stubs/Server, its
+// Exchange upload task running), so the attachment really goes to the server.
+// Start stubs/Server first; arguments: server URL, e-mail, password (the e-mail sends protected).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows.Threading;
 using AddinExpress.MSO;
+using DalmeDex.Engine.ServerInterop;
 using ExchangeAPI.Interfaces;
+using GarriRex.Exchange;
+using Newtonsoft.Json.Linq;
+using SQLiteDal;
+using System.Data.SQLite;
+using WELSAVO.SrvCalls.Logic;
 using Redemption;
 using Unity;
 using Outlook = Microsoft.Office.Interop.Outlook;
@@ -22,100 +35,39 @@ using Word = Microsoft.Office.Interop.Word;
 namespace GarbeVik.Example
 {
     /// <summary>
-    /// In-process stand-in for the engine's side of IExchangeService: keeps the documents of each
-    /// mail, "uploads" them by copying into a folder and reports completion through the callback
-    /// after StartUpload has returned.
+    /// The add-in's duplex channel as the engine's service sees it through OperationContext: one
+    /// object that is the context channel and the callback contract; the callbacks go to the
+    /// add-in's own callback object.
     /// </summary>
-    public class ExampleExchangeService : IExchangeService
+    public sealed class CallbackChannel : RealProxy, IRemotingTypeInfo
     {
-        private class Doc { public string MailId, FileName, FilePath, StoredPath; public string[] Recipients; }
+        private readonly IExchangeServiceCallback m_Callback;
 
-        private readonly Dictionary<string, Doc> m_Docs = new Dictionary<string, Doc>();
-        private readonly Dictionary<string, string> m_Settings = new Dictionary<string, string>();
-        private readonly List<string> m_VerifiedUsers;
-        private readonly string m_StoreFolder;
-        private readonly string m_ServerUrl;
-
-        public ExampleExchangeService(string serverHost, string storeFolder, params string[] verifiedUsers)
+        public CallbackChannel(IExchangeServiceCallback callback) : base(typeof(IContextChannel))
         {
-            m_VerifiedUsers = verifiedUsers.ToList();
-            m_StoreFolder = storeFolder;
-            m_ServerUrl = "http://" + serverHost;
-            m_Settings["EmailServer"] = serverHost;
-            Directory.CreateDirectory(storeFolder);
+            m_Callback = callback;
         }
 
-        public IExchangeServiceCallback Callback { get; set; }
-        public List<string> Calls { get; } = new List<string>();
-
-        public void InitializeCallback() { Calls.Add("InitializeCallback"); }
-
-        public List<string> GetVerifiedUsers() { Calls.Add("GetVerifiedUsers"); return m_VerifiedUsers.ToList(); }
-
-        public void GetSenderAbilities(string email, out bool found, out bool outlookSendEnabled, out bool outlookMSEnabled)
+        /// <summary>What the add-in's channel does on connecting (ExchangeServiceFactory: InitializeCallback), in-process.</summary>
+        public static void Connect(IExchangeService service, IExchangeServiceCallback callback)
         {
-            Calls.Add("GetSenderAbilities " + email);
-            found = m_VerifiedUsers.Contains(email);
-            outlookSendEnabled = found;
-            outlookMSEnabled = false;
+            using (new OperationContextScope(new OperationContext((IContextChannel)new CallbackChannel(callback).GetTransparentProxy())))
+                service.InitializeCallback();
         }
 
-        public void CreateDocument(string mailId, string user, int watermark, long expirationMillis, string[] recipients,
-            string fileName, string filePath, int securedTransferState, out string fileId)
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o)
         {
-            Calls.Add("CreateDocument " + fileName + " for " + string.Join(",", recipients));
-            if (!File.Exists(filePath))
-            {
-                throw new FaultException("No such file: " + filePath);
-            }
-            fileId = Guid.NewGuid().ToString("N");
-            lock (m_Docs)
-            {
-                m_Docs[fileId] = new Doc { MailId = mailId, FileName = fileName, FilePath = filePath, Recipients = recipients };
-            }
+            return fromType == typeof(IContextChannel) || fromType == typeof(IExchangeServiceCallback);
         }
 
-        public void StartUpload(string mailId)
+        public override IMessage Invoke(IMessage msg)
         {
-            Calls.Add("StartUpload");
-            List<Doc> docs;
-            lock (m_Docs)
-            {
-                docs = m_Docs.Values.Where(d => d.MailId == mailId && d.StoredPath == null).ToList();
-            }
-            // The engine uploads in the background and calls back when done.
-            ThreadPool.QueueUserWorkItem(_ =>
-            {
-                Thread.Sleep(100);
-                foreach (var doc in docs)
-                {
-                    doc.StoredPath = Path.Combine(m_StoreFolder, Guid.NewGuid().ToString("N") + "_" + doc.FileName);
-                    File.Copy(doc.FilePath, doc.StoredPath);
-                }
-                Callback.UploadCompleted(mailId);
-            });
+            var call = (IMethodCallMessage)msg;
+            object result = call.MethodBase.Invoke(m_Callback, call.Args);
+            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
         }
-
-        public void GetUploadedFileInfo(string fileId, out long size, out string url, out string viewUrl,
-            out string isSupportedFileType, out bool downloadEnabled, out string serverGuid)
-        {
-            Calls.Add("GetUploadedFileInfo");
-            Doc doc;
-            lock (m_Docs)
-            {
-                doc = m_Docs[fileId];
-            }
-            size = new FileInfo(doc.StoredPath).Length;
-            url = m_ServerUrl + "/download/" + fileId;
-            viewUrl = m_ServerUrl + "/view/" + fileId;
-            isSupportedFileType = "true";
-            downloadEnabled = true;
-            serverGuid = fileId;
-        }
-
-        public void SetSetting(string name, string value) { m_Settings[name] = value; }
-
-        public string GetSetting(string name) { string v; return m_Settings.TryGetValue(name, out v) ? v : null; }
     }
 
     /// <summary>Stands for the user's pick in the add-in's file dialog.</summary>
@@ -138,6 +90,11 @@ namespace GarbeVik.Example
     {
         public static int Main(string[] args)
         {
+            if (args.Length < 3)
+            {
+                Console.WriteLine("usage: GarbeVik.Example.exe <server URL> <e-mail> <password>");
+                return 2;
+            }
             var work = Path.Combine(Path.GetTempPath(), "GarbeVik.Example." + Process.GetCurrentProcess().Id);
             // The add-in's own temporary files (attachment copies, .wdx link files) go here.
             var addinTemp = Path.Combine(Path.GetTempPath(), "GarbeVik");
@@ -145,10 +102,11 @@ namespace GarbeVik.Example
             Directory.CreateDirectory(work);
             try
             {
-                return Run(work);
+                return Run(work, args[0], args[1], args[2]);
             }
             finally
             {
+                StopEngine();
                 Directory.Delete(work, true);
                 if (!addinTempExisted && Directory.Exists(addinTemp))
                 {
@@ -157,14 +115,72 @@ namespace GarbeVik.Example
             }
         }
 
-        private static int Run(string work)
+        /// <summary>The engine as its start sets it up: its database, the user signed in, its Exchange upload task.</summary>
+        private static void StartEngine(string work, string server, string email, string password)
         {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(work, "config"));
+            string db = Path.Combine(work, "usersdata.db");
+            using (var dal = new DAL(db))
+            {
+                dal.RunInitScripts(server, server);
+                dal.Settings.SetSysParam("EmailServer", server);
+                dal.Settings.SetSysParam("PrimaryServer", server);
+            }
+            Sessions.Instance.Init(db);
+            using (var dal = new DAL(db))
+            {
+                ApiSession session;
+                Console.WriteLine("Engine sign-in of " + email + ": " + Sessions.Instance.StartSessionWithPassword(email, server, password, dal, out session));
+                Sessions.Instance.SaveAuthenticatedUser(email, server, null, null);
+                Sessions.Instance.UpdateUserPlans(email, server, dal);
+            }
+            // The engine's Exchange upload task (016 ExchangeUploadTask), every second here; a run
+            // holds the lock, so StopEngine waits for one in progress.
+            s_UploadTask = new System.Threading.Timer(_ =>
+            {
+                lock (s_EngineLock)
+                {
+                    if (s_UploadTask == null) return;
+                    try
+                    {
+                        using (var dal = new DAL(db))
+                        {
+                            ExchangeUploadManager.Instance.CompleteUploads(dal);
+                            ExchangeUploadManager.Instance.UploadAllDocsInQueue(dal);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Exchange upload task: " + ex.Message);
+                    }
+                }
+            }, null, 1000, 1000);
+        }
+
+        private static void StopEngine()
+        {
+            lock (s_EngineLock)
+            {
+                s_UploadTask?.Dispose();
+                s_UploadTask = null;
+            }
+            Sessions.Instance.LogoffAllUsers();
+            SQLiteConnection.ClearAllPools();
+        }
+
+        private static readonly object s_EngineLock = new object();
+        private static System.Threading.Timer s_UploadTask;
+
+        private static int Run(string work, string server, string email, string password)
+        {
+            StartEngine(work, server, email, password);
+
             // Settings first: the splash screen is WPF (not available under Mono), no prompt before
             // protecting, and Outlook account 1 sends protected.
             var settings = new Settings.SettingsController();
             settings.HasSeenSplashscreen = true;
             settings.PromptToProtectAttachments = false;
-            settings.DalmeDexOutlookEmails = new Dictionary<int, string> { { 1, "sender@example.test" } };
+            settings.DalmeDexOutlookEmails = new Dictionary<int, string> { { 1, email } };
 
             // Outlook with its main window open.
             var outlook = new Outlook.ApplicationClass();
@@ -173,12 +189,15 @@ namespace GarbeVik.Example
             // Outlook loads the add-in.
             var addin = new AddinModule();
             addin.OnConnection(outlook);
-            addin.RDOSession.Accounts.Add(new RDOAccount { ID = 7, Index = 1, Name = "Work", SMTPAddress = "sender@example.test" });
+            addin.RDOSession.Accounts.Add(new RDOAccount { ID = 7, Index = 1, Name = "Work", SMTPAddress = email });
             addin.RDOSession.AddressBook.Entries.Add(new RDOAddressEntry { Name = "Bob Partner", SMTPAddress = "bob@partner.test" });
 
-            var engine = new ExampleExchangeService("127.0.0.1", Path.Combine(work, "engine"), "sender@example.test");
+            // The engine's side of the add-in's Exchange service, handed to the add-in's service
+            // factory directly (its constructor for a given service), and the add-in's callbacks
+            // connected to it as its channel would.
+            var engine = new ExchangeService();
             var callbacks = new Api.ExchangeServiceFactory.ExchangeCallbacks();
-            engine.Callback = callbacks;
+            CallbackChannel.Connect(engine, callbacks);
             addin.InjectionContainer.RegisterInstance<Api.IExchangeServiceFactoy>(new Api.ExchangeServiceFactory(engine, callbacks));
 
             addin.OnStartupComplete();
@@ -191,7 +210,7 @@ namespace GarbeVik.Example
             {
                 Subject = "Report",
                 HTMLBody = "<html><body><p>Please find the report attached.</p></body></html>",
-                SendUsingAccount = new Outlook.AccountClass { DisplayName = "Work", SmtpAddress = "sender@example.test" }
+                SendUsingAccount = new Outlook.AccountClass { DisplayName = "Work", SmtpAddress = email }
             };
             mail.Recipients.Add("Bob Partner");
             mail.Attachments.Add(docx, Outlook.OlAttachmentType.olByValue);
@@ -207,14 +226,21 @@ namespace GarbeVik.Example
             var outbox = addin.RDOSession.GetDefaultFolder(rdoDefaultFolders.olFolderSentMail);
             PumpUntil(() => outbox.Items.Count > 0, 10000);
             Console.WriteLine("Send pressed; Outlook's own send cancelled: " + !sentByOutlook);
-            Console.WriteLine("Engine calls: " + string.Join("; ", engine.Calls));
             var sent = outbox.Items.FirstOrDefault();
             if (sent == null)
             {
                 Console.WriteLine("The protected mail was not sent");
                 return 1;
             }
-            Console.WriteLine("Sent: attachments left " + sent.Attachments.Count + ", links in body: " + sent.HTMLBody.Contains("http://127.0.0.1/view/"));
+            // What the server holds now (the stand-in server's state).
+            JObject stored;
+            using (var client = new WebClient())
+            {
+                stored = (JObject)JObject.Parse(client.DownloadString(server + "/_stub/state"))["documents"]
+                    .Last(d => (string)d["Name"] == "Report.docx");
+            }
+            Console.WriteLine("Uploaded by the engine: " + stored["Name"] + " " + stored["Guid"] + " for " + string.Join(", ", stored["Recipients"]));
+            Console.WriteLine("Sent: attachments left " + sent.Attachments.Count + ", link in body: " + sent.HTMLBody.Contains("/viewer/" + stored["Guid"]));
 
             // A mail without attachments goes out as it is.
             var plain = new Outlook.MailItemClass { Subject = "Hello", SendUsingAccount = mail.SendUsingAccount };

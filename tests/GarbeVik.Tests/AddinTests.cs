@@ -79,7 +79,7 @@ namespace GarbeVik.Tests
                 var error = Record.Exception(() =>
                 {
                     host.Send(mail);
-                    host.PumpUntil(() => false, 5000);
+                    host.PumpUntil(() => false, 2000);
                 });
                 Assert.Contains("upload file", error?.GetBaseException().Message);
                 Assert.False(mail.Sent);

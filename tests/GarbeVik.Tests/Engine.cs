@@ -37,6 +37,7 @@ namespace GarbeVik.Tests
         private readonly string m_ConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly Process m_Server;
         private readonly Timer m_UploadTask;
+        private readonly object m_Lock = new object();
         private bool m_Stopped;
         public readonly string Url;
 
@@ -85,18 +86,23 @@ namespace GarbeVik.Tests
                 Sessions.Instance.SaveAuthenticatedUser(Alice, Url, null, null);
                 Assert.True(Sessions.Instance.UpdateUserPlans(Alice, Url, dal));
             }
+            // A run holds the lock, so Dispose waits for one in progress and none follows.
             m_UploadTask = new Timer(_ =>
             {
-                try
+                lock (m_Lock)
                 {
-                    using (var dal = new DAL(db))
+                    if (m_Stopped) return;
+                    try
                     {
-                        ExchangeUploadManager.Instance.CompleteUploads(dal);
-                        ExchangeUploadManager.Instance.UploadAllDocsInQueue(dal);
+                        using (var dal = new DAL(db))
+                        {
+                            ExchangeUploadManager.Instance.CompleteUploads(dal);
+                            ExchangeUploadManager.Instance.UploadAllDocsInQueue(dal);
+                        }
                     }
+                    catch (Exception) { } // as the engine's task: a failed run leaves the next one
+                    m_UploadTask.Change(200, Timeout.Infinite);
                 }
-                catch (Exception) { } // as the engine's task: a failed run leaves the next one
-                lock (m_UploadTask) if (!m_Stopped) m_UploadTask.Change(200, Timeout.Infinite);
             });
             m_UploadTask.Change(200, Timeout.Infinite);
         }
@@ -121,7 +127,7 @@ namespace GarbeVik.Tests
 
         public void Dispose()
         {
-            lock (m_UploadTask) m_Stopped = true;
+            lock (m_Lock) m_Stopped = true;
             m_UploadTask.Dispose();
             Sessions.Instance.LogoffAllUsers();
             try { m_Server.Kill(); } catch (InvalidOperationException) { }

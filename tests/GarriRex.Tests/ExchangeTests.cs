@@ -49,8 +49,7 @@ namespace GarriRex.Tests
 
             var service = new ExchangeService();
             var addin = new AddinCallbacks();
-            using (new OperationContextScope(new OperationContext(new CallbackChannel(addin).Channel)))
-                service.InitializeCallback();
+            CallbackChannel.Connect(service, addin);
             Assert.Contains(EngineFixture.Alice, service.GetVerifiedUsers());
             bool found, sendEnabled, msEnabled;
             service.GetSenderAbilities(EngineFixture.Alice, out found, out sendEnabled, out msEnabled);
@@ -111,9 +110,11 @@ namespace GarriRex.Tests
             m_Callback = callback;
         }
 
-        public IContextChannel Channel
+        /// <summary>What the add-in's channel does on connecting (InitializeCallback), in-process.</summary>
+        public static void Connect(IExchangeService service, IExchangeServiceCallback callback)
         {
-            get { return (IContextChannel)GetTransparentProxy(); }
+            using (new OperationContextScope(new OperationContext((IContextChannel)new CallbackChannel(callback).GetTransparentProxy())))
+                service.InitializeCallback();
         }
 
         public string TypeName { get; set; }
