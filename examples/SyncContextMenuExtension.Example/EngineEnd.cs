@@ -1,34 +1,30 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
+using DalmeDex.Engine.ContentModule;
 using DalmeDex.Engine.ManagedInterfaces;
+using DalmeDex.Engine.ServerInterop;
 
 namespace SyncContextMenuExtension.Example
 {
     /// <summary>
     /// Stands where the extension keeps its pipe channels (IDownloadLauncher, ISyncEngineServer),
-    /// as an opened channel; every operation that reaches the channel is printed. Commands (the
-    /// operations without a result) are carried to the engine's own DownloadLauncher (012),
-    /// in-process. No engine is signed in here, so the questions (sync folder, permissions, overlay
-    /// icon) are answered by this example: the sync folder it made, every permission granted,
-    /// icons from a table.
+    /// as an opened channel: named pipes don't exist on Mono, so each operation that reaches the
+    /// channel is printed and carried in-process to the running engine's own service objects
+    /// (012): the DownloadLauncher the engine made at its start, and the sync server (WCFServer).
     /// </summary>
-    internal sealed class EngineEnd : RealProxy, IRemotingTypeInfo
+    public sealed class EngineEnd : RealProxy, IRemotingTypeInfo
     {
-        private readonly string m_Root;
-        private readonly Dictionary<string, OverlayIcon> m_Icons;
-        private readonly IDownloadLauncher m_Engine = new DalmeDex.Engine.ContentModule.DownloadLauncher();
+        /// <summary>Where each carried operation is printed.</summary>
+        public static System.IO.TextWriter Log = Console.Out;
 
-        public EngineEnd(string root, Dictionary<string, OverlayIcon> icons) : base(typeof(IDownloadLauncher))
+        public EngineEnd() : base(typeof(IDownloadLauncher))
         {
-            m_Root = root;
-            m_Icons = icons;
         }
 
         public string TypeName { get; set; }
@@ -47,33 +43,26 @@ namespace SyncContextMenuExtension.Example
                 return new ReturnMessage(method.Name == "get_State" ? (object)CommunicationState.Opened : null, null, 0, call.LogicalCallContext, call);
             }
 
+            object engine = method.DeclaringType == typeof(ISyncEngineServer) ? (object)WCFServer.Instance : Sessions.Instance.DownloadLauncher;
             object[] args = call.Args;
-            ParameterInfo[] parameters = method.GetParameters();
-            bool command = method.DeclaringType == typeof(IDownloadLauncher) && method.ReturnType == typeof(void) && !parameters.Any(p => p.IsOut);
-            Console.WriteLine("    -> {0}: {1}({2})", command ? "engine (012 DownloadLauncher, in-process)" : "engine question", method.Name,
-                string.Join(", ", parameters.Where(p => !p.IsOut).Select(p => args[p.Position] is IEnumerable e && !(args[p.Position] is string) ? string.Join(";", e.Cast<object>()) : args[p.Position])));
-            foreach (ParameterInfo p in parameters.Where(p => p.IsOut))
+            object ret;
+            try
             {
-                args[p.Position] = p.ParameterType.GetElementType() == typeof(bool) ? (object)true : null;
+                ret = method.Invoke(engine, args);
             }
-
-            if (command)
+            catch (TargetInvocationException e)
             {
-                method.Invoke(m_Engine, args);
-                return new ReturnMessage(null, args, args.Length, call.LogicalCallContext, call);
+                return new ReturnMessage(e.InnerException, call);
             }
-
-            object ret = null;
-            switch (method.Name)
-            {
-                case "GetSyncRootFolder": ret = m_Root; break;
-                case "GetOverlayIconForFile": ret = m_Icons.TryGetValue((string)args[0], out OverlayIcon icon) ? icon : OverlayIcon.None; break;
-                case "IsRoomSynced":
-                case "GetUserPermissionsForRoom":
-                case "ServerHasNewShare": ret = true; break;
-                default: ret = method.ReturnType == typeof(bool) ? (object)false : null; break;
-            }
+            Log.WriteLine("    -> engine ({0}, in-process): {1}({2}){3}", engine.GetType().Name, method.Name,
+                string.Join(", ", method.GetParameters().Where(p => !p.IsOut).Select(p => Show(args[p.Position]))),
+                method.ReturnType == typeof(void) ? "" : " = " + Show(ret));
             return new ReturnMessage(ret, args, args.Length, call.LogicalCallContext, call);
+        }
+
+        private static object Show(object value)
+        {
+            return value is IEnumerable e && !(value is string) ? string.Join(";", e.Cast<object>()) : value;
         }
 
         /// <summary>Puts the engine end into the static channel fields of the menu and the overlays.</summary>
@@ -83,7 +72,8 @@ namespace SyncContextMenuExtension.Example
             Set(typeof(DalmeDexContextMenuExt), "m_SyncEngine", channel);
             Set(typeof(DalmeDexContextMenuExt), "m_DownloadLauncher", channel);
             Set(typeof(WDOverlayIconsExtension), "m_Server", channel);
-            Set(typeof(WDOverlayIconsExtension), "m_DalmeDexPath", m_Root + System.IO.Path.DirectorySeparatorChar);
+            // The overlays' sync root, as their InitCommunication takes it from the channel.
+            Set(typeof(WDOverlayIconsExtension), "m_DalmeDexPath", ((ISyncEngineServer)channel).GetSyncRootFolder().TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar);
         }
 
         private static void Set(Type type, string field, object value)

@@ -1,15 +1,17 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
-using DalmeDex.Engine.ManagedInterfaces;
+using System.Windows.Forms;
 using LogicNP.EZShellExtensions;
 
 namespace SyncContextMenuExtension.Example
 {
     /// <summary>
-    /// Plays Explorer for the extension: loads it, hands it a selection in a sync folder made
-    /// here, asks for the menu, executes an item, and asks each overlay handler about two files.
+    /// Plays Explorer for the extension: starts the sync engine (012) in this process against
+    /// stubs/Server with Alice's workspace "Projects" synced, loads the extension, hands it a
+    /// selection in the sync folder, asks for the menu, executes an item, and asks each overlay
+    /// handler about a synced file and a new one.
     /// </summary>
     internal static class Program
     {
@@ -17,63 +19,65 @@ namespace SyncContextMenuExtension.Example
 
         private static int Main()
         {
-            string temp = Path.Combine(Path.GetTempPath(), "scme-example-" + Guid.NewGuid().ToString("N"));
-            string root = Path.Combine(temp, "DalmeDex");
-            string report = Path.Combine(root, "Room", "Reports", "q3.txt");
-            string notes = Path.Combine(root, "Room", "notes.txt");
-            Directory.CreateDirectory(Path.GetDirectoryName(report));
-            File.WriteAllText(report, "Q3");
-            File.WriteAllText(notes, "notes");
-            try
+            Console.WriteLine("Starting stubs/Server and the sync engine (012) in-process; Alice syncs \"Projects\"...");
+            using (var engine = new SyncedEngine())
             {
-                Console.WriteLine("Explorer loads DalmeDexContextMenuExt; selection: " + report);
+                string agreement = Path.Combine(engine.Projects, "Contracts", "agreement.txt");
+                Console.WriteLine("Engine on " + engine.Url + "; synced: " + agreement);
+
+                Console.WriteLine("Explorer loads DalmeDexContextMenuExt; selection: " + agreement);
                 try
                 {
-                    new DalmeDexContextMenuExt().HostInitialize(report);
+                    new DalmeDexContextMenuExt().HostInitialize(agreement);
                 }
                 catch (InvalidOperationException e)
                 {
                     Console.WriteLine("  the channel call (net.pipe .../SyncServer) fails here: " + e.Message);
                 }
 
-                Console.WriteLine("In-process engine end put in the channel fields (commands go to 012's DownloadLauncher; no engine is signed in, so this example answers the questions).");
-                new EngineEnd(root, new Dictionary<string, OverlayIcon> { { notes, OverlayIcon.Synced }, { report, OverlayIcon.Syncing } }).Install();
+                Console.WriteLine("The channels carried in-process to the engine's DownloadLauncher and sync server:");
+                new EngineEnd().Install();
 
                 var ext = new DalmeDexContextMenuExt();
-                Console.WriteLine("OnInitializeEx: " + ext.HostInitialize(report));
+                Console.WriteLine("OnInitializeEx: " + ext.HostInitialize(agreement));
                 ShellMenu menu = ext.HostGetMenu(0);
                 Console.WriteLine("Menu:");
-                string lockVerb = null;
+                string detailsVerb = null;
                 foreach (ShellMenuItem top in menu.Items)
                 {
                     Console.WriteLine("  " + top.Caption);
                     foreach (ShellMenuItem item in top.SubMenu.Items)
                     {
                         Console.WriteLine("    " + item.Caption + (item.Enabled ? "" : " (disabled)"));
-                        lockVerb = item.Verb.StartsWith("LockFile_") ? item.Verb : lockVerb;
+                        detailsVerb = item.Verb.StartsWith("ShowDetails_") ? item.Verb : detailsVerb;
                     }
                 }
 
-                Console.WriteLine("Execute: Lock file");
-                Console.WriteLine("  handled: " + ext.HostExecute(lockVerb));
+                Console.WriteLine("Execute: Show details");
+                Console.WriteLine("  handled: " + ext.HostExecute(detailsVerb));
+                Form details = null;
+                for (int i = 0; i < 100 && details == null; i++, Thread.Sleep(100))
+                {
+                    details = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ItemDetailsForm");
+                }
+                Console.WriteLine("  the engine opened: " + (details == null ? "nothing" : details.GetType().FullName + " \"" + details.Text + "\""));
+                details?.Invoke(new MethodInvoker(details.Close));
 
+                string fresh = Path.Combine(engine.Projects, "Reports", "draft.txt");
+                File.WriteAllText(fresh, "Not yet uploaded.");
                 Console.WriteLine("Overlays (the engine's sync-running event created here; Mono's named events are process-local):");
                 using (new EventWaitHandle(false, EventResetMode.ManualReset, SyncRunningEvent))
                 {
-                    foreach (var handler in new SyncContextMenuExtension.WDOverlayIconsExtension[] { new WDLockedOverlayIconsExtension(), new WDSyncedOverlayIconsExtension(), new WDAnnotationsOverlayIconsExtension(), new WDSyncingOverlayIconsExtension() })
+                    foreach (var handler in new WDOverlayIconsExtension[] { new WDLockedOverlayIconsExtension(), new WDSyncedOverlayIconsExtension(), new WDAnnotationsOverlayIconsExtension(), new WDSyncingOverlayIconsExtension() })
                     {
-                        foreach (string file in new[] { notes, report })
+                        foreach (string file in new[] { agreement, fresh })
                         {
                             Console.WriteLine("  {0} {1}: {2}", handler.GetType().Name, Path.GetFileName(file), handler.HostShouldDisplay(file, 0));
                         }
                         Console.WriteLine("  {0} icon: {1}", handler.GetType().Name, handler.HostGetIconFileAndIndex().IconFile);
                     }
                 }
-                return 0;
-            }
-            finally
-            {
-                Directory.Delete(temp, true);
+                return details == null ? 1 : 0;
             }
         }
     }

@@ -104,7 +104,8 @@ namespace DalmeDexUI.Tests
         {
             string file = Path.Combine(m_Fixture.Folder, "minutes.txt");
             File.WriteAllText(file, "minutes");
-            Sessions.Instance.DownloadManager = new RoomsOfTheSyncUser();
+            // The engine's room source (012), on the sync user signed in above.
+            Sessions.Instance.DownloadManager = DalmeDex.Engine.ContentModule.DownloadManager.Instance;
             var tray = new SystemTrayIconForm(false, false, false);
             Sessions.Instance.SystemTrayIconForm = tray;
             try

@@ -14,6 +14,8 @@ namespace SyncContextMenuExtension.Tests
     /// Explorer's part played through the LogicNP stand-in's host helpers; the engine end of the
     /// pipes is an EngineFake in the extension's channel fields (named pipes don't exist on Mono).
     /// Sync folder: Root/Room (workspace) with Room/sub/doc.txt; outside: Outside/out.txt.
+    /// The fake gives the menu's permission cases, a failing channel and the overlay icons;
+    /// chosen commands go to the real engine (EngineCommandTests).
     /// </summary>
     public sealed class ExtensionTests : IDisposable
     {
@@ -111,21 +113,6 @@ namespace SyncContextMenuExtension.Tests
         public void Selection_SeveralItemsWithAFolder_GivesNoMenu()
         {
             Assert.False(new DalmeDexContextMenuExt().HostInitialize(m_Paths["file"], m_Paths["workspace"]));
-        }
-
-        [Theory]
-        [InlineData("file", "LockFile", "LockFile({0})")]
-        [InlineData("file", "ShowDetails", "ShowDetails({0})")]
-        [InlineData("file", "SignWithDocuSign", "SignWithDocuSign([{0}])")]
-        [InlineData("root", "SyncedWSs", "FirstTimeDownload(False)")]
-        [InlineData("outsideFile", "UploadWorkspace", "UploadToWorkspace([{0}])")]
-        public void ChosenCommand_IsCarriedToTheEngineOperation(string selection, string verb, string expected)
-        {
-            var ext = Menu(selection, out ShellMenu menu);
-            string fullVerb = menu.Items[0].SubMenu.Items.Single(i => i.Verb.StartsWith(verb + "_{")).Verb;
-
-            Assert.True(ext.HostExecute(fullVerb));
-            Assert.Equal(string.Format(expected, m_Paths[selection]), m_Engine.Calls.Last());
         }
 
         /// <summary>A channel factory that hands out the fake, so the extension's retry on a fresh channel reaches it too.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using DalmeDex.Engine.ServerInterop;
 using Newtonsoft.Json.Linq;
 using WELSAVO.Interfaces;
 using WELSAVO.SrvCalls.Logic;
@@ -87,7 +88,7 @@ namespace WELSAVOSrvCalls.Tests
             var session = m_Server.SignIn();
             string local = Path.Combine(m_Temp, "attachment.txt");
             File.WriteAllText(local, "attached text");
-            var info = new ExchangeInfo { Name = "attachment.txt", FullLocalPath = local, TmpFilePath = local, Permissions = new Permission { DownloadOriginal = true, NeverExpires = true },
+            var info = new UploadDocumentInfo { Name = "attachment.txt", FullLocalPath = local, TmpFilePath = local, Permissions = new Permission { DownloadOriginal = true, NeverExpires = true },
                 Recipients = new List<string> { "bob@example.com" }, WhoCanView = ForwardTypes.EVERYONE, DeviceType = DeviceType.ExchangeOutLook };
             string completedGuid = null;
             var uploader = session.CreateFileUploader();
@@ -152,39 +153,6 @@ namespace WELSAVOSrvCalls.Tests
             string path = Path.Combine(m_Temp, Guid.NewGuid().ToString("N") + ".txt");
             session.CreateFileDownloader().DownloadFileById(guid, "x", 0, path, DateTime.UtcNow);
             return File.ReadAllText(path);
-        }
-
-        private class ExchangeInfo : IUploadDocumentInfo
-        {
-            public string DocId { get; set; }
-            public string Name { get; set; }
-            public string FullLocalPath { get; set; }
-            public IPermission Permissions { get; set; }
-            public List<string> Recipients { get; set; }
-            public List<string> DistriutionLists { get; set; }
-            public List<string> ADGroupIds { get; set; }
-            public IUploadKey Key { get; set; }
-            public ForwardTypes WhoCanView { get; set; }
-            public DeviceType DeviceType { get; set; }
-            public string MailSubject { get; set; }
-            public string MailMessage { get; set; }
-            public bool SendEmail { get; set; }
-            public string TmpFilePath { get; set; }
-        }
-
-        private class Permission : IPermission
-        {
-            public bool DownloadOriginal { get; set; }
-            public bool DownloadProtected { get; set; }
-            public bool Copy { get; set; }
-            public bool Print { get; set; }
-            public bool Edit { get; set; }
-            public bool Spotlight { get; set; }
-            public bool Watermark { get; set; }
-            public long ExpirationDate { get; set; }
-            public bool NeverExpires { get; set; }
-            public bool ProgAccess { get; set; }
-            public bool IsOpenForAnyone { get; set; }
         }
 
         /// <summary>A local file to upload into a room, as the sync engine describes one.</summary>
