@@ -97,7 +97,7 @@ namespace DalmeDex.Licenses
                             isSyncUser = true;
                         }
 
-                        string server = session.Connection.ServerHostName;
+                        string server = Sessions.StoredServer(session.Connection);
                         // The time is taken before the server query, so documents revoked while it
                         // runs fall inside the next check window instead of being missed.
                         DateTime lastChecked = DateTime.Now;

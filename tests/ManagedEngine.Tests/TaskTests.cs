@@ -82,7 +82,42 @@ namespace ManagedEngine.Tests
             using (var dal = m_Engine.Dal())
             {
                 Assert.False(dal.Licenses.LicenseExists(SignedInEngine.Alice, SignedInEngine.RevokedDoc, null));
+                Assert.NotNull(dal.Registrations.GetLastCheckedDate(m_Engine.Server.Url, SignedInEngine.Alice));
             }
+        }
+
+        [Fact]
+        public void UserUpdate_AfterARestart_SignsTheUserInAgainWithTheDevice()
+        {
+            string url = m_Engine.Server.Url;
+            // A restart leaves no session; the device id is in the shared object that the server's
+            // sign-in page leaves in Flash's store (Alice's device on stubs/Server).
+            Sessions.Instance.Remove(url, SignedInEngine.Alice);
+            string site = Path.Combine(m_Engine.Folder, "config", "Macromedia", "Flash Player", "#SharedObjects", "ABCD1234");
+            string sol = Path.Combine(site, url.Substring("http://".Length), "assets", "swf", "login.swf");
+            Directory.CreateDirectory(sol);
+            File.WriteAllBytes(Path.Combine(sol, "userData.sol"), System.Text.Encoding.GetEncoding(28591).GetBytes(
+                "\0\u00bf\0\0\0\u004aTCSO\0\u0004\0\0\0\0\0\buserData\0\0\0\u0003\u0015deviceUUID\u0006Idev-alice-1\0"));
+            try
+            {
+                using (var dal = m_Engine.Dal())
+                {
+                    Sessions.Instance.UpdateAllUsers(true, false, dal, true);
+
+                    Assert.Equal("dev-alice-1", dal.Servers.GetClientId(url));
+                }
+            }
+            finally
+            {
+                Directory.Delete(site, true);
+            }
+
+            WELSAVO.SrvCalls.Logic.ApiSession session;
+            Sessions.Instance.GetSession(SignedInEngine.Alice, url, out session);
+            Assert.NotNull(session);
+            Assert.Equal(1u, Sessions.Instance.CountOpenSessions(url));
+            JObject token = m_Engine.Server.State()["tokens"].Cast<JObject>().Single(t => (string)t["Value"] == session.SID);
+            Assert.Equal("dev-alice-1", (string)token["DeviceId"]);
         }
 
         [Fact]

@@ -82,6 +82,10 @@ namespace GarriRex.Utils
 
         public static ulong GetFileSystemID(this FileSystemInfo fi)
         {
+            // kernel32 exists on Windows only: elsewhere the file's inode is its file-system id.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return GetInode(fi);
+
             SafeFileHandle handle = null;
 
             ulong fileID = 0;
@@ -157,6 +161,21 @@ namespace GarriRex.Utils
             // Returns 0 when no handle could be opened or the query threw, so callers must treat 0
             // as "no ID".
             return fileID;
+        }
+
+        // Kept apart so that Windows never loads Mono.Posix; 0 when the item can't be read, as above.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static ulong GetInode(FileSystemInfo fi)
+        {
+            try
+            {
+                return (ulong)Mono.Unix.UnixFileSystemInfo.GetFileSystemEntry(fi.FullName).Inode;
+            }
+            catch (Exception ex)
+            {
+                Log.WarnException("Failed to get file ID from inode for " + fi.FullName, ex);
+                return 0;
+            }
         }
 
         public static string GetProperCasedFullFileName(this FileInfo fi)
@@ -1070,9 +1089,11 @@ namespace GarriRex.Utils
                 // The read buffer is capped at 10 MB. Smaller files use their own length, so a 3
                 // MB file gets a 3 MB buffer.
                 long bufferSize = zlpFi.Length < MAX_HASHING_BUFFER ? (long)zlpFi.Length : MAX_HASHING_BUFFER;
+                // Mono's FileStream doesn't take the handle over, so the handle is disposed here too.
+                using (var handle = zlpFi.CreateHandle(ZetaLongPaths.Native.CreationDisposition.OpenExisting, ZetaLongPaths.Native.FileAccess.GenericRead, ZetaLongPaths.Native.FileShare.Read))
                 using (var bufferedStream = 
                     new BufferedStream(
-                        new FileStream(zlpFi.CreateHandle(ZetaLongPaths.Native.CreationDisposition.OpenExisting, ZetaLongPaths.Native.FileAccess.GenericRead, ZetaLongPaths.Native.FileShare.Read),FileAccess.Read, (int)bufferSize)))
+                        new FileStream(handle,FileAccess.Read, (int)bufferSize)))
                 {
                     string hashStr = Convert.ToBase64String(CalculateHash(bufferedStream));
                     Log.Debug(string.Format("Hash for {0} is: {1}", filePath, hashStr));

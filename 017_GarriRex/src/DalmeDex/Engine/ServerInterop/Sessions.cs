@@ -305,7 +305,8 @@ namespace DalmeDex.Engine.ServerInterop
             }
             foreach (string key in keysCopy)
             {
-                if (string.Equals(GetServerFromKey(key), server, StringComparison.InvariantCultureIgnoreCase))
+                // Keys name the server as BuildKey does (without an http:// scheme).
+                if (string.Equals(GetServerFromKey(key), GetServerFromKey(BuildKey(server, string.Empty)), StringComparison.InvariantCultureIgnoreCase))
                 {
                     count += 1;
                 }
@@ -345,7 +346,7 @@ namespace DalmeDex.Engine.ServerInterop
             }
             foreach (string key in keysCopy)
             {
-                if (GetServerFromKey(key) == server)
+                if (GetServerFromKey(key) == GetServerFromKey(BuildKey(server, string.Empty)))
                 {
                     string sEmail = GetEmailFromKey(key);
 
@@ -586,7 +587,7 @@ namespace DalmeDex.Engine.ServerInterop
 
             using (DAL dal = new DAL(DatabasePath))
             {
-                string server = apiSession.Connection.ServerHostName;
+                string server = StoredServer(apiSession.Connection);
                 var deviceId = dal.Servers.GetClientId(server);
                 if (!string.IsNullOrEmpty(deviceId))
                 {
@@ -1331,6 +1332,15 @@ namespace DalmeDex.Engine.ServerInterop
             return "https://" + server;
         }
 
+        /// <summary>
+        /// A session's server as the settings and the database hold it (the inverse of
+        /// ServerBaseUrl): its host name when that is reached over https, else its address.
+        /// </summary>
+        public static string StoredServer(IConnection connection)
+        {
+            return ServerBaseUrl(connection.ServerHostName) == connection.ServerUrl ? connection.ServerHostName : connection.ServerUrl;
+        }
+
         public static ulong MakeConfHR(ulong code)
         {
             // This sets the failure bit and facility 7 in the upper 16 bits. For example, a code
@@ -2014,7 +2024,7 @@ namespace DalmeDex.Engine.ServerInterop
         }
 
 
-        private static string BuildKey(string server, string email)
+        internal static string BuildKey(string server, string email)
         {
             // A server stored with its scheme ("http://host:port") and the host name its sessions
             // report (Connection.ServerHostName, "host:port") name the same server.
@@ -2173,7 +2183,7 @@ namespace DalmeDex.Engine.ServerInterop
             }
 
             string actualEmail = apiSession.ActiveEmail;
-            string server = apiSession.Connection.ServerHostName;
+            string server = StoredServer(apiSession.Connection);
 
             SetRefreshToken(actualEmail, server, refreshToken);
         }

@@ -710,7 +710,9 @@ namespace DalmeDex.Engine.ServerInterop
                         Logger.Log.Debug("Folder " + syncRootFolder + " already moved. skipping move/archive attempt.");
                         return true;
                     }
-                    backupFolder = Path.Combine(VerifyDalmeDexArchiveDirectoryExists(), Sessions.Instance.SyncServer + "_" + syncUserOrCurrent);
+                    // The server part is its session key's host[:port] (no scheme), ':' made '_' so
+                    // that the name is a valid folder name; restore and the backup check name it alike.
+                    backupFolder = Path.Combine(VerifyDalmeDexArchiveDirectoryExists(), Sessions.BuildKey(Sessions.Instance.SyncServer, syncUserOrCurrent).Replace(':', '_'));
 
                     DirectoryInfo dirInfo;
                     // A failed clear of the destination is only logged and the move is still
@@ -756,7 +758,7 @@ namespace DalmeDex.Engine.ServerInterop
         {
             // Archive folders are named server_email under the shadow path, matching the paths
             // used by restore and the backup check.
-            string folderName = Path.Combine(m_WdShadowPath, server + "_" + syncUser);
+            string folderName = Path.Combine(m_WdShadowPath, Sessions.BuildKey(server, syncUser).Replace(':', '_'));
 
             dir = new DirectoryInfo(folderName);
             if (dir.Exists)
@@ -788,7 +790,7 @@ namespace DalmeDex.Engine.ServerInterop
 
         public bool CheckSyncBackupFolderExists(string syncUser)
         {
-            return Directory.Exists(Path.Combine(m_WdShadowPath, Sessions.Instance.SyncServer + "_" + syncUser));
+            return Directory.Exists(Path.Combine(m_WdShadowPath, Sessions.BuildKey(Sessions.Instance.SyncServer, syncUser).Replace(':', '_')));
         }
 
         public RestoreSyncResult RestoreSyncFolder(string syncUser)
@@ -799,7 +801,7 @@ namespace DalmeDex.Engine.ServerInterop
             try
             {
                 syncFolder = Path.Combine(Sessions.Instance.UserProfileFolder, Resources.SyncFolderName);
-                backupFolder = Path.Combine(m_WdShadowPath, Sessions.Instance.SyncServer + "_" + syncUser);
+                backupFolder = Path.Combine(m_WdShadowPath, Sessions.BuildKey(Sessions.Instance.SyncServer, syncUser).Replace(':', '_'));
                 if (Directory.Exists(backupFolder))
                 {
                     lock (m_ArchiveLock)
