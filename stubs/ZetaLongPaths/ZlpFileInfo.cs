@@ -89,7 +89,11 @@ namespace ZetaLongPaths
             var stream = new FileStream(m_Path, mode, access, share);
             // The handle outlives this stream: it must not be closed when the stream is collected.
             GC.SuppressFinalize(stream);
-            return stream.SafeFileHandle;
+            // Mono's stream hands out a handle that doesn't own the file, so disposing it would
+            // close nothing: the caller gets one that does, and the stream's own is left inert.
+            var owned = new SafeFileHandle(stream.SafeFileHandle.DangerousGetHandle(), true);
+            stream.SafeFileHandle.SetHandleAsInvalid();
+            return owned;
         }
 
         public override string ToString()

@@ -98,6 +98,27 @@ namespace DalmeDexEngineContentModule.Tests
         }
 
         [Fact]
+        public void Job3_TwoFilesChangedAtOnce_BothReachTheServer()
+        {
+            // Each file keeps its own local id (its inode here), and hashing a file leaves it free.
+            string[] paths = { Path.Combine(Projects, "pair-1.txt"), Path.Combine(Projects, "pair-2.txt") };
+            foreach (string path in paths) File.WriteAllText(path, Path.GetFileName(path));
+            SyncFixture.WaitFor(() => paths.All(p => F.ServerDoc(Path.GetFileName(p)) != null), "both uploads");
+            foreach (string path in paths) F.WaitSynced(path);
+
+            string text = "";
+            foreach (string edit in new[] { " edited", " again" })
+            {
+                text += edit;
+                foreach (string path in paths) SyncFixture.Touch(() => File.AppendAllText(path, edit));
+                // Each version is recorded here before the next edit, as WaitSynced does for uploads.
+                SyncFixture.WaitFor(() => paths.All(p => F.ServerText(F.ServerDoc(Path.GetFileName(p))) == Path.GetFileName(p) + text
+                    && SyncId.CreateFromFile(p).VersionID == (string)F.ServerDoc(Path.GetFileName(p))["Versions"].Last["Uuid"]), "both edits");
+                Thread.Sleep(1000);
+            }
+        }
+
+        [Fact]
         public void Job4_ALocalRenameMoveAndDelete_AreCarriedToTheServer()
         {
             // Mono's file-system watcher reports a rename as a delete and a create, so the engine
@@ -247,9 +268,13 @@ namespace DalmeDexEngineContentModule.Tests
         [Fact]
         public void Job9_SignOut_StopsSync()
         {
-            string room = Projects;
+            string room = Projects, root = F.SyncRoot;
 
             Assert.True(WCFServer.Instance.UnregisterSyncUser(false));
+
+            // The sync folder is archived under the server's host and port and the user.
+            Assert.True(File.Exists(Path.Combine(root + "Archive", "127.0.0.1_" + new Uri(F.Url).Port + "_" + SyncFixture.Alice, "Projects", "Contracts", "agreement.txt")));
+            Assert.False(Directory.Exists(room));
 
             Assert.False(WCFServer.Instance.Started);
             Assert.False(WCFServer.Instance.EnableRaisingEvents);

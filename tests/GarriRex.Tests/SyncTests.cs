@@ -49,6 +49,30 @@ namespace GarriRex.Tests
             Assert.False(SyncRoots.SyncInitialized());
         }
 
+        [Fact]
+        public void SyncFolder_IsArchivedOnSignOut_AndRestoredOnReturn()
+        {
+            SyncUtils sync = SyncUtils.Instance;
+            sync.RemoveSyncRoot();
+            SignInAlice();
+            Assert.True(sync.SetActiveSyncUserEx(EngineFixture.Alice, null, null));
+            string root = sync.GetActiveSyncUserRootFolder();
+            Directory.CreateDirectory(Path.Combine(root, "Projects"));
+            File.WriteAllText(Path.Combine(root, "Projects", "kept.txt"), "Kept.");
+
+            Assert.True(sync.ArchiveSyncFolder());
+            // Named after the server's host and port (no scheme) and the user: a valid folder name.
+            string archive = Path.Combine(root + "Archive", "127.0.0.1_" + new Uri(F.Url).Port + "_" + EngineFixture.Alice);
+            Assert.True(File.Exists(Path.Combine(archive, "Projects", "kept.txt")));
+            Assert.False(Directory.Exists(root));
+            Assert.True(sync.CheckSyncBackupFolderExists(EngineFixture.Alice));
+
+            Assert.Equal(SyncUtils.RestoreSyncResult.Success, sync.RestoreSyncFolder(EngineFixture.Alice));
+            Assert.Equal("Kept.", File.ReadAllText(Path.Combine(root, "Projects", "kept.txt")));
+            Assert.False(Directory.Exists(archive));
+            sync.RemoveSyncRoot();
+        }
+
         [Theory]
         [InlineData("report.docx", 10, true)]
         [InlineData("~$report.docx", 10, false)]   // the global ignore list
