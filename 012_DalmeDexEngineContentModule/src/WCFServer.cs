@@ -27,6 +27,8 @@ namespace DalmeDex.Engine.ContentModule
         private ServiceHost m_UploadHost;
         private ServiceHost m_DownloadHost;
         private ServiceHost m_ServerHost;
+        // Set while the sync server runs; the Explorer overlays wait for it.
+        private EventWaitHandle m_SyncRunningEvent;
         private bool m_Started;
         private object m_SyncLock = new object();
         private System.Timers.Timer m_SyncTimer;
@@ -109,6 +111,10 @@ namespace DalmeDex.Engine.ContentModule
                     m_ServerHost.AddServiceEndpoint(typeof(ISyncEngineServer), new NetNamedPipeBinding(), "SyncServer");
                     m_ServerHost.Open();
                     Logger.Log.Info("Service started");
+                }
+                if (m_SyncRunningEvent == null)
+                {
+                    m_SyncRunningEvent = new EventWaitHandle(false, EventResetMode.ManualReset, "SyncIsRunningMangedEvent-{1A1BB77F-150C-400F-B8A6-1A88FFFEAC35}");
                 }
 
                 Sessions.Instance.DownloadLauncher = (IDownloadLauncherEx)new DownloadLauncher();
@@ -236,6 +242,11 @@ namespace DalmeDex.Engine.ContentModule
             {
                 m_ServerHost.Close();
                 (m_ServerHost as IDisposable).Dispose();
+            }
+            if (m_SyncRunningEvent != null)
+            {
+                m_SyncRunningEvent.Dispose();
+                m_SyncRunningEvent = null;
             }
 
             Sessions.Instance.AllSessionsLoggedOff -= new EventHandler(UnregisterSyncUser);

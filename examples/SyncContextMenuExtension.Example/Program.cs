@@ -65,8 +65,8 @@ namespace SyncContextMenuExtension.Example
 
                 string fresh = Path.Combine(engine.Projects, "Reports", "draft.txt");
                 File.WriteAllText(fresh, "Not yet uploaded.");
-                Console.WriteLine("Overlays (the engine's sync-running event created here; Mono's named events are process-local):");
-                using (new EventWaitHandle(false, EventResetMode.ManualReset, SyncRunningEvent))
+                Console.WriteLine("Overlays (the engine's sync server holds the sync-running event; Mono's named events are process-local):");
+                using (EventWaitHandle.OpenExisting(SyncRunningEvent))
                 {
                     foreach (var handler in new WDOverlayIconsExtension[] { new WDLockedOverlayIconsExtension(), new WDSyncedOverlayIconsExtension(), new WDAnnotationsOverlayIconsExtension(), new WDSyncingOverlayIconsExtension() })
                     {

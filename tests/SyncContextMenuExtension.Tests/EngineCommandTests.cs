@@ -47,5 +47,12 @@ namespace SyncContextMenuExtension.Tests
             Assert.NotNull(form);
             form.Invoke(new MethodInvoker(form.Close));
         }
+
+        [Fact]
+        public void SyncedFile_ShowsTheSyncedOverlay_WhileTheEngineSyncs()
+        {
+            // The engine's sync server holds the event the overlay handlers wait for.
+            Assert.True(new WDSyncedOverlayIconsExtension().HostShouldDisplay(Path.Combine(m_Engine.Projects, "Contracts", "agreement.txt"), 0));
+        }
     }
 }
