@@ -416,6 +416,14 @@ namespace DalmeDex.Engine.ContentModule
 
             string version = doc.documentCurrentVersion == null ? null : doc.documentCurrentVersion.currentVersionUuid;
             var row = dal.SyncDocs.GetDocumentById(doc.guid);
+            if (row != null && !string.Equals(row["VERSION_ID"] as string, version, StringComparison.InvariantCultureIgnoreCase))
+            {
+                // The listing may predate an upload of ours that has finished since (its row then
+                // holds the newer version): the server's current entry decides, then the row again.
+                doc = m_Session.GetDocumentInfo(doc.guid, RoomId);
+                version = doc.documentCurrentVersion == null ? null : doc.documentCurrentVersion.currentVersionUuid;
+                row = dal.SyncDocs.GetDocumentById(doc.guid);
+            }
             if (row != null)
             {
                 string oldPath = row["FULL_PATH"] as string;

@@ -111,9 +111,9 @@ namespace DalmeDexEngineContentModule.Tests
             {
                 text += edit;
                 foreach (string path in paths) SyncFixture.Touch(() => File.AppendAllText(path, edit));
-                // Each version is recorded here before the next edit, as WaitSynced does for uploads.
-                SyncFixture.WaitFor(() => paths.All(p => F.ServerText(F.ServerDoc(Path.GetFileName(p))) == Path.GetFileName(p) + text
-                    && SyncId.CreateFromFile(p).VersionID == (string)F.ServerDoc(Path.GetFileName(p))["Versions"].Last["Uuid"]), "both edits");
+                // The next edit follows a second after the server has this one: the engine's own
+                // upload must not come back to it as a server change.
+                SyncFixture.WaitFor(() => paths.All(p => F.ServerText(F.ServerDoc(Path.GetFileName(p))) == Path.GetFileName(p) + text), "both edits");
                 Thread.Sleep(1000);
             }
         }

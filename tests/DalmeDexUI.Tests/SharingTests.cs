@@ -48,8 +48,8 @@ namespace DalmeDexUI.Tests
 
             Assert.Same(dialog, shared);
             Assert.Equal("bob@example.com", dialog.GetAllUsers().Single().Address);
-            // The session signed in with a password has not asked the server its version: the fixed roles.
-            Assert.Equal(Roles.Visitors, dialog.GroupRole);
+            // The 5.1.0 server gives the role list: the chosen role goes back under its server name.
+            Assert.Equal("VISITORS", dialog.BuiltGroupRole);
             Assert.EndsWith(Text("ShareWorkspaceSyncAndShareAdditionalMessageText") + System.Environment.NewLine, dialog.Message);
 
             // The engine reports a failure from its own thread: a message, then the form is editable again.

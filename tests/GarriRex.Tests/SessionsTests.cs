@@ -39,6 +39,8 @@ namespace GarriRex.Tests
                 Assert.Equal(LoginResult.Success, sessions.GetSession(EngineFixture.Alice.ToUpper(), F.Url, out kept));
                 Assert.Same(session, kept);
                 Assert.Equal(EngineFixture.Alice, kept.ActiveEmail);
+                // The seed's server is 5.1.0, revision 0.
+                Assert.Equal(new Version("5.1.0.0"), kept.SignInManager.ServerVersion);
 
                 ApiSession second;
                 Assert.Equal(LoginResult.SessionAlreadyActive, sessions.StartSessionWithPassword(EngineFixture.Alice, F.Url, EngineFixture.AlicePassword, dal, out second));

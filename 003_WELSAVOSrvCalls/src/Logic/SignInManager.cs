@@ -915,6 +915,9 @@ namespace WELSAVO.SrvCalls.Logic
                 m_UserInfo.ActiveEmail = email;
                 m_LoginResult = LoginResult.Success;
                 result = response.ssid;
+                // A password session may be created without the sign-in type query, which is
+                // where the server version is otherwise read.
+                GetSystemProperties();
             }
             catch (ServerException wex)
             {
