@@ -126,14 +126,7 @@ namespace WELSAVO.SrvCalls.Logic
             }
 
             var fileRequestData = new FileRequestData(info.FullLocalPath, info.Key, info.Name, info.DeviceType);
-            if (uploadResult.Status == UploadStatus.Completed)
-            {
-                OnUploadCompleted?.Invoke(this, fileRequestData, uploadResult.GUID, uploadResult.Uri, uploadResult.PreviewUri, uploadResult);
-            }
-            else
-            {
-                OnUploadFailed?.Invoke(this, fileRequestData, errorMessage, uploadResult.Status);
-            }
+            RaiseResult(fileRequestData, uploadResult, errorMessage);
             return uploadResult;
         }
 
@@ -234,14 +227,7 @@ namespace WELSAVO.SrvCalls.Logic
             }
 
             var fileRequestData = new FileRequestData(info.FileName, info.Key, info.DestinationFileName, info.DeviceType);
-            if (uploadResult.Status == UploadStatus.Completed)
-            {
-                OnUploadCompleted?.Invoke(this, fileRequestData, uploadResult.GUID, uploadResult.Uri, uploadResult.PreviewUri, uploadResult);
-            }
-            else
-            {
-                OnUploadFailed?.Invoke(this, fileRequestData, errorMessage, uploadResult.Status);
-            }
+            RaiseResult(fileRequestData, uploadResult, errorMessage);
             return uploadResult;
         }
 
@@ -908,6 +894,18 @@ namespace WELSAVO.SrvCalls.Logic
                 }
             }
             uploadResult.ErrorMessage = errorMessage ?? string.Empty;
+        }
+
+        private void RaiseResult(IFileRequestData fileRequestData, UploadResult uploadResult, string errorMessage)
+        {
+            if (uploadResult.Status == UploadStatus.Completed)
+            {
+                OnUploadCompleted?.Invoke(this, fileRequestData, uploadResult.GUID, uploadResult.Uri, uploadResult.PreviewUri, uploadResult);
+            }
+            else
+            {
+                OnUploadFailed?.Invoke(this, fileRequestData, errorMessage, uploadResult.Status);
+            }
         }
 
         private void RaiseConflictedResult(IFileRequestData fileRequestData, UploadResult uploadResult, Exception ex)
