@@ -26,9 +26,6 @@ namespace MelvaLia.Tests
             File.WriteAllText(Path.Combine(wd, "DalmeDexPlugin.log"), "plugin log");
             File.WriteAllText(Path.Combine(wd, "DalmeDexUploader1.log"), "uploader log");
             File.WriteAllText(Path.Combine(m_appData, "DalmeDexSetup1.log"), "setup log");
-            // An installed plug-in has its "Windows Plugin" folder: without it the archive scan's
-            // config lookup throws DirectoryNotFoundException (on Windows too) and skips Logs\.
-            Directory.CreateDirectory(Path.Combine(wd, "Windows Plugin"));
             Directory.CreateDirectory(Path.Combine(wd, "Logs"));
             File.WriteAllText(Path.Combine(wd, "Logs", "Archived1.log"), "archived log");
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using MelvaLia.Properties;
 
@@ -198,9 +199,12 @@ namespace MelvaLia.Model
                 {
                     // first add the old archive
                     filePaths = Directory.GetFiles(dalmedexDirectory, Consts.CONFIG_FILES_PATTERN);
-
+                }
+                catch (DirectoryNotFoundException) { }
+                try
+                {
                     // now add the archive
-                    filePaths = Directory.GetFiles(dalmedexDirectory, Consts.ARCHIVE_LOG_FILES_PATTERN);
+                    filePaths = filePaths.Concat(Directory.GetFiles(dalmedexDirectory, Consts.ARCHIVE_LOG_FILES_PATTERN)).ToArray();
                 }
                 catch (DirectoryNotFoundException) { }
             }
