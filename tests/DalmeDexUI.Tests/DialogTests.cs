@@ -193,7 +193,7 @@ namespace DalmeDexUI.Tests
 
             Assert.Equal(Text("RestartPluginsMessageBody"), restartNotice());
             Assert.Equal(LoggerSettings.LogMode.Verbose, new BasicConfiguration().GetCurrentLogMode());
-            Assert.True(File.Exists(Path.Combine(m_Fixture.InstallFolder, BasicConfiguration.ConfigFileName)));
+            Assert.True(File.Exists(Path.Combine(LeanManagedUtils.InstallInfo.InstallLocation(), BasicConfiguration.ConfigFileName)));
         }
 
         [Fact]

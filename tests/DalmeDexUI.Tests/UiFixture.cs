@@ -16,9 +16,9 @@ using Xunit;
 namespace DalmeDexUI.Tests
 {
     /// <summary>
-    /// One engine set-up for the run: a database and an install folder (with 020's MelvaLia.exe)
-    /// in a temp folder, stubs/Server on a free 127.0.0.1 port as the email server, and the
-    /// registry keys the product writes removed afterwards.
+    /// One engine set-up for the run: a database in a temp folder (the install folder is this
+    /// build output, which holds 020's MelvaLia.exe), stubs/Server on a free 127.0.0.1 port as
+    /// the email server, and what the product writes removed afterwards.
     /// </summary>
     public sealed class UiFixture : IDisposable
     {
@@ -27,14 +27,12 @@ namespace DalmeDexUI.Tests
         private readonly Process m_Server;
         private readonly bool m_HadDalmeDexKey;
         public string Folder { get; }
-        public string InstallFolder { get; }
         public string Url { get; }
 
         public UiFixture()
         {
             Folder = Path.Combine(Path.GetTempPath(), "dalmedexui-" + Guid.NewGuid().ToString("N"));
-            InstallFolder = Path.Combine(Folder, "install");
-            Directory.CreateDirectory(InstallFolder);
+            Directory.CreateDirectory(Folder);
             // A home of the run's own: Mono keeps the registry under it, the engine its data.
             string home = Path.Combine(Folder, "home");
             Directory.CreateDirectory(home);
@@ -42,20 +40,9 @@ namespace DalmeDexUI.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
             Environment.SetEnvironmentVariable("NLOG_CUSTOMIZATION_DIR", Path.Combine(Folder, "logs"));
             string repo = FindRepo(AppDomain.CurrentDomain.BaseDirectory) ?? FindRepo(Environment.CurrentDirectory);
-
-            // The install folder: where the engine finds MelvaLia.exe and NLog.config.
-            string melvaLia = Path.Combine(repo, "020_MelvaLia", "bin", "Debug", "net48");
-            foreach (string file in Directory.GetFiles(melvaLia))
-            {
-                File.Copy(file, Path.Combine(InstallFolder, Path.GetFileName(file)));
-            }
             using (RegistryKey software = Registry.CurrentUser.OpenSubKey("Software", true))
             {
                 m_HadDalmeDexKey = software.OpenSubKey("DalmeDex") != null;
-                using (RegistryKey key = software.CreateSubKey(@"DalmeDex\OfficePlugin"))
-                {
-                    key.SetValue("InstallationPath", InstallFolder);
-                }
             }
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -197,6 +184,8 @@ namespace DalmeDexUI.Tests
                     software.DeleteSubKeyTree("DalmeDex", false);
                 }
             }
+            // The log level the dialog saved into the install folder.
+            File.Delete(Path.Combine(LeanManagedUtils.InstallInfo.InstallLocation(), LeanManagedUtils.Logging.BasicConfiguration.ConfigFileName));
             NLog.LogManager.Shutdown();
             System.Data.SQLite.SQLiteConnection.ClearAllPools();
             GC.Collect();
