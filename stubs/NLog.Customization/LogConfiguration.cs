@@ -1,7 +1,8 @@
 // Stand-in for the product's logging set-up (NLog.Customization), which no part of this
 // repository holds. Every part's Logger class asks it for its NLog logger. Written from those
 // callers: a logger named after the calling assembly, plus the engine's download, upload and
-// sync-error loggers, all writing real log files through NLog 4.7.
+// sync-error loggers, all writing real log files through NLog 4.7, where the support tool (020)
+// collects them.
 using System;
 using System.IO;
 using System.Reflection;
@@ -15,7 +16,8 @@ namespace NLog.Customization
     {
         private static readonly object ConfigLock = new object();
 
-        /// <summary>The folder the log files go to: NLOG_CUSTOMIZATION_DIR, else %LOCALAPPDATA%/Logs.</summary>
+        /// <summary>The folder the log files go to: NLOG_CUSTOMIZATION_DIR, else %APPDATA%/DalmeDex; a file
+        /// of an earlier run is archived into its Logs folder.</summary>
         public static string LogFolder
         {
             get
@@ -23,7 +25,7 @@ namespace NLog.Customization
                 string folder = Environment.GetEnvironmentVariable("NLOG_CUSTOMIZATION_DIR");
                 if (string.IsNullOrEmpty(folder))
                 {
-                    folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Logs");
+                    folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DalmeDex");
                 }
                 return folder;
             }
@@ -62,6 +64,9 @@ namespace NLog.Customization
                     var target = new FileTarget(targetName)
                     {
                         FileName = Path.Combine(LogFolder, name + ".log"),
+                        ArchiveFileName = Path.Combine(LogFolder, "Logs", name + ".{#}.log"),
+                        ArchiveOldFileOnStartup = true,
+                        MaxArchiveFiles = 10,
                         Layout = "${longdate}|${level:uppercase=true}|${threadid}|${logger}|${message}${onexception:|${exception:format=tostring}}"
                     };
                     config.AddTarget(target);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace ManagedEngine.Tests
@@ -25,7 +26,7 @@ namespace ManagedEngine.Tests
 
         public string AppData { get { return Path.Combine(Home, ".config"); } }
         public string Database { get { return Path.Combine(AppData, "DalmeDex", "usersdata.db"); } }
-        public string Log { get { return Path.Combine(Home, ".local", "share", "Logs", "SollaNo.log"); } }
+        public string Log { get { return Path.Combine(AppData, "DalmeDex", "SollaNo.log"); } }
         public string DalmeDexKey { get { return Path.Combine(Home, ".mono", "registry", "CurrentUser", "software", "dalmedex"); } }
 
         public Process Start(params string[] args)
@@ -60,17 +61,23 @@ namespace ManagedEngine.Tests
 
         public const string Initialized = "Engine Initialized successfully!";
 
+        /// <summary>How often the text stands in the engine's log and in the logs it archived on a later start.</summary>
         public int LogCount(string text)
         {
-            if (!File.Exists(Log)) return 0;
-            using (var stream = new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
-            using (var reader = new StreamReader(stream))
+            string archives = Path.Combine(AppData, "DalmeDex", "Logs");
+            int count = 0;
+            foreach (string log in Directory.Exists(archives) ? Directory.GetFiles(archives, "SollaNo.*.log").Concat(new[] { Log }) : new[] { Log })
             {
-                int count = 0, at = -1;
-                string all = reader.ReadToEnd();
-                while ((at = all.IndexOf(text, at + 1, StringComparison.Ordinal)) >= 0) count++;
-                return count;
+                if (!File.Exists(log)) continue;
+                using (var stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (var reader = new StreamReader(stream))
+                {
+                    int at = -1;
+                    string all = reader.ReadToEnd();
+                    while ((at = all.IndexOf(text, at + 1, StringComparison.Ordinal)) >= 0) count++;
+                }
             }
+            return count;
         }
 
         public static bool WaitFor(Func<bool> condition, int seconds)

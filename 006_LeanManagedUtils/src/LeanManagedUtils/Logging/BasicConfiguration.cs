@@ -41,7 +41,8 @@ namespace LeanManagedUtils.Logging
 
         /// <summary>
         /// Replaces the configuration with one log file per program at the Default mode and no
-        /// debug output.
+        /// debug output, where the support tool (020) collects it; an earlier run's file is archived
+        /// into the Logs folder.
         /// </summary>
         public void ConfigureMinimalLogs()
         {
@@ -53,7 +54,10 @@ namespace LeanManagedUtils.Logging
                         new XElement(NLogNamespace + "target",
                             new XAttribute(XsiNamespace + "type", "File"),
                             new XAttribute("name", FileTargetName),
-                            new XAttribute("fileName", "${specialfolder:folder=LocalApplicationData}/DalmeDex/Logs/${processname}.log"),
+                            new XAttribute("fileName", "${specialfolder:folder=ApplicationData}/DalmeDex/${processname}.log"),
+                            new XAttribute("archiveFileName", "${specialfolder:folder=ApplicationData}/DalmeDex/Logs/${processname}.{#}.log"),
+                            new XAttribute("archiveOldFileOnStartup", "true"),
+                            new XAttribute("maxArchiveFiles", "10"),
                             new XAttribute("layout", "${longdate}|${level:uppercase=true}|${threadid}|${logger}|${message}${onexception:|${exception:format=tostring}}"))),
                     new XElement(NLogNamespace + "rules",
                         Rule(FileTargetName, LevelOf(LoggerSettings.LogMode.Default)))));
