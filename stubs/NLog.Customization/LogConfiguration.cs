@@ -52,25 +52,26 @@ namespace NLog.Customization
             return GetFileLogger("SyncErrors");
         }
 
-        /// <summary>Returns the logger of that name, adding a file target for it once when the program's own NLog.config has no rule.</summary>
+        /// <summary>Returns the logger of that name, adding once the file target that writes every logger to a file of its name.</summary>
         private static Logger GetFileLogger(string name)
         {
             lock (ConfigLock)
             {
                 LoggingConfiguration config = LogManager.Configuration ?? new LoggingConfiguration();
-                string targetName = "file_" + name;
+                string targetName = "file_logger";
                 if (config.FindTargetByName(targetName) == null)
                 {
                     var target = new FileTarget(targetName)
                     {
-                        FileName = Path.Combine(LogFolder, name + ".log"),
-                        ArchiveFileName = Path.Combine(LogFolder, "Logs", name + ".{#}.log"),
+                        // One file per logger name, also for the records the engine relays for other processes.
+                        FileName = Path.Combine(LogFolder, "${logger}.log"),
+                        ArchiveFileName = Path.Combine(LogFolder, "Logs", "${logger}.{#}.log"),
                         ArchiveOldFileOnStartup = true,
                         MaxArchiveFiles = 10,
                         Layout = "${longdate}|${level:uppercase=true}|${threadid}|${logger}|${message}${onexception:|${exception:format=tostring}}"
                     };
                     config.AddTarget(target);
-                    config.AddRule(LogLevel.Debug, LogLevel.Fatal, target, name);
+                    config.AddRule(LogLevel.Debug, LogLevel.Fatal, target, "*");
                     LogManager.Configuration = config;
                 }
             }

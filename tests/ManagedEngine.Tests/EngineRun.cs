@@ -19,9 +19,13 @@ namespace ManagedEngine.Tests
         public readonly string Home = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
         public static readonly string Exe = Path.Combine(Server.Repo, "016_ManagedEngine", "bin", "Debug", "net48", "SollaNo.exe");
 
+        /// <summary>The engine's TMPDIR: its own, or the runner's for a test that sends to the engine's mailslot.</summary>
+        public string TempFolder;
+
         public EngineRun()
         {
-            Directory.CreateDirectory(Path.Combine(Home, "tmp"));
+            TempFolder = Path.Combine(Home, "tmp");
+            Directory.CreateDirectory(TempFolder);
         }
 
         public string AppData { get { return Path.Combine(Home, ".config"); } }
@@ -36,7 +40,7 @@ namespace ManagedEngine.Tests
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
             };
             info.EnvironmentVariables["HOME"] = Home;
-            info.EnvironmentVariables["TMPDIR"] = Path.Combine(Home, "tmp");
+            info.EnvironmentVariables["TMPDIR"] = TempFolder;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
             info.EnvironmentVariables.Remove("XDG_DATA_HOME");

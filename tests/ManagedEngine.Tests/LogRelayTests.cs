@@ -1,49 +1,31 @@
-using System.Threading;
+using System.IO;
 using LeanManagedUtils.Logging;
-using ManagedEngine.Logging;
-using NLog;
-using NLog.Config;
-using NLog.Targets;
 using Xunit;
 
 namespace ManagedEngine.Tests
 {
     /// <summary>
     /// The log relay: entries that other programs write through 006's ProxyLogger reach the
-    /// engine's LogServer and are logged again through NLog. In the "signed in" collection so
-    /// that the engine's own log goes to that fixture's temp folder.
+    /// running engine's LogServer and are written to its logs. This test process sends as the
+    /// Office add-in (008 EventNotifier) does.
     /// </summary>
-    [Collection("signed in")]
+    [Collection("server")]
     public class LogRelayTests
     {
-        /// <summary>The engine's LogServer, with a way to close its mailslot at the end.</summary>
-        private sealed class ClosableLogServer : LogServer
-        {
-            public void Close() { m_mailslot.Dispose(); }
-        }
-
         [Fact]
-        public void AnEntryLoggedThroughAProxyLogger_IsReLoggedByTheEngineUnderItsLoggersName()
+        public void AnEntryThatAnotherProcessLogsThroughAProxyLogger_IsWrittenToTheEngineLogs()
         {
-            var target = new MemoryTarget { Name = "relay", Layout = "${logger}|${level}|${message}" };
-            LoggingConfiguration config = LogManager.Configuration ?? new LoggingConfiguration();
-            config.AddTarget(target);
-            config.AddRule(LogLevel.Trace, LogLevel.Fatal, target, "PDFConnector.Relay");
-            LogManager.Configuration = config;
-            var server = new ClosableLogServer();
-            // Run is the loop LogServer.Start runs; here on a background thread of the test.
-            new Thread(server.Run) { IsBackground = true }.Start();
-            try
+            using (var run = new EngineRun())
             {
-                new ProxyLogger("PDFConnector.Relay").Log(ProxyLogLevel.Warn, "document opened");
+                // The engine publishes its mailslot in its temp folder, where this process looks.
+                run.TempFolder = Path.GetTempPath();
+                run.StartAndWait();
+                string log = Path.Combine(run.AppData, "DalmeDex", "OfficeAddin_OutProc.log");
 
-                Assert.True(EngineRun.WaitFor(() => target.Logs.Contains("PDFConnector.Relay|Warn|document opened"), 10));
-            }
-            finally
-            {
-                server.Close();
-                config.RemoveTarget("relay");
-                LogManager.Configuration = config;
+                new ProxyLogger("OfficeAddin_OutProc").Log(ProxyLogLevel.Warn, "document opened");
+
+                Assert.True(EngineRun.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("|WARN|"), 10));
+                Assert.Contains("|OfficeAddin_OutProc|document opened", File.ReadAllText(log));
             }
         }
     }
