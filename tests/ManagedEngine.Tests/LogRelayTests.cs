@@ -12,6 +12,13 @@ namespace ManagedEngine.Tests
     [Collection("server")]
     public class LogRelayTests
     {
+        private readonly Server m_Server;
+
+        public LogRelayTests(Server server)
+        {
+            m_Server = server;
+        }
+
         [Fact]
         public void AnEntryThatAnotherProcessLogsThroughAProxyLogger_IsWrittenToTheEngineLogs()
         {
@@ -19,7 +26,7 @@ namespace ManagedEngine.Tests
             {
                 // The engine publishes its mailslot in its temp folder, where this process looks.
                 run.TempFolder = Path.GetTempPath();
-                run.StartAndWait();
+                run.StartAndWait("/installprops=PRIMARYSERVER=" + m_Server.Url);
                 string log = Path.Combine(run.AppData, "DalmeDex", "OfficeAddin_OutProc.log");
 
                 new ProxyLogger("OfficeAddin_OutProc").Log(ProxyLogLevel.Warn, "document opened");
