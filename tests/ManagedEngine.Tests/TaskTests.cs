@@ -134,7 +134,7 @@ namespace ManagedEngine.Tests
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void SyncCleanup_DeletesStalePartialDownloads_OnlyWhenTheSettingIsOn(bool on)
+        public void SyncCleanup_DeletesStalePartialDownloads_OnlyWhenInstalledWithDLTMP(bool on)
         {
             string room = Path.Combine(m_Engine.SyncFolder, "Projects");
             Directory.CreateDirectory(room);
@@ -142,22 +142,33 @@ namespace ManagedEngine.Tests
             File.WriteAllText(stale, "part");
             File.WriteAllText(fresh, "part");
             File.SetLastAccessTime(stale, DateTime.Now.AddHours(-2));
-            // The sync root as WCFServer.Init takes it from the sync user at the engine's start.
-            typeof(WCFServer).GetField("m_SyncRootPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(WCFServer.Instance, m_Engine.SyncFolder);
-            bool setting = Properties.Settings.Default.RunSyncTbdFilesCleanUpTask;
-            Properties.Settings.Default.RunSyncTbdFilesCleanUpTask = on;
+            // The engine as it runs: its own .config (a copy, since DLTMP rewrites it) in a domain of its own.
+            string bin = Path.GetDirectoryName(typeof(TaskTests).Assembly.Location), config = Path.Combine(m_Engine.Folder, "SollaNo.exe.config");
+            File.Copy(Path.Combine(bin, "SollaNo.exe.config"), config, true);
+            AppDomain engine = AppDomain.CreateDomain("engine", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
             try
             {
-                SignedInEngine.Run(new SyncCleanupTask());
+                engine.SetData("installprops", on ? "DLTMP=1" : "");
+                engine.SetData("syncroot", m_Engine.SyncFolder);
+                engine.DoCallBack(InstallAndCleanUp);
             }
             finally
             {
-                Properties.Settings.Default.RunSyncTbdFilesCleanUpTask = setting;
+                AppDomain.Unload(engine);
             }
 
             Assert.Equal(!on, File.Exists(stale));
             Assert.True(File.Exists(fresh));
             Directory.Delete(room, true);
+        }
+
+        private static void InstallAndCleanUp()
+        {
+            Sessions.Instance.InstallProperties = GarriRex.SysFolders.ParsePropertiesDictionary((string)AppDomain.CurrentDomain.GetData("installprops"));
+            typeof(Logic.ServiceModel).GetMethod("ApplyDownloadTmpInstallProperty", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Logic.ServiceModel.Instance, null);
+            // The sync root as WCFServer.Init takes it from the sync user at the engine's start.
+            typeof(WCFServer).GetField("m_SyncRootPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(WCFServer.Instance, AppDomain.CurrentDomain.GetData("syncroot"));
+            SignedInEngine.Run(new SyncCleanupTask());
         }
 
         [Fact]

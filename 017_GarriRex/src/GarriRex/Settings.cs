@@ -16,6 +16,30 @@ namespace GarriRex {
             }
         }
         
+        protected override void OnSettingsLoaded(object sender, global::System.Configuration.SettingsLoadedEventArgs e) {
+            base.OnSettingsLoaded(sender, e);
+            TakeUserSettingsFromConfig(this);
+        }
+        
+        /// <summary>
+        /// Off Windows the settings provider ignores the userSettings section of the program's .config,
+        /// which the install properties rewrite: on each load and reload its values are taken from there.
+        /// </summary>
+        public static void TakeUserSettingsFromConfig(global::System.Configuration.ApplicationSettingsBase settings) {
+            if (global::System.Environment.OSVersion.Platform == global::System.PlatformID.Win32NT) {
+                return;
+            }
+            var file = new global::System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = global::System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            var section = global::System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(file, global::System.Configuration.ConfigurationUserLevel.None)
+                .GetSection("userSettings/" + settings.GetType().FullName) as global::System.Configuration.ClientSettingsSection;
+            foreach (global::System.Configuration.SettingElement setting in section == null ? new global::System.Configuration.SettingElementCollection() : section.Settings) {
+                if (settings.PropertyValues[setting.Name] != null) {
+                    settings.PropertyValues.Remove(setting.Name);
+                    settings.PropertyValues.Add(new global::System.Configuration.SettingsPropertyValue(settings.Properties[setting.Name]) { SerializedValue = setting.Value.ValueXml.InnerText });
+                }
+            }
+        }
+        
         /// <summary>
         /// The central (production) server; sync users found on it are moved to their sub-domain
         /// server (SyncUtils.StartSync). The same default as the PrimaryServer row of the database.

@@ -1742,6 +1742,7 @@ namespace DalmeDex.Engine.ServerInterop
                 // file is left unchanged.
                 balloonCyclenode.InnerText = enableRMSCreationInMilliSecStr;
                 doc.Save(confFile);
+                GarriRex.Settings.Default.Reload();
             }
             catch (Exception exp)
             {
