@@ -96,9 +96,6 @@ namespace ManagedEngine.Tests
                 dal.Settings.SetSysParam("VersionManifestURL", "/download/VersionManifest.xml");
             }
             Sessions.Instance.Init("usersdata.db");
-            // Sessions.Init reads the version of the program that runs the engine: the test runner
-            // here, so the engine's own version is put in its place.
-            typeof(Sessions).GetField("m_version", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Sessions.Instance, "5.1.0.0");
             Sessions.Instance.SystemTrayIconForm = new Tray(TrayCalls).Proxy;
 
             using (var dal = Dal())
