@@ -178,7 +178,8 @@ namespace LeanManagedUtils
         /// <summary>
         /// Picks the company's product whose InstallLocation, combined with the running
         /// executable's file name, names an existing file whose version matches the product's
-        /// VersionString. Otherwise it falls back to a folder under roaming application data.
+        /// VersionString. Otherwise it falls back to a folder under roaming application data; off
+        /// Windows, where no installer runs, to the folder of the running program's own files.
         /// </summary>
         private static string GetInstallLocation()
         {
@@ -230,6 +231,11 @@ namespace LeanManagedUtils
                 }
             }
 
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // With the trailing separator an installed location has, as callers append to it.
+                return Path.GetDirectoryName(typeof(InstallInfo).Assembly.Location) + Path.DirectorySeparatorChar;
+            }
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DalmeDex", "windows plugin");
         }
     }
