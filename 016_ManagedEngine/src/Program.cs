@@ -319,7 +319,7 @@ namespace ManagedEngine
 		// Under Mono every other managed process is named after the runtime ("mono-sgen"); only the
 		// current process carries its program's name. Off Windows another process's name is the
 		// program that the runtime on its command line runs.
-		static Process[] GetProcessesByName(string processName)
+		internal static Process[] GetProcessesByName(string processName)
 		{
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{

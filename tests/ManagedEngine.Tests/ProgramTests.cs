@@ -1,5 +1,8 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using LeanManagedUtils;
 using SQLiteDal;
 using Xunit;
 
@@ -127,6 +130,21 @@ namespace ManagedEngine.Tests
                 Assert.True(EngineRun.WaitFor(() => File.ReadAllText(after).Contains(Marker), 20));
                 Assert.Equal("<html><body><P class=MsoNormal>" + Marker + "</P>Alice</body></html>", File.ReadAllText(after));
             }
+        }
+
+        [Fact]
+        public void PDFConnectorLaunch_EndsTheRunningConnector_AndStartsItAgain()
+        {
+            string exe = Path.Combine(InstallInfo.InstallLocation(), "MelreVan.exe");
+            Process running = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false });
+            MethodInfo launch = typeof(Logic.ServiceModel).Assembly.GetType("ManagedEngine.Logic.WaitForLaunchPDFConnector").GetMethod("LaunchPDFConnector", BindingFlags.Static | BindingFlags.NonPublic);
+
+            Assert.True((bool)launch.Invoke(null, new object[] { false }));
+
+            Assert.True(running.WaitForExit(10000));
+            Process started = null;
+            Assert.True(EngineRun.WaitFor(() => (started = Program.GetProcessesByName("MelreVan").FirstOrDefault()) != null, 20));
+            started.Kill();
         }
     }
 }

@@ -141,7 +141,8 @@ namespace ManagedEngine.Logic
                 ProcessStartInfo startInfo = new ProcessStartInfo
                 {
                     WindowStyle = ProcessWindowStyle.Hidden,
-                    FileName = pdfConnectorFilepath
+                    // Mono's Process.Start takes the file name as it is: off Windows, unquoted.
+                    FileName = Environment.OSVersion.Platform == PlatformID.Win32NT ? pdfConnectorFilepath : pdfConnectorFilepath.Trim('"')
                 };
                 process.StartInfo = startInfo;
                 Logger.Log.Info("Starting Connector using normal IL.");
@@ -159,7 +160,7 @@ namespace ManagedEngine.Logic
             string username = SysFolders.GetProcessOwner(Process.GetCurrentProcess().Id);
             // GetProcessesByName wants the name without ".exe". Here that is
             // "melrevan".
-            foreach (Process process in Process.GetProcessesByName(MelreVanFileName.ToLower().Replace(".exe", "")))
+            foreach (Process process in Program.GetProcessesByName(MelreVanFileName.ToLower().Replace(".exe", "")))
             {
                 int processId = process.Id;
                 string processName = process.ProcessName;
