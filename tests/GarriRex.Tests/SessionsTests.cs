@@ -120,7 +120,8 @@ namespace GarriRex.Tests
             // The engine's .config is its AppDomain's configuration file.
             string config = Path.Combine(F.Folder, "engine.exe.config");
             File.WriteAllText(config,
-                "<configuration><userSettings><GarriRex.Settings>" +
+                "<configuration><configSections><sectionGroup name=\"userSettings\" type=\"System.Configuration.UserSettingsGroup, System\">" +
+                "<section name=\"GarriRex.Settings\" type=\"System.Configuration.ClientSettingsSection, System\" /></sectionGroup></configSections><userSettings><GarriRex.Settings>" +
                 "<setting name=\"EnableRMSCreation\" serializeAs=\"String\"><value>1</value></setting>" +
                 "</GarriRex.Settings></userSettings></configuration>");
             var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(SessionsTests).Assembly.Location), ConfigurationFile = config };
@@ -143,6 +144,7 @@ namespace GarriRex.Tests
         {
             Sessions.Instance.InstallProperties = SysFolders.ParsePropertiesDictionary("ENABLERMSCREATION=0");
             Sessions.Instance.ApplyEnableRMSCreationInstallProperty();
+            Assert.Equal("0", Settings.Default.EnableRMSCreation);
         }
 
         private void SignInAlice()
