@@ -168,6 +168,19 @@ namespace GarriRex.Tests
             Assert.False(TimeTamperingUtils.Instance.DetectDowntimeTimeTampering());
         }
 
+        [Fact]
+        public void SyncServerConnection_LostAndRegained_IsSeenByTheAddressTheSyncEngineAsksFor()
+        {
+            ApiSession session = SignInAlice();
+            Assert.True(Sessions.Instance.IsServerConnected(Sessions.Instance.SyncServer));
+
+            session.LostConnectionToTheInternet();
+            Assert.False(Sessions.Instance.IsServerConnected(Sessions.Instance.SyncServer));
+
+            session.EstablishedConnectionToTheInternet();
+            Assert.True(Sessions.Instance.IsServerConnected(Sessions.Instance.SyncServer));
+        }
+
         private ApiSession SignInAlice()
         {
             ApiSession session;

@@ -41,7 +41,7 @@ namespace ManagedEngine.Tasks
                     syncSession = allSessions[0];
                 }
 
-                if (!Sessions.Instance.IsServerConnected(syncSession.Connection.ServerHostName))
+                if (!Sessions.Instance.IsServerConnected(Sessions.StoredServer(syncSession.Connection)))
                 {
                     Logger.Log.Info("Skipping daily report since client is offline");
                     return;

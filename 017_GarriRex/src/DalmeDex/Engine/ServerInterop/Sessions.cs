@@ -1993,12 +1993,12 @@ namespace DalmeDex.Engine.ServerInterop
 
         private void apiSession_ConnectionEstablished(object sender)
         {
-            string server = (sender as ApiSession).Connection.ServerHostName;
+            string server = StoredServer((sender as ApiSession).Connection);
             ConnectionEstablished(server);
         }
         private void apiSession_ConnectionLost(object sender)
         {
-            string server = (sender as ApiSession).Connection.ServerHostName;
+            string server = StoredServer((sender as ApiSession).Connection);
             bool isSyncSession = server == SyncServer;
 
             Logger.Log.Info(string.Format("Connection Lost for server '{0}' (SyncServer='{1}')", server, SyncServer));
@@ -2063,7 +2063,7 @@ namespace DalmeDex.Engine.ServerInterop
             ApiSession apiSession = sender as ApiSession;
             if (apiSession != null)
             {
-                string server = apiSession.Connection.ServerHostName;
+                string server = StoredServer(apiSession.Connection);
                 string actualEmail = apiSession.ActiveEmail;
                 
                 // Remove returns true only if the session was still registered, so the tray is
