@@ -154,7 +154,7 @@ namespace DalmeDex.Licenses
                 return;
             }
 
-            string server = syncUserSession.Connection.ServerHostName;
+            string server = Sessions.StoredServer(syncUserSession.Connection);
             string userEmail = syncUserSession.ActiveEmail;
             List<string> docIds = null;
 
@@ -179,7 +179,7 @@ namespace DalmeDex.Licenses
                         if (permTuple.IsRms)
                         {
                             UseLicense newLicense = new UseLicense(syncUserSession.GetRMSDocumentLicense(docId));
-                            CacheManager.Instance.SaveUseLicense(syncUserSession.ActiveEmail, syncUserSession.Connection.ServerHostName, docId, newLicense);
+                            CacheManager.Instance.SaveUseLicense(syncUserSession.ActiveEmail, server, docId, newLicense);
                         }
                         else
                         {
@@ -239,14 +239,14 @@ namespace DalmeDex.Licenses
 
             Logger.Log.Info("About to refresh RMS licenses older than {0} hours", olderThanHours);
 
-            IEnumerable<string> rmsDocs = CacheManager.Instance.GetCachedDocsIds(session.ActiveEmail, session.Connection.ServerHostName, olderThanHours, maxRecordsToUpdate);
+            IEnumerable<string> rmsDocs = CacheManager.Instance.GetCachedDocsIds(session.ActiveEmail, Sessions.StoredServer(session.Connection), olderThanHours, maxRecordsToUpdate);
 
             foreach (string docId in rmsDocs)
             {
                 try
                 {
                     UseLicense newLicense = new UseLicense(session.GetRMSDocumentLicense(docId));
-                    CacheManager.Instance.SaveUseLicense(session.ActiveEmail, session.Connection.ServerHostName, docId, newLicense);
+                    CacheManager.Instance.SaveUseLicense(session.ActiveEmail, Sessions.StoredServer(session.Connection), docId, newLicense);
                 }
                 catch (Exception ex)
                 {

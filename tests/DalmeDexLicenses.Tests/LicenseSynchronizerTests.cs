@@ -43,5 +43,21 @@ namespace DalmeDexLicenses.Tests
             }
             Assert.Equal(2, m_Engine.Requests(revokedLicence));
         }
+
+        /// <summary>A fetched licence is kept under its server as the settings hold it, where the user's sign-out deletes it.</summary>
+        [Fact]
+        public void FetchedLicence_GoesWithTheUsersLicencesOfItsServer()
+        {
+            LicenseSynchronizer.Instance.AddToLicenseQueue(Engine.Q1Doc, null, false);
+
+            LicenseSynchronizer.Instance.UpdateLicenses(6, 100, true);
+
+            using (var dal = m_Engine.Dal())
+            {
+                Assert.True(dal.Licenses.LicenseExists(Engine.Alice, Engine.Q1Doc, null));
+                dal.Licenses.DeleteUserLicenses(Engine.Alice, m_Engine.Url);
+                Assert.False(dal.Licenses.LicenseExists(Engine.Alice, Engine.Q1Doc, null));
+            }
+        }
     }
 }
