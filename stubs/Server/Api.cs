@@ -209,10 +209,12 @@ namespace StubServer
             };
         }
 
-        /// <summary>Permissions of the user on the document (DocPermissions members).</summary>
+        /// <summary>Permissions of the user on the document (DocPermissions members): those edited for the user, the user's domain or group first.</summary>
         public static JObject Permissions(Doc doc, User user)
         {
-            if (doc.Permissions != null) return (JObject)doc.Permissions.DeepClone();
+            var groups = Store.Rooms.FirstOrDefault(r => r.Id == doc.RoomId)?.Groups.Where(g => g.Members.Contains(user.Email, StringComparer.OrdinalIgnoreCase)).Select(g => g.Name);
+            var own = new[] { user.Email, user.Email.Substring(user.Email.IndexOf('@') + 1) }.Concat(groups ?? new string[0]).Where(doc.EntityPermissions.ContainsKey).Select(e => doc.EntityPermissions[e]).FirstOrDefault() ?? doc.Permissions;
+            if (own != null) return (JObject)own.DeepClone();
             var full = CanWrite(doc, user) || string.Equals(doc.Owner, user.Email, StringComparison.OrdinalIgnoreCase);
             return new JObject
             {

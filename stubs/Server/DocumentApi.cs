@@ -184,7 +184,8 @@ namespace StubServer
                 var set = ctx.B("permissionSet") as JObject ?? new JObject();
                 var guids = ctx.List("documentGuids").Concat(ctx.List("folderPaths").Select(p => Store.FindPath(room.Id, p)).Where(f => f != null)
                                 .SelectMany(f => Live(room.Id).Where(d => d.FolderId == f.Id).Select(d => d.Guid))).ToList();
-                ForDocs(ctx, user, guids, d => EditPermissions(d, user, set));
+                var entities = (ctx.B("permittedEntities") as JArray ?? new JArray()).Select(e => (string)e["address"]).ToList();
+                ForDocs(ctx, user, guids, d => { foreach (var e in ctx.Bool("editAllEntities") ? d.EntityPermissions.Keys.ToList().Prepend(null) : entities) EditPermissions(d, user, set, e); });
             }));
 
             // Downloads
@@ -393,10 +394,10 @@ namespace StubServer
                        .SelectMany(p => p.Value is JArray a ? a.Select(x => (string)x) : new[] { (string)p.Value }).Distinct().ToList();
         }
 
-        /// <summary>Applies a PermissionSetJson (YES/NO/DEFAULT per right; expiration DEFAULT/NEVER/SPECIFIC).</summary>
-        static void EditPermissions(Doc doc, User user, JObject set)
+        /// <summary>Applies a PermissionSetJson (YES/NO/DEFAULT per right; expiration DEFAULT/NEVER/SPECIFIC) for one entity, or for the whole document when null.</summary>
+        static void EditPermissions(Doc doc, User user, JObject set, string entity)
         {
-            var p = doc.Permissions ?? Api.Permissions(doc, user);
+            var p = entity == null ? doc.Permissions ?? Api.Permissions(doc, user) : Api.Permissions(doc, Store.FindUser(entity) ?? new User { Email = entity });
             var map = new Dictionary<string, string> { ["downloadOriginal"] = "downloadOriginal", ["downloadControlled"] = "download", ["copy"] = "copy", ["print"] = "print", ["edit"] = "edit", ["spotlight"] = "spotlight", ["watermark"] = "watermark", ["programmaticAccess"] = "progAccess" };
             foreach (var kv in map)
             {
@@ -406,7 +407,7 @@ namespace StubServer
             }
             if ((string)set["expiration"] == "NEVER") p["neverExpires"] = true;
             else if ((string)set["expiration"] == "SPECIFIC") { p["neverExpires"] = false; p["expirationDate"] = Api.Date((string)set["expirationDate"]) ?? DateTime.UtcNow; }
-            doc.Permissions = p;
+            if (entity == null) doc.Permissions = p; else doc.EntityPermissions[entity] = p;
         }
 
         static void SetExchangePermission(Doc doc, JObject permission)

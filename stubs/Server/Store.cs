@@ -85,6 +85,7 @@ namespace StubServer
         public bool Deleted, Revoked;
         public DateTime? DeletedAt, RevokedAt;
         public JObject Permissions;                       // DocPermissions members; null: by access level
+        public Dictionary<string, JObject> EntityPermissions = new Dictionary<string, JObject>(StringComparer.OrdinalIgnoreCase);   // by entity address (user, domain, group): edited for that entity
         public List<string> Recipients = new List<string>();
         public Dictionary<string, string> Annotations = new Dictionary<string, string>();
         public JObject Tags;

@@ -63,13 +63,16 @@ namespace WELSAVOSrvCalls.Tests
             var entity = session.ListPermittedEntitiesForVDR(room).Single(e => e.address == "bob@example.com");
             Assert.Equal("CONTRIBUTORS", entity.role);
             Assert.True(entity.permissionPrint);
-            Assert.Contains(m_Server.SignIn("bob@example.com", "bobpass").ListAvailableVDRs(), r => r.Id == room);
+            var bobSession = m_Server.SignIn("bob@example.com", "bobpass");
+            Assert.Contains(bobSession.ListAvailableVDRs(), r => r.Id == room);
 
-            // A document's permissions for the entity: print taken away.
+            // A document's permissions for the entity only: bob may copy but not print, alice still prints.
             var edit = new EditPermissionsParams(m_Server.ProjectsRoom, new[] { new PermittedEntity("bob@example.com", EntityType.USER) },
-                new[] { StubServer.Q1Doc }, new PermissionSet { Print = YesNoDefault.NO }, false, null);
+                new[] { StubServer.Q1Doc }, new PermissionSet { Print = YesNoDefault.NO, Copy = YesNoDefault.YES }, false, null);
             Assert.True(session.EditDocumentsAndFoldersPermissions(edit).FullSuccess);
-            Assert.False(session.GetDocumentInfo(StubServer.Q1Doc).permissionsJson.print);
+            var bobs = bobSession.GetDocumentInfo(StubServer.Q1Doc).permissionsJson;
+            Assert.Equal(new[] { true, false }, new[] { bobs.copy, bobs.print });
+            Assert.True(session.GetDocumentInfo(StubServer.Q1Doc).permissionsJson.print);
         }
     }
 }
