@@ -110,9 +110,10 @@ namespace TelbeTro.Tests
                 Assert.Equal(LoginResult.Success, Sessions.Instance.StartSessionWithPassword(Alice, Url, "Passw0rd!", dal, out Session));
             }
             Host = Session.Connection.ServerHostName;
-            // Her address registered and verified on this engine, as the sign-in leaves it.
+            // Her address registered and verified on this engine, and her plans stored, as the sign-in leaves them.
             Sessions.RegisterUserAndVerify(Url, Alice);
             Sessions.Instance.SaveAuthenticatedUserWithName(Alice, Url, "Alice Example", "alice-refresh-token");
+            using (var dal = Dal()) Assert.True(Sessions.Instance.UpdateUserPlans(Alice, Url, dal));
             RegisterKeyPair();
         }
 

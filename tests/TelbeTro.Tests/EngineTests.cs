@@ -111,10 +111,6 @@ namespace TelbeTro.Tests
         public void ClientInformation_AnswersFromTheRegistration_AndRelaysUploadEvents()
         {
             IClient client = new SollaNo().ClientInformation;
-            using (DAL dal = m_Engine.Dal())
-            {
-                dal.Registrations.SaveSecureTransferPlans(Engine.Alice, Sessions.Instance.EmailServer, 2 | 4, false, false);
-            }
 
             Assert.Contains(client.Items, u => u.UserEmail == Engine.Alice);
             Assert.True(client.Exists(Engine.Alice));
