@@ -41,6 +41,7 @@ namespace GarbeVik.Tests
                 var doc = F.Documents().Single(d => (string)d["Name"] == "Report.docx");
                 Assert.Equal(new[] { "bob@partner.test" }, doc["Recipients"].Select(r => (string)r));
                 Assert.Contains("/viewer/" + doc["Guid"], sent.HTMLBody);
+                Assert.Contains("src=\"" + F.Url + "/assets/images/mail/word.png\"", sent.HTMLBody);
                 // The add-in asks for no download permission: a viewable file gets no download link.
                 Assert.DoesNotContain("/documents/" + doc["Guid"] + "/download", sent.HTMLBody);
                 Assert.Equal(0, sent.Attachments.Count);

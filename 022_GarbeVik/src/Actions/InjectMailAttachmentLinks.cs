@@ -399,7 +399,11 @@ namespace GarbeVik.Actions
                 url = "https://{0}/assets/images/mail/unrecognized_arrow.png";
             }
 
-            outUrl = string.Format(url, emailServer);
+            // A server stored with its scheme (e.g. "http://127.0.0.1:8080") keeps it; a bare host
+            // name is reached over https.
+            outUrl = emailServer != null && emailServer.Contains(Uri.SchemeDelimiter)
+                ? string.Format(url.Substring("https://".Length), emailServer.TrimEnd('/'))
+                : string.Format(url, emailServer);
         }
     }
 }
