@@ -142,10 +142,12 @@ namespace GallaVia.Workspaces.Example
             Check(list.Items.Any(x => x.Id == s_Room.Id), "room listed");
             Print("info", new Rooms(s_Session.Connection, s_Session).GetInfoV30(s_Room.Id).Description);
 
+            // A member other than the signed-in user, who stays the room's administrator.
+            string member = string.Equals(s_Email, "bob@example.com", StringComparison.OrdinalIgnoreCase) ? "alice@example.com" : "bob@example.com";
             ws.AddMembersV30(s_Room.Id, new AddRoomMembersJson
             {
                 UsersRole = "CONTRIBUTOR",
-                NewMembers = new List<AddRoomMemberJson> { new AddRoomMemberJson { PermittedEntity = new PermittedEntityFromUserJson { Address = "bob@example.com", EntityType = EntityType.USER } } },
+                NewMembers = new List<AddRoomMemberJson> { new AddRoomMemberJson { PermittedEntity = new PermittedEntityFromUserJson { Address = member, EntityType = EntityType.USER } } },
             });
             s_Session.GetUsersResource().SetUserBrowsingDataV30(new UserBrowsingDataJson
             {
