@@ -2,7 +2,8 @@
 // PDF launcher (009) calls. It decides from the file itself, the way the product marks the PDFs it
 // protects (019 CPDFProcessor encrypts them with a random owner password): a protected file is a
 // PDF whose trailer (or cross-reference stream dictionary) refers to an encryption dictionary,
-// "/Encrypt n g R" or an inline "/Encrypt <<...>>". Any other file is not protected.
+// "/Encrypt n g R" or an inline "/Encrypt <<...>>". Any other file is not protected, nor is one
+// it can't read (missing, locked): that goes on to the ordinary viewer, which reports it.
 using System;
 using System.IO;
 using System.Text;
@@ -21,7 +22,15 @@ namespace WirmSDK
 
         public static bool IsProtected(string filePath)
         {
-            byte[] bytes = File.ReadAllBytes(filePath);
+            byte[] bytes;
+            try
+            {
+                bytes = File.ReadAllBytes(filePath);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                return false;
+            }
 
             // Latin-1 keeps one character a byte, so the PDF syntax reads as text.
             string text = Encoding.GetEncoding("ISO-8859-1").GetString(bytes);

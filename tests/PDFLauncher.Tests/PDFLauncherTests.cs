@@ -138,6 +138,17 @@ namespace PDFLauncher.Tests
             Assert.Equal("wisp " + pdf, Viewed(10000));
         }
 
+        // A file that can't be read is not known to be protected: the recorded viewer gets it and reports it.
+        [Fact]
+        public void MissingPdf_GoesToTheRecordedViewer()
+        {
+            SetRegistryValue(false, WispKey, "LastProgramID", @"Applications\viewer-a");
+            string missing = Path.Combine(m_dir, "missing.pdf");
+
+            RunLauncher(missing);
+            Assert.Equal("viewer-a " + missing, Viewed(10000));
+        }
+
         // No recorded viewer, one that is not registered, or one that runs the launcher itself
         // (it would start the launcher again on the same file): the error box, and no viewer.
         [Theory]
