@@ -70,22 +70,6 @@ namespace GarbeVik.Example
         }
     }
 
-    /// <summary>Stands for the user's pick in the add-in's file dialog.</summary>
-    public class ChosenFiles : Forms.LargeFileChooser.ILargeFileChooser
-    {
-        public ChosenFiles(params string[] fileNames)
-        {
-            FileNames = fileNames;
-        }
-
-        public string[] FileNames { get; private set; }
-
-        public System.Windows.Forms.DialogResult ShowDialog()
-        {
-            return System.Windows.Forms.DialogResult.OK;
-        }
-    }
-
     public static class Program
     {
         public static int Main(string[] args)
@@ -134,42 +118,19 @@ namespace GarbeVik.Example
                 Sessions.Instance.SaveAuthenticatedUser(email, server, null, null);
                 Sessions.Instance.UpdateUserPlans(email, server, dal);
             }
-            // The engine's Exchange upload task (016 ExchangeUploadTask), every second here; a run
-            // holds the lock, so StopEngine waits for one in progress.
-            s_UploadTask = new System.Threading.Timer(_ =>
-            {
-                lock (s_EngineLock)
-                {
-                    if (s_UploadTask == null) return;
-                    try
-                    {
-                        using (var dal = new DAL(db))
-                        {
-                            ExchangeUploadManager.Instance.CompleteUploads(dal);
-                            ExchangeUploadManager.Instance.UploadAllDocsInQueue(dal);
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.WriteLine("Exchange upload task: " + ex.Message);
-                    }
-                }
-            }, null, 1000, 1000);
+            // The engine's own Exchange upload task (016), every 5 seconds as in the engine.
+            s_UploadTask = new ManagedEngine.Tasks.ExchangeUploadTask();
+            s_UploadTask.Start();
         }
 
         private static void StopEngine()
         {
-            lock (s_EngineLock)
-            {
-                s_UploadTask?.Dispose();
-                s_UploadTask = null;
-            }
+            s_UploadTask?.Stop();
             Sessions.Instance.LogoffAllUsers();
             SQLiteConnection.ClearAllPools();
         }
 
-        private static readonly object s_EngineLock = new object();
-        private static System.Threading.Timer s_UploadTask;
+        private static ManagedEngine.Tasks.ExchangeUploadTask s_UploadTask;
 
         private static int Run(string work, string server, string email, string password)
         {
@@ -224,7 +185,7 @@ namespace GarbeVik.Example
                 sentByOutlook = mail.RaiseSend();
             });
             var outbox = addin.RDOSession.GetDefaultFolder(rdoDefaultFolders.olFolderSentMail);
-            PumpUntil(() => outbox.Items.Count > 0, 10000);
+            PumpUntil(() => outbox.Items.Count > 0, 30000);
             Console.WriteLine("Send pressed; Outlook's own send cancelled: " + !sentByOutlook);
             var sent = outbox.Items.FirstOrDefault();
             if (sent == null)
@@ -241,6 +202,7 @@ namespace GarbeVik.Example
             }
             Console.WriteLine("Uploaded by the engine: " + stored["Name"] + " " + stored["Guid"] + " for " + string.Join(", ", stored["Recipients"]));
             Console.WriteLine("Sent: attachments left " + sent.Attachments.Count + ", link in body: " + sent.HTMLBody.Contains("/viewer/" + stored["Guid"]));
+            Console.WriteLine("Icon link: " + System.Text.RegularExpressions.Regex.Match(sent.HTMLBody, "<img src=\"([^\"]*)\"").Groups[1].Value);
 
             // A mail without attachments goes out as it is.
             var plain = new Outlook.MailItemClass { Subject = "Hello", SendUsingAccount = mail.SendUsingAccount };
@@ -262,12 +224,11 @@ namespace GarbeVik.Example
             RunOnDispatcher(() => wordApp.RaiseWindowBeforeRightClick(selection));
             Console.WriteLine("Context menu entry visible on a hyperlink: " + addin.ContextMenuVisible(new RibbonControl()));
 
-            // Attach large files: the file dialog is replaced by the chooser below (a modal
-            // OpenFileDialog can't be driven from here).
+            // Attach large files: the add-in's file dialog, answered as a user would.
             var smallPdf = WriteFile(work, "small.pdf", 100);
             var bigPdf = WriteFile(work, "big.pdf", 4096);
             var archive = WriteFile(work, "archive.zip", 100);
-            addin.InjectionContainer.RegisterInstance<Forms.LargeFileChooser.ILargeFileChooser>(new ChosenFiles(smallPdf, bigPdf, archive));
+            ChooseFilesLater(smallPdf, bigPdf, archive);
             var large = new Outlook.MailItemClass { Subject = "Large files", SendUsingAccount = mail.SendUsingAccount };
             large.AttachmentItems.MaxAttachmentSize = 1024;
             var largeInspector = new Outlook.InspectorClass(large);
@@ -311,6 +272,26 @@ namespace GarbeVik.Example
         private static ADXRibbonButton Button(AddinModule addin, string id)
         {
             return addin.RibbonButtons.Single(b => b.Id == id);
+        }
+
+        /// <summary>Answers the next file dialog that opens: the files typed into its file-name box (quoted, as it takes several), then Open.</summary>
+        private static void ChooseFilesLater(params string[] files)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Dispose();
+                Controls(dialog).OfType<System.Windows.Forms.ComboBox>().Single(c => c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                ((System.Windows.Forms.Button)dialog.AcceptButton).PerformClick();
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
+        {
+            return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         /// <summary>Closes the next modal dialog that opens, noting its type.</summary>

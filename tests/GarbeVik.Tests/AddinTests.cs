@@ -33,7 +33,7 @@ namespace GarbeVik.Tests
 
                 Assert.False(host.Send(mail));
                 var sentItems = host.Folder_(rdoDefaultFolders.olFolderSentMail).Items;
-                Assert.True(host.PumpUntil(() => sentItems.Count == 1, 10000));
+                Assert.True(host.PumpUntil(() => sentItems.Count == 1, 30000));
 
                 var sent = sentItems[0];
                 Assert.True(sent.Sent);
@@ -80,7 +80,7 @@ namespace GarbeVik.Tests
                 var error = Record.Exception(() =>
                 {
                     host.Send(mail);
-                    host.PumpUntil(() => false, 2000);
+                    host.PumpUntil(() => false, 15000);
                 });
                 Assert.Contains("upload file", error?.GetBaseException().Message);
                 Assert.False(mail.Sent);
@@ -113,7 +113,7 @@ namespace GarbeVik.Tests
                 var small = host.WriteFile("small.pdf", "x");
                 var big = host.WriteFile("big.pdf", new string('x', 4096));
                 var archive = host.WriteFile("archive.zip", "x");
-                host.Addin.InjectionContainer.RegisterInstance<Forms.LargeFileChooser.ILargeFileChooser>(new ChosenFiles(small, big, archive));
+                ChooseFilesInNextDialog(small, big, archive);
                 var mail = host.NewMail();
                 mail.AttachmentItems.MaxAttachmentSize = 1024;
                 var inspector = new Outlook.InspectorClass(mail);
@@ -216,6 +216,22 @@ namespace GarbeVik.Tests
             return seen;
         }
 
+        // As a user picks files in the add-in's file dialog: their names typed into its file-name
+        // box (quoted, as it takes several), then Open.
+        private static void ChooseFilesInNextDialog(params string[] files)
+        {
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Dispose();
+                AllControls(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            timer.Start();
+        }
+
         internal static IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control child in parent.Controls)
@@ -249,13 +265,5 @@ namespace GarbeVik.Tests
                 return new Settings.SettingsController().DalmeDexOutlookEmails.Keys.ToArray();
             }
         }
-    }
-
-    /// <summary>Stands for the user's pick in the add-in's file dialog (a modal OpenFileDialog).</summary>
-    public class ChosenFiles : Forms.LargeFileChooser.ILargeFileChooser
-    {
-        public ChosenFiles(params string[] fileNames) { FileNames = fileNames; }
-        public string[] FileNames { get; private set; }
-        public DialogResult ShowDialog() { return DialogResult.OK; }
     }
 }

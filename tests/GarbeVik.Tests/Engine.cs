@@ -11,7 +11,6 @@ using System.ServiceModel;
 using System.Threading;
 using DalmeDex.Engine.ServerInterop;
 using ExchangeAPI.Interfaces;
-using GarriRex.Exchange;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using SQLiteDal;
@@ -23,9 +22,8 @@ namespace GarbeVik.Tests
     /// <summary>
     /// The engine beside Outlook, in-process: stubs/Server on a free 127.0.0.1 port, the engine's
     /// database (EmailServer pointing at the stub) in a temp folder, Alice signed in and registered,
-    /// and the engine's Exchange upload task (016 ExchangeUploadTask: CompleteUploads, then
-    /// UploadAllDocsInQueue) run every 200 ms. Registry keys written that were not there before go
-    /// on Dispose.
+    /// and the engine's own Exchange upload task (016 ExchangeUploadTask) running. Registry keys
+    /// written that were not there before go on Dispose.
     /// </summary>
     public sealed class Engine : IDisposable
     {
@@ -36,9 +34,7 @@ namespace GarbeVik.Tests
         private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "GarbeVik.Engine." + Guid.NewGuid().ToString("N"));
         private readonly string m_ConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly Process m_Server;
-        private readonly Timer m_UploadTask;
-        private readonly object m_Lock = new object();
-        private bool m_Stopped;
+        private readonly ManagedEngine.Tasks.ExchangeUploadTask m_UploadTask = new ManagedEngine.Tasks.ExchangeUploadTask();
         public readonly string Url;
 
         public Engine()
@@ -86,25 +82,7 @@ namespace GarbeVik.Tests
                 Sessions.Instance.SaveAuthenticatedUser(Alice, Url, null, null);
                 Assert.True(Sessions.Instance.UpdateUserPlans(Alice, Url, dal));
             }
-            // A run holds the lock, so Dispose waits for one in progress and none follows.
-            m_UploadTask = new Timer(_ =>
-            {
-                lock (m_Lock)
-                {
-                    if (m_Stopped) return;
-                    try
-                    {
-                        using (var dal = new DAL(db))
-                        {
-                            ExchangeUploadManager.Instance.CompleteUploads(dal);
-                            ExchangeUploadManager.Instance.UploadAllDocsInQueue(dal);
-                        }
-                    }
-                    catch (Exception) { } // as the engine's task: a failed run leaves the next one
-                    m_UploadTask.Change(200, Timeout.Infinite);
-                }
-            });
-            m_UploadTask.Change(200, Timeout.Infinite);
+            m_UploadTask.Start();
         }
 
         public string Get(string path)
@@ -127,8 +105,7 @@ namespace GarbeVik.Tests
 
         public void Dispose()
         {
-            lock (m_Lock) m_Stopped = true;
-            m_UploadTask.Dispose();
+            m_UploadTask.Stop();
             Sessions.Instance.LogoffAllUsers();
             try { m_Server.Kill(); } catch (InvalidOperationException) { }
             m_Server.Dispose();
