@@ -74,6 +74,22 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
+        public void SyncIntroTextsLieOnItsPicture()
+        {
+            using (var intro = new DalmeDex.UI.Sync.SyncIntroForm(false))
+            {
+                intro.Show();
+                var picture = Reflect.Field<PictureBox>(intro, "pictureBox1");
+                var title = Reflect.Field<Label>(intro, "labelTitle");
+                var text = Reflect.Field<Label>(intro, "labelSubtitle");
+                Assert.Same(picture, title.Parent);
+                Assert.Equal(Text("Intro1Header"), title.Text);
+                Assert.True(picture.ClientRectangle.Contains(title.Bounds), "the header is clipped");
+                Assert.True(picture.ClientRectangle.Contains(text.Bounds), "the text is clipped");
+            }
+        }
+
+        [Fact]
         public void PasswordSignInShowsWrongPasswordAndRegistersTheAccount()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
