@@ -90,6 +90,29 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
+        public void MyAccountListsTheSignedInUserButNotTheDomain()
+        {
+            var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
+            LoginResult? result = null;
+            screen.SignInFinished += r => result = r;
+            screen.Show();
+            screen.SignIn(UiFixture.Alice, m_Fixture.Url, UiFixture.AlicePassword);
+            UiFixture.PumpUntil(() => result.HasValue);
+            using (var dal = m_Fixture.Dal())
+            {
+                // The sign-in stores the domain beside the user.
+                Assert.NotEmpty(dal.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)UserType.Domain).Rows);
+            }
+            using (var accounts = new AccountsControl())
+            {
+                accounts.Initialize();
+                var listed = Reflect.Field<Panel>(accounts, "accountsPanel").Controls.OfType<AccountControl>().Select(a => a.EmailAddress).ToList();
+                Assert.Contains(UiFixture.Alice, listed);
+                Assert.DoesNotContain("example.com", listed);
+            }
+        }
+
+        [Fact]
         public void PasswordSignInShowsWrongPasswordAndRegistersTheAccount()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);

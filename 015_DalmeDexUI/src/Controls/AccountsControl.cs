@@ -83,7 +83,7 @@ namespace DalmeDex.UI.Controls
             DataRowCollection dbAccounts;
             using (SQLiteDal.DAL wdDB = new SQLiteDal.DAL(Sessions.Instance.DatabasePath))
             {
-                dbAccounts = wdDB.Registrations.GetRegisteredUsersInfo(DAL.Verification.All).Rows;
+                dbAccounts = wdDB.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)DalmeDex.Engine.ManagedInterfaces.UserType.User).Rows;
                 // The flag is true when sync roots are initialized; only then is a sync account
                 // row shown.
                 isSyncDisabled = SyncRoots.SyncInitialized();
