@@ -298,10 +298,13 @@ namespace StubServer
             }
         }
 
+        /// <summary>002's EntityType in order: the client sends a room entity's type as this number (rooms/folders/entity/add).</summary>
+        static readonly string[] s_EntityTypes = { "DISTRIBUTION_LIST", "DOMAIN", "EVERYONE", "GROUP", "USER", "ACTIVE_DIRECTORY_GROUP" };
+
         static void SetEntity(Room room, string address, string type, string role, JObject permissions)
         {
             room.Entities.RemoveAll(e => string.Equals(e.Address, address, StringComparison.OrdinalIgnoreCase));
-            room.Entities.Add(new Entity { Address = address, EntityType = type ?? "USER", Role = Store.RoleOfLevel(role), Name = Store.FindUser(address)?.FullName ?? address, Permissions = permissions });
+            room.Entities.Add(new Entity { Address = address, EntityType = int.TryParse(type, out var n) ? s_EntityTypes[n] : type ?? "USER", Role = Store.RoleOfLevel(role), Name = Store.FindUser(address)?.FullName ?? address, Permissions = permissions });
             room.Updated = DateTime.UtcNow;
         }
 

@@ -63,6 +63,7 @@ namespace WELSAVOSrvCalls.Tests
             var entity = session.ListPermittedEntitiesForVDR(room).Single(e => e.address == "bob@example.com");
             Assert.Equal("CONTRIBUTORS", entity.role);
             Assert.True(entity.permissionPrint);
+            Assert.Contains(m_Server.SignIn("bob@example.com", "bobpass").ListAvailableVDRs(), r => r.Id == room);
 
             // A document's permissions for the entity: print taken away.
             var edit = new EditPermissionsParams(m_Server.ProjectsRoom, new[] { new PermittedEntity("bob@example.com", EntityType.USER) },

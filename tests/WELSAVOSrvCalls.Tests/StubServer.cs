@@ -60,11 +60,11 @@ namespace WELSAVOSrvCalls.Tests
             return null;
         }
 
-        /// <summary>A new session signed in as Alice with her password.</summary>
-        public ApiSession SignIn()
+        /// <summary>A new session signed in with a password, Alice's unless another user is given.</summary>
+        public ApiSession SignIn(string email = Alice, string password = AlicePassword)
         {
             var session = new ApiSession(Url);
-            Assert.Equal(LoginResult.OK, session.StartSessionWithPassword(Alice, AlicePassword));
+            Assert.Equal(LoginResult.OK, session.StartSessionWithPassword(email, password));
             if (ProjectsRoom == 0) ProjectsRoom = session.ListAvailableVDRs().Single(r => r.Name == "Projects").Id;
             return session;
         }
