@@ -95,9 +95,9 @@ namespace DalmeDex.Engine.ContentModule
 
         private void shareDialog_ShareButtonClicked(ShareWorkspaceDialog shareDialog)
         {
-            // Sharing requires at least one recipient and a role other than NONE; otherwise the
-            // dialog shows the default error.
-            if (shareDialog.GetAllUsers().Count > 0 && shareDialog.GroupRole != Roles.NONE)
+            // Sharing requires at least one recipient and a role: other than NONE, or a role name
+            // from the server's list (5.1 up); otherwise the dialog shows the default error.
+            if (shareDialog.GetAllUsers().Count > 0 && (shareDialog.GroupRole != Roles.NONE || !string.IsNullOrEmpty(shareDialog.BuiltGroupRole)))
             {
                 shareDialog.Start();
 

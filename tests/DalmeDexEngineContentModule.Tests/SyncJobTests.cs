@@ -3,10 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using DalmeDex.Engine.ContentModule;
 using DalmeDex.Engine.ManagedInterfaces;
 using DalmeDex.Engine.ServerInterop;
+using DalmeDex.UI.Common;
+using DalmeDex.UI.Controls;
+using DalmeDex.UI.Dialogs;
 using Newtonsoft.Json.Linq;
 using SQLiteDal;
 using WELSAVO.Interfaces;
@@ -172,6 +177,34 @@ namespace DalmeDexEngineContentModule.Tests
                 Assert.Equal(id, (long)dal.SyncDirs.GetFolderByPath(drafts)["FOLDER_ID"]);
             }
             Assert.Equal(id.ToString(), SyncId.CreateFromFile(drafts).ServerId);
+        }
+
+        [Fact]
+        public void Job5b_SharingASyncedWorkspace_AddsTheRecipientOnTheServer()
+        {
+            string room = Projects;
+            // What the Explorer menu's Share asks of the engine.
+            Sessions.Instance.DownloadLauncher.OpenQuickShare(room);
+            ShareWorkspaceDialog dialog = null;
+            SyncFixture.WaitFor(() => (dialog = Application.OpenForms.OfType<ShareWorkspaceDialog>().FirstOrDefault()) != null, "the share dialog");
+            const BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+            // BeginInvoke: a failure's message box holds the click until it is answered.
+            dialog.BeginInvoke(new MethodInvoker(() =>
+            {
+                ((RecipientsBox)typeof(ShareWorkspaceDialog).GetField("Recipients", field).GetValue(dialog)).AddRecipient("carol@example.com", EntityType.USER, "Carol");
+                ((Button)typeof(BaseForm).GetField("startButton", field).GetValue(dialog)).PerformClick();
+            }));
+
+            int roomId = F.Room("Projects").Id;
+            try
+            {
+                SyncFixture.WaitFor(() => F.State()["rooms"].Single(r => (int)r["Id"] == roomId)["Entities"].Any(e => (string)e["Address"] == "carol@example.com"), "carol among the workspace's members", 20000);
+            }
+            finally
+            {
+                SyncFixture.CloseMessageBoxes();
+                dialog.Invoke(new MethodInvoker(dialog.Close));
+            }
         }
 
         [Fact]
