@@ -113,6 +113,36 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
+        public void SubdomainChoiceGivesTheEngineTheChosenSubdomain()
+        {
+            using (var tray = new SystemTrayIconForm(false, false, false))
+            {
+                // The user: picks the second subdomain of the sorted list and presses Done.
+                var user = new Thread(() =>
+                {
+                    SubdomainSelectionDialog dialog;
+                    while ((dialog = Application.OpenForms.OfType<SubdomainSelectionDialog>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) == null)
+                    {
+                        Thread.Sleep(50);
+                    }
+                    dialog.Invoke(new MethodInvoker(() =>
+                    {
+                        Reflect.Field<ComboBox>(dialog, "cmbSubdomain").SelectedIndex = 1;
+                        Reflect.Field<Button>(dialog, "buttonDone").PerformClick();
+                    }));
+                });
+                user.IsBackground = true;
+                user.Start();
+                string chosen = null;
+                // The engine's migration thread (017 SyncUtils.StartSync) asks the tray.
+                var engine = new Thread(() => chosen = tray.DisplaySubdomainSelection(new System.Collections.Generic.List<string> { "west", "east" }));
+                engine.Start();
+                UiFixture.PumpUntil(() => !engine.IsAlive);
+                Assert.Equal("west", chosen);
+            }
+        }
+
+        [Fact]
         public void PasswordSignInShowsWrongPasswordAndRegistersTheAccount()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
