@@ -74,6 +74,75 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
+        public void SyncIntroTextsLieOnItsPicture()
+        {
+            using (var intro = new DalmeDex.UI.Sync.SyncIntroForm(false))
+            {
+                intro.Show();
+                var picture = Reflect.Field<PictureBox>(intro, "pictureBox1");
+                var title = Reflect.Field<Label>(intro, "labelTitle");
+                var text = Reflect.Field<Label>(intro, "labelSubtitle");
+                Assert.Same(picture, title.Parent);
+                Assert.Equal(Text("Intro1Header"), title.Text);
+                Assert.True(picture.ClientRectangle.Contains(title.Bounds), "the header is clipped");
+                Assert.True(picture.ClientRectangle.Contains(text.Bounds), "the text is clipped");
+            }
+        }
+
+        [Fact]
+        public void MyAccountListsTheSignedInUserButNotTheDomain()
+        {
+            var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
+            LoginResult? result = null;
+            screen.SignInFinished += r => result = r;
+            screen.Show();
+            screen.SignIn(UiFixture.Alice, m_Fixture.Url, UiFixture.AlicePassword);
+            UiFixture.PumpUntil(() => result.HasValue);
+            using (var dal = m_Fixture.Dal())
+            {
+                // The sign-in stores the domain beside the user.
+                Assert.NotEmpty(dal.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)UserType.Domain).Rows);
+            }
+            using (var accounts = new AccountsControl())
+            {
+                accounts.Initialize();
+                var listed = Reflect.Field<Panel>(accounts, "accountsPanel").Controls.OfType<AccountControl>().Select(a => a.EmailAddress).ToList();
+                Assert.Contains(UiFixture.Alice, listed);
+                Assert.DoesNotContain("example.com", listed);
+            }
+        }
+
+        [Fact]
+        public void SubdomainChoiceGivesTheEngineTheChosenSubdomain()
+        {
+            using (var tray = new SystemTrayIconForm(false, false, false))
+            {
+                // The user: picks the second subdomain of the sorted list and presses Done.
+                var user = new Thread(() =>
+                {
+                    SubdomainSelectionDialog dialog;
+                    while ((dialog = Application.OpenForms.OfType<SubdomainSelectionDialog>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) == null)
+                    {
+                        Thread.Sleep(50);
+                    }
+                    dialog.Invoke(new MethodInvoker(() =>
+                    {
+                        Reflect.Field<ComboBox>(dialog, "cmbSubdomain").SelectedIndex = 1;
+                        Reflect.Field<Button>(dialog, "buttonDone").PerformClick();
+                    }));
+                });
+                user.IsBackground = true;
+                user.Start();
+                string chosen = null;
+                // The engine's migration thread (017 SyncUtils.StartSync) asks the tray.
+                var engine = new Thread(() => chosen = tray.DisplaySubdomainSelection(new System.Collections.Generic.List<string> { "west", "east" }));
+                engine.Start();
+                UiFixture.PumpUntil(() => !engine.IsAlive);
+                Assert.Equal("west", chosen);
+            }
+        }
+
+        [Fact]
         public void PasswordSignInShowsWrongPasswordAndRegistersTheAccount()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
