@@ -90,7 +90,7 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
-        public void MyAccountListsTheSignedInUserButNotTheDomain()
+        public void ThePasswordSignInStoresThePlans_AndMyAccountListsTheUserButNotTheDomain()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
             LoginResult? result = null;
@@ -102,6 +102,8 @@ namespace DalmeDexUI.Tests
             {
                 // The sign-in stores the domain beside the user.
                 Assert.NotEmpty(dal.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)UserType.Domain).Rows);
+                // And the user's plans as the server gives them (the seed's secure-transfer mode).
+                Assert.Equal("6", dal.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)UserType.User).Rows[0]["SecureTransferMode"].ToString());
             }
             using (var accounts = new AccountsControl())
             {

@@ -264,6 +264,11 @@ namespace DalmeDex.UI.Dialogs
             if (result == LoginResult.Success || result == LoginResult.SessionAlreadyStarted)
             {
                 AfterSignIn(email, server);
+                // No device lists a password user on the engine's pass over the server's users, so its plans are stored here.
+                using (DAL dal = new DAL(Sessions.Instance.DatabasePath))
+                {
+                    Sessions.Instance.UpdateUserPlans(email, server, dal);
+                }
             }
             return result;
         }
