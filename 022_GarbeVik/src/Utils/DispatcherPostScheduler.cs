@@ -42,7 +42,9 @@ namespace GarbeVik.Utils
             {
                 timer.Dispose();
                 dispatcher.BeginInvoke(DispatcherPriority.Normal, run);
-            }, null, due, Timeout.InfiniteTimeSpan);
+            });
+            // Started once assigned: a short due time could fire before the callback sees it.
+            timer.Change(due, Timeout.InfiniteTimeSpan);
             return StableCompositeDisposable.Create(work, timer);
         }
     }
