@@ -1013,7 +1013,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 try
                 {
-                    string path = doc.Field<string>("FULL_PATH");
+                    string path = RoomDownloader.OnDisk(doc.Field<string>("FULL_PATH"));
                     FileInfo fi = new FileInfo(path);
                     // The write time is saved and restored, since writing the identity can change
                     // it and would look like a local edit.
@@ -1044,7 +1044,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 try
                 {
-                    string path = folder.Field<string>("FULL_PATH");
+                    string path = RoomDownloader.OnDisk(folder.Field<string>("FULL_PATH"));
                     var fsid = FileSysUtils.GetFileSystemID(new DirectoryInfo(path));
                     var folderId = folder.Field<Int64>("FOLDER_ID");
                     long roomId = folder.Field<Int64>("ROOM_ID");

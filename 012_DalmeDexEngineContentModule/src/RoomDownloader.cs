@@ -280,7 +280,7 @@ namespace DalmeDex.Engine.ContentModule
                     string capabilities = RoomCapabilitiesEx.Merge(folder.Capabilities);
                     if (row != null)
                     {
-                        string oldPath = row["FULL_PATH"] as string;
+                        string oldPath = OnDisk(row["FULL_PATH"] as string);
                         if (!string.Equals(oldPath, localPath, StringComparison.InvariantCultureIgnoreCase)
                             && Directory.Exists(oldPath) && !Directory.Exists(localPath))
                         {
@@ -318,7 +318,7 @@ namespace DalmeDex.Engine.ContentModule
             // local changes that are still waiting for upload.
             var localFolders = dal.SyncDirs.GetFoldersByRoomId(RoomId).AsEnumerable()
                 .Where(r => !serverIds.Contains((long)r["FOLDER_ID"]))
-                .Select(r => new { Id = (long)r["FOLDER_ID"], Path = r["FULL_PATH"] as string })
+                .Select(r => new { Id = (long)r["FOLDER_ID"], Path = OnDisk(r["FULL_PATH"] as string) })
                 .OrderByDescending(f => f.Path.Length)
                 .ToList();
             foreach (var gone in localFolders)
@@ -394,7 +394,7 @@ namespace DalmeDex.Engine.ContentModule
             else if (doc.folderId.HasValue)
             {
                 var folderRow = dal.SyncDirs.GetFolderByIds((int)doc.folderId.Value, RoomId);
-                folderPath = folderRow != null ? folderRow["FULL_PATH"] as string : null;
+                folderPath = folderRow != null ? OnDisk(folderRow["FULL_PATH"] as string) : null;
             }
             if (folderPath == null)
             {
@@ -426,7 +426,7 @@ namespace DalmeDex.Engine.ContentModule
             }
             if (row != null)
             {
-                string oldPath = row["FULL_PATH"] as string;
+                string oldPath = OnDisk(row["FULL_PATH"] as string);
                 bool sameVersion = string.Equals(row["VERSION_ID"] as string, version, StringComparison.InvariantCultureIgnoreCase);
 
                 if (!string.Equals(oldPath, localPath, StringComparison.InvariantCultureIgnoreCase) && File.Exists(oldPath) && !File.Exists(localPath))
@@ -483,7 +483,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 return;
             }
-            string path = row["FULL_PATH"] as string;
+            string path = OnDisk(row["FULL_PATH"] as string);
             lock (m_Lock)
             {
                 m_DeletedPaths.Add(path);
@@ -660,6 +660,25 @@ namespace DalmeDex.Engine.ContentModule
                 return RoomPath;
             }
             return Path.Combine(RoomPath, relative.Replace('/', Path.DirectorySeparatorChar));
+        }
+
+        /// <summary>
+        /// A path of the database (stored lower-cased) as it is spelled on disk, where the file
+        /// system tells case: each part not there as given is matched to an entry of its folder
+        /// ignoring case.
+        /// </summary>
+        internal static string OnDisk(string path)
+        {
+            string parent = Path.GetDirectoryName(path);
+            if (string.IsNullOrEmpty(parent) || File.Exists(path) || Directory.Exists(path))
+            {
+                return path;
+            }
+            parent = OnDisk(parent);
+            string name = Path.GetFileName(path);
+            string entry = Directory.Exists(parent) ? Directory.EnumerateFileSystemEntries(parent)
+                .FirstOrDefault(e => string.Equals(Path.GetFileName(e), name, StringComparison.InvariantCultureIgnoreCase)) : null;
+            return entry ?? Path.Combine(parent, name);
         }
 
         /// <summary>
