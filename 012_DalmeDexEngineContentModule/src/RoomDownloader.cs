@@ -441,7 +441,13 @@ namespace DalmeDex.Engine.ContentModule
                 if (sameVersion)
                 {
                     // Up to date; a file missing locally is a local delete, which goes to the
-                    // server (monitor, initial sync), not a reason to fetch it again.
+                    // server (monitor, initial sync), not a reason to fetch it again. Newer
+                    // annotations come down alone.
+                    var sid = File.Exists(localPath) ? SyncId.CreateFromFile(localPath) : null;
+                    if (DownloadAnnotations(dal, doc, localPath, sid, row["ANNOTATIONS_DATE"] as DateTime? ?? DateTime.MinValue))
+                    {
+                        FileSysUtils.SetFilePrivateData(localPath, SyncMonitor.Instance.IgnoreOnceFiles, File.GetLastWriteTimeUtc(localPath), sid);
+                    }
                     return;
                 }
 
@@ -613,21 +619,65 @@ namespace DalmeDex.Engine.ContentModule
             ulong fsid = FileSysUtils.GetFileSystemID(fi);
             long permissions = doc.permissionsJson == null ? 0 : PermissionUtils.EncodePermissions(doc.permissionsJson);
 
-            using (var dal = new DAL(Sessions.Instance.DatabasePath))
-            {
-                dal.SyncDocs.InsertOrUpdateDocument(item.LocalPath, RoomId, doc.guid, (int)SyncState.Synced, serverDate, version,
-                    (int)item.Type, string.Empty, fsid.ToString(), doc.viewerUrl, permissions, fi.Exists ? (long?)fi.Length : null);
-            }
-
             var sid = new SyncId(doc.guid, version, RoomId, server, fsid, ItemType.File, item.LocalPath, item.Type)
             {
                 Protected = item.Type == DownloadType.Protected || item.Type == DownloadType.RMSProtected
             };
+            using (var dal = new DAL(Sessions.Instance.DatabasePath))
+            {
+                dal.SyncDocs.InsertOrUpdateDocument(item.LocalPath, RoomId, doc.guid, (int)SyncState.Synced, serverDate, version,
+                    (int)item.Type, string.Empty, fsid.ToString(), doc.viewerUrl, permissions, fi.Exists ? (long?)fi.Length : null);
+                DownloadAnnotations(dal, doc, item.LocalPath, sid, DateTime.MinValue);
+            }
             FileSysUtils.SetFilePrivateData(item.LocalPath, SyncMonitor.Instance.IgnoreOnceFiles, serverDate, sid);
 
             if (item.Type == DownloadType.Protected || item.Type == DownloadType.RMSProtected)
             {
                 LicenseSynchronizer.Instance.AddToLicenseQueue(doc.guid, permissions, item.Type == DownloadType.RMSProtected);
+            }
+        }
+
+        /// <summary>
+        /// Fetches the annotations that the listing carries, when newer than since, into the place
+        /// DownloadLauncher.HasAnnotations looks: the annotations file, and the annotated PDF unless
+        /// the file is protected (then the file itself is opened). Records their date on the row
+        /// and on the file's id; a failure is reported as a failed download of no real file.
+        /// </summary>
+        private bool DownloadAnnotations(DAL dal, IDocumentInfo doc, string localPath, SyncId sid, DateTime since)
+        {
+            var records = doc.annotationsList == null ? null : doc.annotationsList.annotationRecordJsons;
+            if (sid == null || records == null || records.Count == 0 || records.Max(r => r.annotationUpdateDate) <= since)
+            {
+                return false;
+            }
+            try
+            {
+                string annotationsFileName, pdfFileName;
+                SyncUtils.Instance.AnnotationsFileNames(doc.guid, out annotationsFileName, out pdfFileName);
+                string folder = Path.Combine(SyncUtils.Instance.CurrentUserAnnotationsFolder, RoomId.ToString());
+                Directory.CreateDirectory(folder);
+                var downloader = new DocumentDownloader(m_Session);
+                Exception failure = null;
+                downloader.DownloadFailed += (s, args) => failure = args.Error;
+                File.WriteAllText(Path.Combine(folder, annotationsFileName), downloader.FetchAnnotations(doc));
+                if (!sid.Protected)
+                {
+                    downloader.DownloadAnnotationsPDF(doc.guid, Path.Combine(folder, pdfFileName));
+                }
+                if (failure != null)
+                {
+                    throw failure;
+                }
+                sid.HasAnnotations = true;
+                sid.LastAnnotationsDate = records.Max(r => r.annotationUpdateDate);
+                dal.SyncDocs.SetLastAnnotationsDate(doc.guid, sid.LastAnnotationsDate);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.DownloadLogger.ErrorException("Failed to download the annotations of " + localPath, ex);
+                DocumentDownloadFailed?.Invoke(this, new DownloadEventArgs(doc.guid, doc.name, RoomId, 0, localPath, ex, false));
+                return false;
             }
         }
 
