@@ -399,9 +399,21 @@ namespace DalmeDex.Engine.ContentModule
                 {
                     m_UploadsAndUpdatesQueue.AddCandidate(candidate);
                 }
-                else if (File.Exists(candidate.LocalPath))
+                else
                 {
-                    PathIgnored(candidate.LocalPath, err);
+                    if (File.Exists(candidate.LocalPath))
+                    {
+                        PathIgnored(candidate.LocalPath, err);
+                    }
+                    // Not tried again: a manual upload leaves its batch, as a failed one does in
+                    // HandleUploadError.
+                    if (candidate is ManualUploadCandidate manualCandidate)
+                    {
+                        using (var dal = new DAL(Sessions.Instance.DatabasePath))
+                        {
+                            dal.ManualUploads.DeleteUpload(manualCandidate.LocalPath, manualCandidate.BatchGuid);
+                        }
+                    }
                 }
             }
         }
