@@ -244,6 +244,13 @@ namespace DalmeDexEngineContentModule.Tests
             });
         }
 
+        /// <summary>A workspace document deleted by another client (rooms/{id}/documents/delete).</summary>
+        public void DeleteFromElsewhere(string docGuid, int roomId)
+        {
+            string ssid = (string)Post("/api/2.0/sessions/create", null, new JObject { ["email"] = Alice, ["password"] = AlicePassword, ["device"] = "" })["ssid"];
+            Post("/api/2.0/rooms/" + roomId + "/documents/delete", ssid, new JObject { ["documentGuids"] = new JArray(docGuid) });
+        }
+
         private JToken Post(string path, string ssid, JObject json, string method = "POST")
         {
             using (var client = new WebClient())

@@ -66,6 +66,22 @@ namespace DalmeDexEngineContentModule.Tests
         }
 
         [Fact]
+        public void Job1b_ADocumentsAnnotations_AreDownloadedWhereTheExplorerLooks()
+        {
+            string q1 = Path.Combine(Projects, "Reports", "q1.txt");
+            F.WaitSynced(q1);
+            var launcher = (IDownloadLauncher)Sessions.Instance.DownloadLauncher;
+            bool syncIdExists = false, available = false, pdf;
+
+            Assert.True(launcher.HasAnnotations(q1, out syncIdExists, out available, out pdf));
+            Assert.True(syncIdExists && available);
+            Assert.Equal(OverlayIcon.Annotations_Lock, WCFServer.Instance.GetOverlayIconForFile(q1));
+            string annotations = Path.Combine(SyncUtils.Instance.CurrentUserAnnotationsFolder, F.Room("Projects").Id.ToString(),
+                SyncUtils.Instance.AnnotationsFileName("22222222-2222-2222-2222-222222222222"));
+            Assert.Contains("check totals", File.ReadAllText(annotations));
+        }
+
+        [Fact]
         public void Job2_ADocumentChangedOnTheServer_IsDownloadedAgain()
         {
             string agreement = Path.Combine(Projects, "Contracts", "agreement.txt");
@@ -76,6 +92,23 @@ namespace DalmeDexEngineContentModule.Tests
             SyncFixture.WaitFor(() => File.ReadAllText(agreement) == "The amended agreement.", "the new version");
             string serverVersion = (string)F.State()["documents"].First(d => (string)d["Guid"] == Agreement)["Versions"].Last["Uuid"];
             SyncFixture.WaitFor(() => SyncId.CreateFromFile(agreement).VersionID == serverVersion, "the new version's id");
+        }
+
+        [Fact]
+        public void Job2b_ADocumentDeletedOnTheServer_IsDeletedLocally()
+        {
+            string path = Path.Combine(Projects, "Reports", "Obsolete.txt");
+            File.WriteAllText(path, "To be deleted on the server.");
+            F.WaitSynced(path);
+            string guid = (string)F.ServerDoc("Obsolete.txt")["Guid"];
+
+            F.DeleteFromElsewhere(guid, F.Room("Projects").Id);
+
+            SyncFixture.WaitFor(() => !File.Exists(path), "the local delete");
+            using (DAL dal = F.Dal())
+            {
+                Assert.Null(dal.SyncDocs.GetDocumentById(guid));
+            }
         }
 
         [Fact]
@@ -263,6 +296,37 @@ namespace DalmeDexEngineContentModule.Tests
                     return dal.ManualUploads.GetUploads().AsEnumerable().All(r => !string.IsNullOrEmpty(r["DOC_ID"] as string));
             }, "the batch to be completed");
             Assert.True(File.Exists(files[0]));
+        }
+
+        [Fact]
+        public void Job8b_AManualUploadOfAMissingFile_LeavesItsBatch()
+        {
+            string outside = Path.Combine(F.Folder, "outside-missing");
+            Directory.CreateDirectory(outside);
+            string present = Path.Combine(outside, "present.txt"), missing = Path.Combine(outside, "missing.txt");
+            File.WriteAllText(present, "Here.");
+            IVDR projects = F.Room("Projects");
+
+            using (DAL dal = F.Dal())
+            {
+                dal.ManualUploads.InsertUploadsBatch(new[] { present, missing }, projects.Id, null, false);
+                foreach (DataRow row in dal.ManualUploads.GetPendingUploads().Rows)
+                {
+                    dal.ManualUploads.SetUploadingState((string)row["FULL_PATH"], (string)row["BATCH_GUID"]);
+                    UploadManager.Instance.AddManualUpload((string)row["FULL_PATH"], projects, row["FOLDER_ID"] as long?, false, (string)row["BATCH_GUID"]);
+                }
+            }
+
+            SyncFixture.WaitFor(() =>
+            {
+                using (DAL dal = F.Dal())
+                {
+                    var rows = dal.ManualUploads.GetUploads().AsEnumerable().ToList();
+                    return rows.All(r => (string)r["FULL_PATH"] != missing)
+                        && rows.Any(r => (string)r["FULL_PATH"] == present && !string.IsNullOrEmpty(r["DOC_ID"] as string));
+                }
+            }, "the batch to be completed");
+            Assert.NotNull(F.ServerDoc("present.txt"));
         }
 
         [Fact]
