@@ -77,7 +77,29 @@ namespace SyncContextMenuExtension.Example
                         Console.WriteLine("  {0} icon: {1}", handler.GetType().Name, handler.HostGetIconFileAndIndex().IconFile);
                     }
                 }
-                return details == null ? 1 : 0;
+
+                // Two files outside the sync folder: Upload to workspace opens the engine's dialog,
+                // where the user picks a workspace that is not synced (e.g. "Shared with Bob").
+                string outside = Path.Combine(engine.Folder, "outside");
+                Directory.CreateDirectory(outside);
+                string[] files = { Path.Combine(outside, "upload-1.txt"), Path.Combine(outside, "upload-2.txt") };
+                foreach (string file in files) File.WriteAllText(file, "Uploaded from the menu: " + Path.GetFileName(file));
+                var upload = new DalmeDexContextMenuExt();
+                Console.WriteLine("Selection outside the sync folder: " + string.Join(", ", files.Select(Path.GetFileName)) + "; OnInitializeEx: " + upload.HostInitialize(files));
+                upload.HostGetMenu(0);
+                Console.WriteLine("Execute: Upload to workspace (pick the workspace in the dialog, then Upload; waiting up to 120 s)");
+                Console.WriteLine("  handled: " + upload.HostExecute("UploadWorkspace_{BD4C0F6D-4418-4091-B3C9-040F2FDA3CA2}"));
+                bool uploaded = false;
+                for (int i = 0; i < 600 && !uploaded; i++, Thread.Sleep(200))
+                {
+                    using (var client = new System.Net.WebClient())
+                    {
+                        string state = client.DownloadString(engine.Url + "/_stub/state");
+                        uploaded = files.All(f => state.Contains("\"" + Path.GetFileName(f) + "\""));
+                    }
+                }
+                Console.WriteLine("  both files on the server (GET /_stub/state): " + uploaded);
+                return details == null || !uploaded ? 1 : 0;
             }
         }
     }
