@@ -480,7 +480,7 @@ namespace DalmeDex.Engine.ContentModule
 
         /// <summary>
         /// Deletes a document that was deleted or revoked on the server, with its row and licences.
-        /// A file edited locally since its last sync is kept.
+        /// A file edited locally since its last sync is kept (the row keeps the time in whole seconds).
         /// </summary>
         private void RemoveLocalDocument(DAL dal, string guid)
         {
@@ -498,7 +498,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 var fi = new FileInfo(path);
                 bool changedLocally = fi.Exists && row["LAST_VERSION_TIME_UTC"] is DateTime
-                    && fi.LastWriteTimeUtc != (DateTime)row["LAST_VERSION_TIME_UTC"];
+                    && Math.Abs((fi.LastWriteTimeUtc - (DateTime)row["LAST_VERSION_TIME_UTC"]).TotalSeconds) >= 1;
                 if (fi.Exists && !changedLocally)
                 {
                     SyncMonitor.Instance.IgnoreOnceFiles.AddDeletionIgnore(fi.FullName);

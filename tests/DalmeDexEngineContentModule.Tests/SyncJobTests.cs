@@ -97,10 +97,9 @@ namespace DalmeDexEngineContentModule.Tests
         [Fact]
         public void Job2b_ADocumentDeletedOnTheServer_IsDeletedLocally()
         {
-            string path = Path.Combine(Projects, "Reports", "Obsolete.txt");
-            File.WriteAllText(path, "To be deleted on the server.");
+            string path = Path.Combine(Projects, "new-engine.txt");
             F.WaitSynced(path);
-            string guid = (string)F.ServerDoc("Obsolete.txt")["Guid"];
+            string guid = (string)F.ServerDoc("new-engine.txt")["Guid"];
 
             F.DeleteFromElsewhere(guid, F.Room("Projects").Id);
 
