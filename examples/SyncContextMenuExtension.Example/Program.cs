@@ -79,7 +79,10 @@ namespace SyncContextMenuExtension.Example
                 }
 
                 // Two files outside the sync folder: Upload to workspace opens the engine's dialog,
-                // where the user picks a workspace that is not synced (e.g. "Shared with Bob").
+                // where the user picks a workspace that is not synced (e.g. "Shared with Bob"); the
+                // engine program's task (016) uploads the files the dialog queues.
+                var manualUploads = new ManagedEngine.Tasks.ManageManualUploadsTask();
+                manualUploads.Start();
                 string outside = Path.Combine(engine.Folder, "outside");
                 Directory.CreateDirectory(outside);
                 string[] files = { Path.Combine(outside, "upload-1.txt"), Path.Combine(outside, "upload-2.txt") };
@@ -99,6 +102,7 @@ namespace SyncContextMenuExtension.Example
                     }
                 }
                 Console.WriteLine("  both files on the server (GET /_stub/state): " + uploaded);
+                manualUploads.Stop();
                 return details == null || !uploaded ? 1 : 0;
             }
         }

@@ -22,9 +22,8 @@ namespace SyncContextMenuExtension.Example
     /// The sync engine (012) started in this process as the engine program starts it, against
     /// stubs/Server on a free 127.0.0.1 port: application data and the user profile (with the
     /// sync folder) in a temp folder, the tray form on its own UI thread, Alice signed in and made
-    /// the sync user, WCFServer and the engine program's manual-uploads task started, and the
-    /// workspace "Projects" synced. Dispose stops the engine and the server and removes the temp
-    /// folder and the registry keys the run created.
+    /// the sync user, WCFServer started, and the workspace "Projects" synced. Dispose stops the
+    /// engine and the server and removes the temp folder and the registry keys the run created.
     /// </summary>
     public sealed class SyncedEngine : IDisposable
     {
@@ -34,7 +33,6 @@ namespace SyncContextMenuExtension.Example
         private Process m_Server;
         private List<string> m_NewKeys = new List<string>();
         private SystemTrayIconForm m_Tray;
-        private ManagedEngine.Tasks.ManageManualUploadsTask m_ManualUploads;
 
         public string Folder { get; private set; }
         public string Url { get; private set; }
@@ -119,9 +117,6 @@ namespace SyncContextMenuExtension.Example
             DownloadManager.Instance.Init();
             DownloadManager.Instance.CreateFolderAndShortcuts();
             WCFServer.Instance.StartServer(false);
-            // The engine program's task that uploads the files queued by "Upload to workspace".
-            m_ManualUploads = new ManagedEngine.Tasks.ManageManualUploadsTask();
-            m_ManualUploads.Start();
             IVDR room = Sessions.Instance.GetSyncUserSession().ListAvailableVDRs(null).First(r => r.Name == "Projects");
             DownloadManager.Instance.UpdateWorkspacesInDB(new List<IVDR> { room }, new List<IVDR>(), false, false, false);
             Projects = Path.Combine(WCFServer.Instance.SyncRootPath, "Projects");
@@ -136,7 +131,6 @@ namespace SyncContextMenuExtension.Example
 
         public void Dispose()
         {
-            try { m_ManualUploads?.Stop(); } catch (Exception) { }
             try { if (WCFServer.Instance.Started) WCFServer.Instance.CloseServer(); } catch (Exception) { }
             try { Sessions.Instance.LogoffAllUsers(); } catch (Exception) { }
             try { m_Tray?.Invoke(new MethodInvoker(m_Tray.Close)); } catch (Exception) { }
