@@ -111,6 +111,17 @@ namespace DalmeDexEngineContentModule.Tests
         }
 
         [Fact]
+        public void Job2c_AFolderRenamedOnTheServer_IsRenamedLocally()
+        {
+            string contracts = Path.Combine(Projects, "Contracts");
+            int roomId = F.Room("Projects").Id;
+
+            F.Session.RenameFolderById(roomId, (long)F.ServerFolder(roomId, "2024")["Id"], "Year2024", DeviceType.PC_SRV);
+
+            SyncFixture.WaitFor(() => Directory.Exists(Path.Combine(contracts, "Year2024")) && !Directory.Exists(Path.Combine(contracts, "2024")), "the local rename");
+        }
+
+        [Fact]
         public void Job3_ANewLocalFile_IsUploaded_AndAnEdit_AsANewVersion()
         {
             string path = Path.Combine(Projects, "Reports", "minutes.txt");
