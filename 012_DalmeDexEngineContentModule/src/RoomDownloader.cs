@@ -280,7 +280,7 @@ namespace DalmeDex.Engine.ContentModule
                     string capabilities = RoomCapabilitiesEx.Merge(folder.Capabilities);
                     if (row != null)
                     {
-                        string oldPath = row["FULL_PATH"] as string;
+                        string oldPath = OnDisk(row["FULL_PATH"] as string);
                         if (!string.Equals(oldPath, localPath, StringComparison.InvariantCultureIgnoreCase)
                             && Directory.Exists(oldPath) && !Directory.Exists(localPath))
                         {
@@ -318,7 +318,7 @@ namespace DalmeDex.Engine.ContentModule
             // local changes that are still waiting for upload.
             var localFolders = dal.SyncDirs.GetFoldersByRoomId(RoomId).AsEnumerable()
                 .Where(r => !serverIds.Contains((long)r["FOLDER_ID"]))
-                .Select(r => new { Id = (long)r["FOLDER_ID"], Path = r["FULL_PATH"] as string })
+                .Select(r => new { Id = (long)r["FOLDER_ID"], Path = OnDisk(r["FULL_PATH"] as string) })
                 .OrderByDescending(f => f.Path.Length)
                 .ToList();
             foreach (var gone in localFolders)
@@ -394,7 +394,7 @@ namespace DalmeDex.Engine.ContentModule
             else if (doc.folderId.HasValue)
             {
                 var folderRow = dal.SyncDirs.GetFolderByIds((int)doc.folderId.Value, RoomId);
-                folderPath = folderRow != null ? folderRow["FULL_PATH"] as string : null;
+                folderPath = folderRow != null ? OnDisk(folderRow["FULL_PATH"] as string) : null;
             }
             if (folderPath == null)
             {
@@ -426,7 +426,7 @@ namespace DalmeDex.Engine.ContentModule
             }
             if (row != null)
             {
-                string oldPath = row["FULL_PATH"] as string;
+                string oldPath = OnDisk(row["FULL_PATH"] as string);
                 bool sameVersion = string.Equals(row["VERSION_ID"] as string, version, StringComparison.InvariantCultureIgnoreCase);
 
                 if (!string.Equals(oldPath, localPath, StringComparison.InvariantCultureIgnoreCase) && File.Exists(oldPath) && !File.Exists(localPath))
@@ -441,7 +441,13 @@ namespace DalmeDex.Engine.ContentModule
                 if (sameVersion)
                 {
                     // Up to date; a file missing locally is a local delete, which goes to the
-                    // server (monitor, initial sync), not a reason to fetch it again.
+                    // server (monitor, initial sync), not a reason to fetch it again. Newer
+                    // annotations come down alone.
+                    var sid = File.Exists(localPath) ? SyncId.CreateFromFile(localPath) : null;
+                    if (DownloadAnnotations(dal, doc, localPath, sid, row["ANNOTATIONS_DATE"] as DateTime? ?? DateTime.MinValue))
+                    {
+                        FileSysUtils.SetFilePrivateData(localPath, SyncMonitor.Instance.IgnoreOnceFiles, File.GetLastWriteTimeUtc(localPath), sid);
+                    }
                     return;
                 }
 
@@ -474,7 +480,7 @@ namespace DalmeDex.Engine.ContentModule
 
         /// <summary>
         /// Deletes a document that was deleted or revoked on the server, with its row and licences.
-        /// A file edited locally since its last sync is kept.
+        /// A file edited locally since its last sync is kept (the row keeps the time in whole seconds).
         /// </summary>
         private void RemoveLocalDocument(DAL dal, string guid)
         {
@@ -483,7 +489,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 return;
             }
-            string path = row["FULL_PATH"] as string;
+            string path = OnDisk(row["FULL_PATH"] as string);
             lock (m_Lock)
             {
                 m_DeletedPaths.Add(path);
@@ -492,7 +498,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 var fi = new FileInfo(path);
                 bool changedLocally = fi.Exists && row["LAST_VERSION_TIME_UTC"] is DateTime
-                    && fi.LastWriteTimeUtc != (DateTime)row["LAST_VERSION_TIME_UTC"];
+                    && Math.Abs((fi.LastWriteTimeUtc - (DateTime)row["LAST_VERSION_TIME_UTC"]).TotalSeconds) >= 1;
                 if (fi.Exists && !changedLocally)
                 {
                     SyncMonitor.Instance.IgnoreOnceFiles.AddDeletionIgnore(fi.FullName);
@@ -613,21 +619,65 @@ namespace DalmeDex.Engine.ContentModule
             ulong fsid = FileSysUtils.GetFileSystemID(fi);
             long permissions = doc.permissionsJson == null ? 0 : PermissionUtils.EncodePermissions(doc.permissionsJson);
 
-            using (var dal = new DAL(Sessions.Instance.DatabasePath))
-            {
-                dal.SyncDocs.InsertOrUpdateDocument(item.LocalPath, RoomId, doc.guid, (int)SyncState.Synced, serverDate, version,
-                    (int)item.Type, string.Empty, fsid.ToString(), doc.viewerUrl, permissions, fi.Exists ? (long?)fi.Length : null);
-            }
-
             var sid = new SyncId(doc.guid, version, RoomId, server, fsid, ItemType.File, item.LocalPath, item.Type)
             {
                 Protected = item.Type == DownloadType.Protected || item.Type == DownloadType.RMSProtected
             };
+            using (var dal = new DAL(Sessions.Instance.DatabasePath))
+            {
+                dal.SyncDocs.InsertOrUpdateDocument(item.LocalPath, RoomId, doc.guid, (int)SyncState.Synced, serverDate, version,
+                    (int)item.Type, string.Empty, fsid.ToString(), doc.viewerUrl, permissions, fi.Exists ? (long?)fi.Length : null);
+                DownloadAnnotations(dal, doc, item.LocalPath, sid, DateTime.MinValue);
+            }
             FileSysUtils.SetFilePrivateData(item.LocalPath, SyncMonitor.Instance.IgnoreOnceFiles, serverDate, sid);
 
             if (item.Type == DownloadType.Protected || item.Type == DownloadType.RMSProtected)
             {
                 LicenseSynchronizer.Instance.AddToLicenseQueue(doc.guid, permissions, item.Type == DownloadType.RMSProtected);
+            }
+        }
+
+        /// <summary>
+        /// Fetches the annotations that the listing carries, when newer than since, into the place
+        /// DownloadLauncher.HasAnnotations looks: the annotations file, and the annotated PDF unless
+        /// the file is protected (then the file itself is opened). Records their date on the row
+        /// and on the file's id; a failure is reported as a failed download of no real file.
+        /// </summary>
+        private bool DownloadAnnotations(DAL dal, IDocumentInfo doc, string localPath, SyncId sid, DateTime since)
+        {
+            var records = doc.annotationsList == null ? null : doc.annotationsList.annotationRecordJsons;
+            if (sid == null || records == null || records.Count == 0 || records.Max(r => r.annotationUpdateDate) <= since)
+            {
+                return false;
+            }
+            try
+            {
+                string annotationsFileName, pdfFileName;
+                SyncUtils.Instance.AnnotationsFileNames(doc.guid, out annotationsFileName, out pdfFileName);
+                string folder = Path.Combine(SyncUtils.Instance.CurrentUserAnnotationsFolder, RoomId.ToString());
+                Directory.CreateDirectory(folder);
+                var downloader = new DocumentDownloader(m_Session);
+                Exception failure = null;
+                downloader.DownloadFailed += (s, args) => failure = args.Error;
+                File.WriteAllText(Path.Combine(folder, annotationsFileName), downloader.FetchAnnotations(doc));
+                if (!sid.Protected)
+                {
+                    downloader.DownloadAnnotationsPDF(doc.guid, Path.Combine(folder, pdfFileName));
+                }
+                if (failure != null)
+                {
+                    throw failure;
+                }
+                sid.HasAnnotations = true;
+                sid.LastAnnotationsDate = records.Max(r => r.annotationUpdateDate);
+                dal.SyncDocs.SetLastAnnotationsDate(doc.guid, sid.LastAnnotationsDate);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.DownloadLogger.ErrorException("Failed to download the annotations of " + localPath, ex);
+                DocumentDownloadFailed?.Invoke(this, new DownloadEventArgs(doc.guid, doc.name, RoomId, 0, localPath, ex, false));
+                return false;
             }
         }
 
@@ -660,6 +710,25 @@ namespace DalmeDex.Engine.ContentModule
                 return RoomPath;
             }
             return Path.Combine(RoomPath, relative.Replace('/', Path.DirectorySeparatorChar));
+        }
+
+        /// <summary>
+        /// A path of the database (stored lower-cased) as it is spelled on disk, where the file
+        /// system tells case: each part not there as given is matched to an entry of its folder
+        /// ignoring case.
+        /// </summary>
+        internal static string OnDisk(string path)
+        {
+            string parent = Path.GetDirectoryName(path);
+            if (string.IsNullOrEmpty(parent) || File.Exists(path) || Directory.Exists(path))
+            {
+                return path;
+            }
+            parent = OnDisk(parent);
+            string name = Path.GetFileName(path);
+            string entry = Directory.Exists(parent) ? Directory.EnumerateFileSystemEntries(parent)
+                .FirstOrDefault(e => string.Equals(Path.GetFileName(e), name, StringComparison.InvariantCultureIgnoreCase)) : null;
+            return entry ?? Path.Combine(parent, name);
         }
 
         /// <summary>
