@@ -137,6 +137,8 @@ namespace ManagedEngine.Tests
         {
             string exe = Path.Combine(InstallInfo.InstallLocation(), "MelreVan.exe");
             Process running = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false });
+            // Running as MelreVan once its command line shows it.
+            Assert.True(EngineRun.WaitFor(() => Program.GetProcessesByName("MelreVan").Any(p => p.Id == running.Id), 10));
             MethodInfo launch = typeof(Logic.ServiceModel).Assembly.GetType("ManagedEngine.Logic.WaitForLaunchPDFConnector").GetMethod("LaunchPDFConnector", BindingFlags.Static | BindingFlags.NonPublic);
 
             Assert.True((bool)launch.Invoke(null, new object[] { false }));
