@@ -90,7 +90,7 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
-        public void ThePasswordSignInStoresThePlans_AndMyAccountListsTheUserButNotTheDomain()
+        public void MyAccountListsTheSignedInUserButNotTheDomain()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
             LoginResult? result = null;
@@ -102,8 +102,6 @@ namespace DalmeDexUI.Tests
             {
                 // The sign-in stores the domain beside the user.
                 Assert.NotEmpty(dal.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)UserType.Domain).Rows);
-                // And the user's plans as the server gives them (the seed's secure-transfer mode).
-                Assert.Equal("6", dal.Registrations.GetRegisteredUsersInfo(DAL.Verification.All, (int)UserType.User).Rows[0]["SecureTransferMode"].ToString());
             }
             using (var accounts = new AccountsControl())
             {
@@ -145,7 +143,7 @@ namespace DalmeDexUI.Tests
         }
 
         [Fact]
-        public void PasswordSignInShowsWrongPasswordAndRegistersTheAccount()
+        public void PasswordSignInShowsWrongPasswordAndRegistersTheAccountWithItsPlans()
         {
             var screen = new SingleAuthScreen(null, null, m_Fixture.Url, true, true);
             LoginResult? result = null;
@@ -166,6 +164,8 @@ namespace DalmeDexUI.Tests
             using (var dal = m_Fixture.Dal())
             {
                 Assert.True(dal.Registrations.IsEmailRegistered(UiFixture.Alice, m_Fixture.Url, true));
+                // With the user's plans as the server gives them (the seed's secure-transfer mode).
+                Assert.Equal("6", dal.Registrations.GetRegisteredUserInfo(UiFixture.Alice, m_Fixture.Url)["SecureTransferMode"].ToString());
             }
         }
 
