@@ -14,6 +14,12 @@ namespace DalmeDex.Engine.ContentModule
             get { return defaultInstance; }
         }
 
+        protected override void OnSettingsLoaded(object sender, global::System.Configuration.SettingsLoadedEventArgs e)
+        {
+            base.OnSettingsLoaded(sender, e);
+            global::GarriRex.Settings.TakeUserSettingsFromConfig(this);
+        }
+
         /// <summary>
         /// Seconds between the end of one sync cycle and the start of the next.
         /// </summary>

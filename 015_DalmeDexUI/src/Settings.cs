@@ -16,6 +16,12 @@ namespace DalmeDex.UI
             get { return s_Default; }
         }
 
+        protected override void OnSettingsLoaded(object sender, SettingsLoadedEventArgs e)
+        {
+            base.OnSettingsLoaded(sender, e);
+            GarriRex.Settings.TakeUserSettingsFromConfig(this);
+        }
+
         /// <summary>
         /// How often, in ms, the silent sign-in balloon is shown again.
         /// </summary>

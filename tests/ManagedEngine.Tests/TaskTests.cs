@@ -148,9 +148,10 @@ namespace ManagedEngine.Tests
             AppDomain engine = AppDomain.CreateDomain("engine", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = config });
             try
             {
-                engine.SetData("installprops", on ? "DLTMP=1" : "");
+                engine.SetData("installprops", on ? "DLTMP=1;BALLOONCYCLE=7" : "");
                 engine.SetData("syncroot", m_Engine.SyncFolder);
                 engine.DoCallBack(InstallAndCleanUp);
+                Assert.Equal(on ? new[] { 10000, 420000 } : new[] { 5000, 3600000 }, (int[])engine.GetData("intervals"));
             }
             finally
             {
@@ -165,7 +166,11 @@ namespace ManagedEngine.Tests
         private static void InstallAndCleanUp()
         {
             Sessions.Instance.InstallProperties = GarriRex.SysFolders.ParsePropertiesDictionary((string)AppDomain.CurrentDomain.GetData("installprops"));
+            Sessions.Instance.ApplyBalloonCycleInstallProperty();
             typeof(Logic.ServiceModel).GetMethod("ApplyDownloadTmpInstallProperty", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Logic.ServiceModel.Instance, null);
+            // The sync monitor's wait and the tray's balloon cycle as the engine then reads them.
+            var ui = (System.Configuration.ApplicationSettingsBase)typeof(DalmeDex.UI.Dialogs.SystemTrayIconForm).Assembly.GetType("DalmeDex.UI.Settings").GetProperty("Default").GetValue(null);
+            AppDomain.CurrentDomain.SetData("intervals", new[] { Settings.Default.ChangedSafetyIntervalMS, (int)ui["SilentSignInBalloonTimerInterval"] });
             // The sync root as WCFServer.Init takes it from the sync user at the engine's start.
             typeof(WCFServer).GetField("m_SyncRootPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(WCFServer.Instance, AppDomain.CurrentDomain.GetData("syncroot"));
             SignedInEngine.Run(new SyncCleanupTask());

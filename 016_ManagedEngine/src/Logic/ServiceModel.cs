@@ -638,8 +638,8 @@ namespace ManagedEngine.Logic
 
         /// <summary>
         /// Only DLTMP equal to "1" applies. Three settings are written into the app config, then
-        /// only ManagedEngine settings are reloaded. If any node is missing, the file is left
-        /// unsaved.
+        /// the ManagedEngine and content module settings are reloaded. If any node is missing, the
+        /// file is left unsaved.
         /// </summary>
         private bool ApplyDownloadTmpInstallProperty()
         {
@@ -671,6 +671,7 @@ namespace ManagedEngine.Logic
                 settingelement3.InnerText = "10000";
                 xml.Save(confFile);
                 ManagedEngine.Properties.Settings.Default.Reload();
+                DalmeDex.Engine.ContentModule.Settings.Default.Reload();
                 return true;
             }
             catch (Exception e)
