@@ -176,7 +176,7 @@ namespace DalmeDexUI.Tests
             LoginResult? result = null;
             screen.SignInFinished += r => result = r;
             screen.Show();
-            screen.SignIn(UiFixture.Alice, "http://127.0.0.1:9", UiFixture.AlicePassword);
+            screen.SignIn(UiFixture.Alice, UiFixture.Unreachable, UiFixture.AlicePassword);
             UiFixture.PumpUntil(() => result.HasValue);
             Assert.Equal(LoginResult.NetworkFailure, result);
             Assert.Equal(Text("NoInternetConnectionMessage"), screen.ErrorText);
@@ -219,7 +219,7 @@ namespace DalmeDexUI.Tests
             string server = Sessions.Instance.EmailServer;
             if (!serverUp)
             {
-                Sessions.Instance.EmailServer = "http://127.0.0.1:9";
+                Sessions.Instance.EmailServer = UiFixture.Unreachable;
             }
             try
             {
@@ -306,10 +306,11 @@ namespace DalmeDexUI.Tests
         {
             using (var owner = new GenerateLogDialog())
             {
+                // The box runs the message loop of its own thread; the owner is not shown.
                 WDMessageBox.ShowAsync(owner, "Sending...", "Caption", WDMBButton.Close, WDMBIcon.None);
-                UiFixture.PumpUntil(() => Application.OpenForms.OfType<WDMessageBoxForm>().Any(f => f.Visible));
+                UiFixture.WaitUntil(() => Application.OpenForms.OfType<WDMessageBoxForm>().Any(f => f.Visible));
                 ((IBaseForm)owner).CloseLastMessageBox();
-                UiFixture.PumpUntil(() => !Application.OpenForms.OfType<WDMessageBoxForm>().Any());
+                UiFixture.WaitUntil(() => !Application.OpenForms.OfType<WDMessageBoxForm>().Any());
             }
         }
 
