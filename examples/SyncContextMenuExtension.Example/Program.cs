@@ -58,7 +58,9 @@ namespace SyncContextMenuExtension.Example
                 Form details = null;
                 for (int i = 0; i < 100 && details == null; i++, Thread.Sleep(100))
                 {
-                    details = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ItemDetailsForm");
+                    // Taken once its thread runs its message loop: a form closed while Mono still shows it
+                    // leaves the loop, and the engine's thread, running.
+                    details = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ItemDetailsForm" && f.IsHandleCreated && (bool)f.Invoke(new Func<bool>(() => Application.MessageLoop)));
                 }
                 Console.WriteLine("  the engine opened: " + (details == null ? "nothing" : details.GetType().FullName + " \"" + details.Text + "\""));
                 details?.Invoke(new MethodInvoker(details.Close));

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -39,10 +40,12 @@ namespace SyncContextMenuExtension.Tests
 
             Assert.True(ext.HostExecute(menu.Items[0].SubMenu.Items.Single(i => i.Verb.StartsWith(verb + "_{")).Verb));
 
+            // Closed once its thread runs its message loop: Mono handles queued calls while it still
+            // shows the form, and a form closed there leaves the loop, and the engine's thread, running.
             Form form = null;
             for (int i = 0; i < 200 && form == null; i++, Thread.Sleep(100))
             {
-                form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == opens && f.IsHandleCreated);
+                form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == opens && f.IsHandleCreated && (bool)f.Invoke(new Func<bool>(() => Application.MessageLoop)));
             }
             Assert.NotNull(form);
             form.Invoke(new MethodInvoker(form.Close));

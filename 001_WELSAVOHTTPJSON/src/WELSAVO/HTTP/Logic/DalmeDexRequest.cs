@@ -471,10 +471,13 @@ namespace WELSAVO.HTTP.Logic
             // other GetWebRequest keep it on.
             webRequest.KeepAlive = false;
             webRequest.ServicePoint.ConnectionLimit = 1000;
-            // An infinite lease keeps a pooled connection open until it idles out. MaxIdleTime is
-            // 1000 ms, so idle connections close after a second.
+            // An infinite lease keeps a pooled connection open until it idles out. On Windows
+            // MaxIdleTime is 1000 ms, so idle connections close after a second. Mono retires the whole
+            // ServicePoint once idle that long and cancels, or never sends, a request queued to it just
+            // then (that one waits out its timeout), so there it keeps ApiSession's infinite idle time.
             webRequest.ServicePoint.ConnectionLeaseTimeout = -1; // The time-out value in milliseconds, or -1 to specify an infinite wait.
-            webRequest.ServicePoint.MaxIdleTime = 1000; // 1- quick wait
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                webRequest.ServicePoint.MaxIdleTime = 1000; // 1- quick wait
             webRequest.CachePolicy = new System.Net.Cache.RequestCachePolicy(cacheLevel);
             webRequest.AllowAutoRedirect = AllowAutoRedirect;
             if (CookieContainer != null)
