@@ -176,7 +176,7 @@ namespace DalmeDexUI.Tests
             LoginResult? result = null;
             screen.SignInFinished += r => result = r;
             screen.Show();
-            screen.SignIn(UiFixture.Alice, UiFixture.Unreachable, UiFixture.AlicePassword);
+            screen.SignIn(UiFixture.Alice, "http://127.0.0.1:9", UiFixture.AlicePassword);
             UiFixture.PumpUntil(() => result.HasValue);
             Assert.Equal(LoginResult.NetworkFailure, result);
             Assert.Equal(Text("NoInternetConnectionMessage"), screen.ErrorText);
@@ -219,7 +219,7 @@ namespace DalmeDexUI.Tests
             string server = Sessions.Instance.EmailServer;
             if (!serverUp)
             {
-                Sessions.Instance.EmailServer = UiFixture.Unreachable;
+                Sessions.Instance.EmailServer = "http://127.0.0.1:9";
             }
             try
             {

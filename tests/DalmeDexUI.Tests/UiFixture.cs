@@ -23,8 +23,6 @@ namespace DalmeDexUI.Tests
     public sealed class UiFixture : IDisposable
     {
         public const string Alice = "alice@example.com", AlicePassword = "Passw0rd!";
-        /// <summary>A server address where nothing listens.</summary>
-        public const string Unreachable = "http://127.0.0.1:9";
 
         private readonly Process m_Server;
         private readonly bool m_HadDalmeDexKey;
@@ -188,14 +186,6 @@ namespace DalmeDexUI.Tests
         {
             try { m_Server.Kill(); } catch (InvalidOperationException) { }
             m_Server.Dispose();
-            // The client keeps a server's connection point a second after its last request
-            // (MaxIdleTime, 001 DalmeDexRequest), on a timer then due as the runner exits: Mono
-            // aborts its timer thread at exit, and aborted while sorting its timers that thread
-            // ends the runner with 1. The tests are done with these servers: their points end now.
-            foreach (string server in new[] { Url, Unreachable })
-            {
-                ServicePointManager.FindServicePoint(new Uri(server)).MaxIdleTime = 0;
-            }
             using (RegistryKey software = Registry.CurrentUser.OpenSubKey("Software", true))
             {
                 if (m_HadDalmeDexKey)

@@ -639,10 +639,12 @@ namespace GallaVia.Workspaces.Core
             // These ServicePoint settings apply to every request to the same host, not only this
             // one.
             request.ServicePoint.ConnectionLimit = 1000;
-            // -1 keeps a pooled connection open indefinitely; idle connections are closed after
-            // 1000 ms.
+            // -1 keeps a pooled connection open indefinitely; on Windows idle connections are closed
+            // after 1000 ms. Mono retires the whole ServicePoint once idle that long and cancels, or
+            // never sends, a request queued to it just then, so there it keeps the infinite idle time.
             request.ServicePoint.ConnectionLeaseTimeout = -1;
-            request.ServicePoint.MaxIdleTime = 1000;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                request.ServicePoint.MaxIdleTime = 1000;
 
             request.CachePolicy = new RequestCachePolicy(cacheLevel);
 
