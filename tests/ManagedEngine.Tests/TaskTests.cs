@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -62,10 +63,35 @@ namespace ManagedEngine.Tests
         [Fact]
         public void CheckUsersKeys_RegistersTheUsersKeyPair()
         {
-            SignedInEngine.Run(new CheckUsersKeysTask());
+            // As in the engine: its start starts the task's timer; Alice's sign-in then starts the
+            // sync servers (here that start ends at the tray's error events, which the recording
+            // tray lacks, with the hosts open) and asks for her image types; the task's next run
+            // checks her keys. Under Mono the servers' pipe listeners hold thread-pool threads,
+            // so that run and its request wait for one.
+            string host = new Uri(m_Engine.Server.Url).Authority;
+            var task = new CheckUsersKeysTask();
+            task.Start();
+            try
+            {
+                try { WCFServer.Instance.StartServer(false); } catch (InvalidCastException) { }
+                m_Engine.Session.GetImageTypes();
+
+                EngineRun.WaitFor(() => { using (var dal = m_Engine.Dal()) { DataRow row = dal.Keys.GetKeySet(SignedInEngine.Alice, host); return row != null && !(row["pvtk"] is DBNull); } }, 60);
+            }
+            finally
+            {
+                task.Stop();
+                WCFServer.Instance.CloseServer();
+            }
 
             JObject alice = m_Engine.Server.State()["users"].Cast<JObject>().Single(u => (string)u["Email"] == SignedInEngine.Alice);
             Assert.False(string.IsNullOrEmpty((string)alice["PublicKey"]));
+            using (var dal = m_Engine.Dal())
+            {
+                DataRow keys = dal.Keys.GetKeySet(SignedInEngine.Alice, host);
+                Assert.Equal((string)alice["PublicKey"], (string)keys["pk"]);
+                Assert.False(keys["pvtk"] is DBNull);
+            }
         }
 
         [Fact]

@@ -472,9 +472,13 @@ namespace WELSAVO.HTTP.Logic
             webRequest.KeepAlive = false;
             webRequest.ServicePoint.ConnectionLimit = 1000;
             // An infinite lease keeps a pooled connection open until it idles out. MaxIdleTime is
-            // 1000 ms, so idle connections close after a second.
+            // 1000 ms, so idle connections close after a second. Mono ends the ServicePoint itself
+            // once it has idled that long, and a request that took it before, but sends after (its
+            // send waits for a thread-pool thread), fails as canceled; off Windows the default
+            // idle time stays.
             webRequest.ServicePoint.ConnectionLeaseTimeout = -1; // The time-out value in milliseconds, or -1 to specify an infinite wait.
-            webRequest.ServicePoint.MaxIdleTime = 1000; // 1- quick wait
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                webRequest.ServicePoint.MaxIdleTime = 1000; // 1- quick wait
             webRequest.CachePolicy = new System.Net.Cache.RequestCachePolicy(cacheLevel);
             webRequest.AllowAutoRedirect = AllowAutoRedirect;
             if (CookieContainer != null)
