@@ -333,7 +333,17 @@ namespace DalmeDexEngineContentModule.Tests
 
         public void Dispose()
         {
-            try { if (WCFServer.Instance.Started) WCFServer.Instance.CloseServer(); } catch (Exception) { }
+            if (WCFServer.Instance.Started)
+            {
+                try { WCFServer.Instance.CloseServer(); } catch (Exception) { }
+                // Mono's named-pipe listener ignores Close: each host's pending accept ends only when a
+                // client connects (left running, its pool threads are aborted at exit, and Mono at times
+                // crashes there).
+                foreach (string pipe in new[] { "DalmeDexUpload", "DalmeDexDownload", "SyncServer" })
+                {
+                    try { using (var client = new System.IO.Pipes.NamedPipeClientStream(".", @"{C386F1CC-3CFA-4246-8689-78411F517E86}\" + pipe)) client.Connect(1000); } catch (Exception) { }
+                }
+            }
             try { Sessions.Instance.LogoffAllUsers(); } catch (Exception) { }
             CloseMessageBoxes();
             try { Tray.Invoke(new MethodInvoker(Tray.Close)); } catch (Exception) { }

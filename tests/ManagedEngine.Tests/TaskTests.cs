@@ -82,6 +82,13 @@ namespace ManagedEngine.Tests
             {
                 task.Stop();
                 WCFServer.Instance.CloseServer();
+                // Mono's named-pipe listener ignores Close: each host's pending accept ends only when a
+                // client connects (left running, its pool threads are aborted at exit, and Mono at times
+                // crashes there).
+                foreach (string pipe in new[] { "DalmeDexUpload", "DalmeDexDownload", "SyncServer" })
+                {
+                    try { using (var client = new System.IO.Pipes.NamedPipeClientStream(".", @"{C386F1CC-3CFA-4246-8689-78411F517E86}\" + pipe)) client.Connect(1000); } catch (Exception) { }
+                }
             }
 
             JObject alice = m_Engine.Server.State()["users"].Cast<JObject>().Single(u => (string)u["Email"] == SignedInEngine.Alice);

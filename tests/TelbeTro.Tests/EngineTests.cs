@@ -50,6 +50,13 @@ namespace TelbeTro.Tests
             Assert.Same(PDFWCFServer.Instance, Sessions.Instance.ThePDFWCFServer);
             PDFWCFServer.Instance.CloseServer();
             NotificationsWCFServer.Instance.CloseServer();
+            // Mono's named-pipe listener ignores Close: each host's pending accept ends only when a
+            // client connects (left running, its pool threads are aborted at exit, and Mono at times
+            // crashes there).
+            foreach (string pipe in new[] { @"{ECA180DD-F573-4D83-975A-79B989F92478}\PDFWCFServer", @"{8BE2A056-125B-4FFF-823F-7CF77174BAE6}\OfficeAddinWCFServer", @"{8BE2A056-125B-4FFF-823F-7CF77174BAE6}\" + Consts.EXCHANGE_SERVICE_SUFFIX })
+            {
+                try { using (var client = new System.IO.Pipes.NamedPipeClientStream(".", pipe)) client.Connect(1000); } catch (Exception) { }
+            }
             Assert.Null(Sessions.Instance.ThePDFWCFServer);
             Assert.Null(Sessions.Instance.TheNotificationsWCFServer);
         }
