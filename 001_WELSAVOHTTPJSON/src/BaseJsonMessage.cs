@@ -57,16 +57,15 @@ namespace WELSAVO.HTTP.JSON
                 // Milliseconds times 10000 gives ticks; for example 86400000 ms adds one day to
                 // the epoch.
                 var dateLong = (long.Parse(milliseconds) * 10000) + s_BeginningTicks;
-                var date = new DateTime(dateLong, DateTimeKind.Local);
+                var date = new DateTime(dateLong, DateTimeKind.Utc).ToLocalTime();
 
                 string dateStr = @"null";//Explicit null value feed
                 // MinValue means an unset date, which becomes a JSON null in place of the quoted
                 // string.
-                if (date != DateTime.MinValue)
+                if (dateLong != DateTime.MinValue.Ticks && date != DateTime.MinValue)
                 {
-                    // The serializer emitted UTC milliseconds, so the local offset is added back
-                    // before formatting with zzz.
-                    date += s_TimeDifference;
+                    // The serializer emitted UTC milliseconds, so the value is converted back to
+                    // local time before formatting with zzz.
                     IFormatProvider dateFormat = new DateTimeFormatInfo();
                     dateStr = date.ToString(@"yyyy-MM-ddTHH:mm:sszzz", dateFormat);
                     int idx = 19;//yyyy-MM-ddTHH:mm:ss
@@ -228,8 +227,10 @@ namespace WELSAVO.HTTP.JSON
             if (firstDict == null)
                 return object.Equals(firstJson, secondJson);
 
-            // Keys only in the second object are not checked, so a superset of the first still
-            // compares equal.
+            // Objects with a different number of keys are never equal.
+            if (firstDict.Count != secondDict.Count)
+                return false;
+
             foreach (var t in firstDict.Keys)
             {
                 if (secondDict.ContainsKey(t))
