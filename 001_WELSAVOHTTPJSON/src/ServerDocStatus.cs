@@ -76,12 +76,12 @@ namespace WELSAVO.HTTP.JSON
       }
       if (o.ContainsKey("openToAnyone"))
       {
-        OpenToAnyone = (bool)o["openToAnyone"];
+        OpenToAnyone = (bool?)o["openToAnyone"];
       }
 
       if (o.ContainsKey("supportedFileType"))
       {
-        SupportedFileType = (bool)o["supportedFileType"];
+        SupportedFileType = (bool?)o["supportedFileType"];
       }
       
       // The status key itself must be present; only a JSON null value skips this block.
