@@ -144,7 +144,7 @@ namespace WELSAVO.Interfaces
 
         /// <summary>
         /// The getter throws when the setting is absent. The setter writes value.ToString() as
-        /// inner XML, so markup characters in the value are parsed as XML, and a null value throws.
+        /// the element's text, and a null value throws.
         /// </summary>
         public object this[string settingName]
         {
@@ -154,7 +154,7 @@ namespace WELSAVO.Interfaces
                 SettingElement element = new SettingElement(settingName, SettingsSerializeAs.String);
                 XmlDocument doc = new XmlDocument();
                 element.Value.ValueXml = doc.CreateElement("value");
-                element.Value.ValueXml.InnerXml = value.ToString();
+                element.Value.ValueXml.InnerText = value.ToString();
 
                 // Adding a setting that already exists replaces the earlier entry with the same
                 // name.

@@ -112,11 +112,10 @@ namespace WELSAVO.HTTP.Logic
             try
             {
                 PortableSettings settings = new PortableSettings(SETTINGS_SECTION);
-                // The settings store a value as inner XML, so text values are escaped.
                 settings["UseProxy"] = m_ProxyType.ToString();
-                settings["ProxyAddress"] = System.Security.SecurityElement.Escape(m_ProxyAddress);
-                settings["ProxyUsername"] = System.Security.SecurityElement.Escape(m_ProxyUsername);
-                settings["ProxyPassword"] = System.Security.SecurityElement.Escape(m_ProxyPassword);
+                settings["ProxyAddress"] = m_ProxyAddress;
+                settings["ProxyUsername"] = m_ProxyUsername;
+                settings["ProxyPassword"] = m_ProxyPassword;
                 settings["ProxyPort"] = m_ProxyPort;
                 settings["UseProxyCredentials"] = m_UseCredentials;
                 settings.Save();
