@@ -16,14 +16,14 @@ namespace WELSAVO.Interfaces
         }
 
         /// <summary>
-        /// This is a one-way subset check: {A} compared with {A,B} is true. Order and duplicates
+        /// This is a two-way set comparison: {A} compared with {A,B} is false. Order and duplicates
         /// are ignored.
         /// </summary>
         public static bool AreEqual(this IEnumerable<RoomCapabilities> capabilities, IEnumerable<RoomCapabilities> otherCapabilities)
         {
             if (capabilities == otherCapabilities) return true;
             if (capabilities == null || otherCapabilities == null) return false;
-            return capabilities.Except(otherCapabilities).Count() == 0;
+            return capabilities.Except(otherCapabilities).Count() == 0 && otherCapabilities.Except(capabilities).Count() == 0;
         }
 
         /// <summary>
