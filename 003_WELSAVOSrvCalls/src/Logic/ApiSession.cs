@@ -895,8 +895,9 @@ namespace WELSAVO.SrvCalls.Logic
 
                 totalWS += gdlres.DocumentsInfo.documents.Count;
 
-                // A zero total ends the search at once, before any documents are added.
-                if (totalInWS <= 0)
+                // A zero total or an empty later page ends the search at once, before any documents
+                // are added; a short first page is still reported below.
+                if (totalInWS <= 0 || (pageNum > 0 && gdlres.DocumentsInfo.documents.Count <= 0))
                 {
                     break;
                 }
@@ -1032,8 +1033,8 @@ namespace WELSAVO.SrvCalls.Logic
 
             int totalInWS = -1;
             int totalWS = 0;
-            // Unlike room listing, this loop has no empty-page check, so it relies on the server's
-            // total being reachable.
+            // As in room listing, an empty page ends the loop even if the server's total is not
+            // reached.
             while (totalInWS == -1 || totalWS < totalInWS)
             {
                 string url = string.Format(m_Connection.ServerApiUrl + "/documents/" +
@@ -1052,7 +1053,7 @@ namespace WELSAVO.SrvCalls.Logic
 
                 totalWS += gdlres.DocumentsInfo.documents.Count;
 
-                if (totalInWS <= 0)
+                if (totalInWS <= 0 || gdlres.DocumentsInfo.documents.Count <= 0)
                 {
                     break;
                 }
@@ -1345,6 +1346,10 @@ namespace WELSAVO.SrvCalls.Logic
 
                         json = new ListUsersRequest(roomId, prefix, types, showOnlyMyOrg, page, pageSize).ToString();
                         response = ListUserResponse.CreateFromJson(wreq.HttpWebRequestGetResponseContent(url, RequestMethod.Post, json, "application/json", 10, APIVersion.APIV2, RequestCacheLevel.BypassCache));
+                        if (response.Items == null || response.Items.Count == 0)
+                        {
+                            break;
+                        }
                         totalsofar += response.Items.Count;
                         nameList.AddRange(response.Items.Cast<IPermittedEntityName>());
                     }
