@@ -481,6 +481,11 @@ namespace WELSAVO.SrvCalls.Logic
                     }
                     ReportSucceeded(docId, name, roomId, totalRead, true);
                 }
+                else
+                {
+                    Logger.Log.Debug(string.Format("Got null response on download request for {0} from thread {1}", destinationPath, Thread.CurrentThread.ManagedThreadId));
+                    ReportFailed(docId, name, roomId, destinationPath, new BaseException("Failed to get download response from the server"), true);
+                }
             }
             catch (Exception e)
             {
