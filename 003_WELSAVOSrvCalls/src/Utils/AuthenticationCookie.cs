@@ -166,7 +166,7 @@ namespace WELSAVO.SrvCalls.Utils
             {
                 // Path.Combine throws ArgumentNullException when GetFlashCookiesPath returns null.
                 // The catch below treats that as Flash not being installed.
-                cookiePath = Path.Combine(GetFlashCookiesPath(), m_ServerUrl);
+                cookiePath = Path.Combine(GetFlashCookiesPath(), GetDalmeDexDomain());
                 if(cookiePath != null && Directory.Exists(cookiePath)== true)
                 {
                     Directory.Delete(cookiePath, true);
@@ -179,7 +179,7 @@ namespace WELSAVO.SrvCalls.Utils
 
             try
             {
-                chromeCookiePath = Path.Combine(GetFlashCookiesPath(true), m_ServerUrl);
+                chromeCookiePath = Path.Combine(GetFlashCookiesPath(true), GetDalmeDexDomain());
                 if (chromeCookiePath != null && Directory.Exists(chromeCookiePath) == true)
                 {
                     Directory.Delete(chromeCookiePath, true);
@@ -257,6 +257,7 @@ namespace WELSAVO.SrvCalls.Utils
                 return;
 
             CreateCookie(m_DeviceID, isInstalled);
+            m_Pnid = isInstalled;
         }
 
         /// <summary>
