@@ -71,7 +71,16 @@ namespace LeanManagedUtils
             try
             {
                 byte[] buffer = new byte[msgSize];
-                input.Read(buffer, 0, msgSize);
+                int offset = 0;
+                while (offset < msgSize)
+                {
+                    int read = input.Read(buffer, offset, msgSize - offset);
+                    if (read == 0)
+                    {
+                        return false;
+                    }
+                    offset += read;
+                }
                 this.m_buffer = new MemoryStream(buffer);
                 return true;
             }
@@ -91,7 +100,10 @@ namespace LeanManagedUtils
 
         public void Dispose()
         {
-            this.m_buffer.Dispose();
+            if (this.m_buffer != null)
+            {
+                this.m_buffer.Dispose();
+            }
         }
     }
 }
