@@ -775,7 +775,12 @@ namespace GallaVia.Workspaces
             {
                 return null;
             }
-            int beginIndex = id.IndexOf("user=") + 5;
+            int userIndex = id.IndexOf("user=");
+            if (userIndex == -1)
+            {
+                return null;
+            }
+            int beginIndex = userIndex + 5;
             int endIndex = id.IndexOf("&", beginIndex);
             if (endIndex == -1)
             {
