@@ -50,7 +50,7 @@ namespace GallaVia.Workspaces
             // Subscribed before the core is created, so no early navigation escapes the redirect
             // check.
             webBrowser.NavigationStarting += webBrowser_Navigated;
-            CoreWebView2Environment webView2Environment = await CoreWebView2Environment.CreateAsync(null, null, options).ConfigureAwait(false);
+            CoreWebView2Environment webView2Environment = await CoreWebView2Environment.CreateAsync(null, null, options);
             await webBrowser.EnsureCoreWebView2Async(webView2Environment).ConfigureAwait(false);
             // ConfigureAwait(false) above may resume off the UI thread, so the control is touched
             // through Invoke.
