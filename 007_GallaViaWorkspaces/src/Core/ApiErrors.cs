@@ -999,6 +999,13 @@ namespace GallaVia.Workspaces.Core
               yield return SHARE_POINT_V20_TIMEOUT_ERROR;
               yield return SHARE_POINT_TIMEOUT_ERROR;
               yield return SHARE_POINT_ONLINE_URL_NOT_CONFIGURED;
+              // The external-repository entries that repeat a SharePoint code (10011, 10013 and
+              // 10021) are left out, so those codes keep resolving to the SharePoint entries.
+              yield return EXTERNAL_REPOSITORY_ROOM_NOT_IN_SYNC_ERROR_MODE;
+              yield return EXTERNAL_REPOSITORY_ALREADY_EXISTS;
+              yield return EXTERNAL_REPOSITORY_NOT_EXIST;
+              yield return EXTERNAL_REPOSITORY_INVALID_CREDENTIALS;
+              yield return EXTERNAL_REPOSITORY_DELETE_ERROR;
 
               yield return ORGANIZATION_ALREADY_EXIST;
               yield return ORGANIZATION_NOT_FOUND;
