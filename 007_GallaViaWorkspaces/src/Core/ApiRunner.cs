@@ -129,7 +129,18 @@ namespace GallaVia.Workspaces.Core
                     // the request always goes out as API v3.0.
                     if ((currParam.Value is System.IO.Stream) && (currParam.Value != null))
                     {
-                        fileData = ((MemoryStream)currParam.Value).ToArray();
+                        if (currParam.Value is MemoryStream)
+                        {
+                            fileData = ((MemoryStream)currParam.Value).ToArray();
+                        }
+                        else
+                        {
+                            using (MemoryStream paramStream = new MemoryStream())
+                            {
+                                ((System.IO.Stream)currParam.Value).CopyTo(paramStream);
+                                fileData = paramStream.ToArray();
+                            }
+                        }
                         return (T)(object)await req.HttpGetWebResponseStream(url.ToString(), fileData, APIVersion.v3_0, fileNameContentDisposition.GetFileName);
 
                     }
@@ -281,6 +292,7 @@ namespace GallaVia.Workspaces.Core
             catch (IOException e)
             {
                 WorkspacesLogger.Log.Error(e, "Failed to send upload for file {0}", fileInfo.FullName);
+                throw;
             }
             finally
             {
