@@ -1116,8 +1116,8 @@ namespace GallaVia.Workspaces.Core
             byte[] buff = new byte[bytesSizeToSendEachTime];
 
             int uploadLimit = int.MaxValue;
-            // m_Callbacks is used without a null check, so this method needs callbacks to be set.
-            if (m_Callbacks.SyncUploadLimit.HasValue)
+            // Without callbacks there is no upload limit and no byte or speed reporting.
+            if (m_Callbacks != null && m_Callbacks.SyncUploadLimit.HasValue)
             {
                 uploadLimit = m_Callbacks.SyncUploadLimit.Value;
             }
@@ -1144,7 +1144,8 @@ namespace GallaVia.Workspaces.Core
 
                 amountLeft -= bytesToSendNow;
                 bytesSent += bytesToSendNow;
-                m_Callbacks.UpdateBytesSent(bytesToSendNow);
+                if (m_Callbacks != null)
+                    m_Callbacks.UpdateBytesSent(bytesToSendNow);
                 if (progressChanged != null)
                 {
                     progressChanged.OnProgressChanged(fileRequestData, bytesTotal, bytesToSendNow);
@@ -1166,7 +1167,8 @@ namespace GallaVia.Workspaces.Core
                     // a sample of 1.0 give 1.9.
                     m_UploadSpeed = ((m_UploadSpeed * 9) + speedInKbyte) / 10;
                 }
-                m_Callbacks.UpdateUploadSpeed(m_UploadSpeed);
+                if (m_Callbacks != null)
+                    m_Callbacks.UpdateUploadSpeed(m_UploadSpeed);
 
                 // The allowance is refilled once at least a second has passed since the window
                 // started.
@@ -1189,7 +1191,7 @@ namespace GallaVia.Workspaces.Core
                 if ((timeAfterUpload - uploadLimitUpdate).TotalSeconds >= 5)
                 {
                     uploadLimitUpdate = DateTime.Now;
-                    uploadLimit = m_Callbacks.SyncUploadLimit.HasValue ? m_Callbacks.SyncUploadLimit.Value : int.MaxValue;
+                    uploadLimit = m_Callbacks != null && m_Callbacks.SyncUploadLimit.HasValue ? m_Callbacks.SyncUploadLimit.Value : int.MaxValue;
                 }
             }
             return bytesSent;
