@@ -61,7 +61,7 @@ namespace GallaVia.Workspaces.Core
             keyValues.RemoveAt(0);
             foreach (var keyValue in keyValues)
             {
-                var splitValues = keyValue.Split('=');
+                var splitValues = keyValue.Trim().Split('=');
                 // Pairs whose value itself contains '=' split into more than two parts and are
                 // skipped.
                 if (splitValues.Length == 2)
@@ -69,8 +69,8 @@ namespace GallaVia.Workspaces.Core
                     // Any quote inside the value also becomes a space; only leading and trailing
                     // spaces are trimmed.
                     var value = splitValues[1].Replace('"', ' ').Trim();
-                    // Keys are compared without trimming, so " name" after "; " would not match
-                    // unless the header has no space after the semicolon.
+                    // Keys are compared after the segment is trimmed, so a space after the
+                    // semicolon is allowed.
                     if ("name".Equals(splitValues[0], System.StringComparison.InvariantCultureIgnoreCase))
                     {
                         name = value;
