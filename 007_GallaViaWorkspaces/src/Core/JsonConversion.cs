@@ -20,12 +20,12 @@ namespace GallaVia.Workspaces.Core
                 if (value is DateTime)
                 {
                     DateTime dateTime = (DateTime)value;
-                    // The ticks are kept and the kind is forced to Local, so a UTC or Unspecified
-                    // value is written with the local offset and is not shifted. For example,
-                    // 10:00 UTC on a UTC+2 machine is written as 10:00+0200.
-                    DateTime localTime = new DateTime(dateTime.Ticks, DateTimeKind.Local);
+                    // A UTC value is converted to local time. For an Unspecified value the ticks
+                    // are kept and the kind is forced to Local, so it is not shifted. For example,
+                    // 10:00 UTC on a UTC+2 machine is written as 12:00+0200.
+                    DateTime localTime = dateTime.Kind == DateTimeKind.Utc ? dateTime.ToLocalTime() : new DateTime(dateTime.Ticks, DateTimeKind.Local);
                     // DateTime.MinValue is written as an empty string, not as a date.
-                    if (localTime != DateTime.MinValue)
+                    if (dateTime != DateTime.MinValue)
                     {
                         IFormatProvider format = new System.Globalization.DateTimeFormatInfo();
                         // The zzz offset has the form "+02:00". The colon in the time part comes
