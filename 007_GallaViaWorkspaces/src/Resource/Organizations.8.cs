@@ -413,7 +413,7 @@ namespace GallaVia.Workspaces.Resource
             // The path is sent with the GET method, unlike the other state-changing calls in this
             // class, which use POST. Keep the method and path the same as in the async twin at
             // 387.
-            string apiPath = "/organizationsbyok/revoke";
+            string apiPath = "/organizations/byok/revoke";
             return m_ApiRunner.SendAPIRequest<BulkOperationResultJson>(RequestMethod.GET, apiPath, null, "application/json", APIVersion.v3_0, null, null);
         }
 
@@ -425,7 +425,7 @@ namespace GallaVia.Workspaces.Resource
         {
             // This must stay identical to the synchronous call at 377, both in the GET method and
             // in the path string.
-            string apiPath = "/organizationsbyok/revoke";
+            string apiPath = "/organizations/byok/revoke";
             return m_ApiRunner.SendAPIRequestAsync<BulkOperationResultJson>(RequestMethod.GET, apiPath, null, "application/json", APIVersion.v3_0, null, null);
         }
 
