@@ -897,9 +897,9 @@ namespace GallaVia.Workspaces
 				uploadInfo.VersionGuid = exisitingDoc.VersionGuid;
 				bool persmitted = exisitingDoc.Permitted ?? false;
 				// The status is picked from the existing document's Permitted flag: true gives
-				// NoPermissions and false gives AlreadyExists. Both keep the caller's conflict
+				// AlreadyExists and false gives NoPermissions. Both keep the caller's conflict
 				// loop running.
-				uploadResult.Status = persmitted ? UploadStatus.NoPermissions : UploadStatus.AlreadyExists;
+				uploadResult.Status = persmitted ? UploadStatus.AlreadyExists : UploadStatus.NoPermissions;
 			}
 		}
 
@@ -1719,11 +1719,11 @@ namespace GallaVia.Workspaces
 
 				// Collaboration uploads with a target document become a new version of that
 				// target. Otherwise a new document is submitted.
-				if (uploadInfo.IsCollaboration ?? false)
+				if ((uploadInfo.IsCollaboration ?? false) && uploadResult.Status != UploadStatus.Canceled)
 				{
 					SubmitCollaborationDocument(uploadInfo, uploadResult, targetID);
 				}
-				else
+				else if (uploadResult.Status != UploadStatus.Canceled)
 				{
 					SubmitDocument(uploadInfo, uploadResult);
 				}
