@@ -147,7 +147,7 @@ namespace OfficePlugin
 		{
             try
 			{
-                string filename = _app.ActiveWorkbook.FullName;
+                string filename = ((Excel.Workbook)e.HostObject ?? _app.ActiveWorkbook).FullName;
                 EventNotifier.Instance.HandleOfficeElementClose(filename, this.AppType, this.AppVersion);
 			}
 			catch (Exception ex)
