@@ -159,15 +159,12 @@ namespace SyncContextMenuExtension
               RegOption dwOptions,
               RegSAM samDesired,
               IntPtr lpSecurityAttributes,
-              out int phkResult,
+              out IntPtr phkResult,
               out RegResult lpdwDisposition);
 
-        /// <summary>
-        /// hKey is declared as int to match the handle returned by RegCreateKeyEx above.
-        /// </summary>
         [DllImport("advapi32.dll", SetLastError = true)]
         private static extern int RegSetValueEx(
-                int hKey,
+                IntPtr hKey,
                 [MarshalAs(UnmanagedType.LPStr)] string lpValueName,
                 int Reserved,
                 RegistryValueKind dwType,
@@ -175,7 +172,7 @@ namespace SyncContextMenuExtension
                 int cbData);
 
          [DllImport("advapi32.dll", SetLastError = true)]
-         public static extern int RegCloseKey(int hKey);
+         public static extern int RegCloseKey(IntPtr hKey);
 
          [DllImport("advapi32.dll", SetLastError = true)]
          public static extern int RegDeleteKeyEx(UIntPtr hKey, string lpSubKey, RegSAM samDesired, uint Reserved);
@@ -221,7 +218,7 @@ namespace SyncContextMenuExtension
         /// </summary>
         protected static void RegisterOverylayIconsExtension(System.Type t)
         {
-            int hKey = 0;
+            IntPtr hKey = IntPtr.Zero;
             try
             {
                 UIntPtr parentKey = InstallInfo.IsAllUsers() ? HKEY_LOCAL_MACHINE : HKEY_CURRENT_USER;
