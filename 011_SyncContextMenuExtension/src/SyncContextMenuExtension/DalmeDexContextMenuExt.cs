@@ -209,9 +209,9 @@ namespace SyncContextMenuExtension
             bool inDalmeDexRootDir = String.Equals(m_Files[0], m_DalmeDexPath, StringComparison.InvariantCultureIgnoreCase);
             
             
-			// Containment is tested on lowercased strings, so any path that has the root path as a
-			// substring counts, and this is only the first selected item.
-			if (m_Files[0].ToLower().Contains(m_DalmeDexPath.ToLower()))
+			// Containment is tested case-insensitively as the root itself or a path below it, and
+			// this is only the first selected item.
+			if (inDalmeDexRootDir || m_Files[0].StartsWith(m_DalmeDexPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
 			{
 				Logger.LogDebug("We are in DalmeDex path");
 
@@ -273,8 +273,7 @@ namespace SyncContextMenuExtension
         {
             string roomName = null;
             // Assumes fileName starts with m_DalmeDexPath; the caller only reaches here after a
-            // substring check, so a path that merely contains the root elsewhere gives a wrong
-            // slice.
+            // prefix check against the root.
             string relativePath = fileName.Substring(m_DalmeDexPath.Length);
             if (relativePath.Length == 0)
             {
