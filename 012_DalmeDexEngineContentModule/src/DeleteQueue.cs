@@ -58,16 +58,27 @@ namespace DalmeDex.Engine.ContentModule
         {
             lock (m_CandidatesLock)
             {
+                string lowerOldPath = oldPath.ToLower();
+                string lowerNewPath = newPath.ToLower();
                 foreach (var candidate in m_DeleteCandidates)
                 {
-                    candidate.Path = candidate.Path.ToLower().Replace(oldPath.ToLower(), newPath.ToLower());
+                    string lowerPath = candidate.Path.ToLower();
+                    candidate.Path = IsSameOrUnder(lowerPath, lowerOldPath)
+                        ? lowerNewPath + lowerPath.Substring(lowerOldPath.Length)
+                        : lowerPath;
                 }
             }
         }
 
+        private static bool IsSameOrUnder(string path, string folderPath)
+        {
+            return string.Equals(path, folderPath, StringComparison.Ordinal) ||
+                path.StartsWith(folderPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal);
+        }
+
         /// <summary>
-        /// Removes every candidate whose path starts with localFolderPath, ignoring case. A plain
-        /// prefix test also matches siblings, e.g. "C:\A" matches "C:\AB\x".
+        /// Removes every candidate whose path is localFolderPath or lies under it, ignoring case.
+        /// Siblings are not matched, e.g. "C:\A" does not match "C:\AB\x".
         /// </summary>
         internal void RemoveDeletedCandidates(string localFolderPath)
         {
@@ -77,7 +88,7 @@ namespace DalmeDex.Engine.ContentModule
                 // throw.
                 foreach (var candidate in m_DeleteCandidates.ToList())
                 {
-                    if(candidate.Path.ToLower().StartsWith(localFolderPath.ToLower()))
+                    if(IsSameOrUnder(candidate.Path.ToLower(), localFolderPath.ToLower()))
                         m_DeleteCandidates.Remove(candidate);
                 }
             }
