@@ -64,7 +64,11 @@ namespace DalmeDex.Engine.ContentModule
       
 		public void StopDownloading()
 		{
-		    var list = m_RoomDownloaders.Values.ToList();
+		    List<RoomDownloader> list;
+		    lock (m_RoomDownloaders)
+		    {
+		        list = m_RoomDownloaders.Values.ToList();
+		    }
 			foreach (RoomDownloader rm in list)
 			{
 				rm.KillAllDownloads();
@@ -75,7 +79,10 @@ namespace DalmeDex.Engine.ContentModule
 		{
 		    RoomDownloader downloader = null;
 
-		    m_RoomDownloaders.TryGetValue(room, out downloader);
+		    lock (m_RoomDownloaders)
+		    {
+		        m_RoomDownloaders.TryGetValue(room, out downloader);
+		    }
 
 		    if (downloader != null)
 		    {
@@ -654,7 +661,10 @@ namespace DalmeDex.Engine.ContentModule
                     {
                         var localRoom = new VDR((DataRow)row);
                         RoomDownloader temp;
-                        m_RoomDownloaders.TryGetValue(localRoom.Id, out temp);
+                        lock (m_RoomDownloaders)
+                        {
+                            m_RoomDownloaders.TryGetValue(localRoom.Id, out temp);
+                        }
                         // DB rooms with no downloader count as local rooms to check for rename or
                         // delete.
                         if (temp == null)
@@ -690,7 +700,10 @@ namespace DalmeDex.Engine.ContentModule
 
         public bool AreQueuesEmpty()
         {
-            return m_RoomDownloaders.Count == 0;
+            lock (m_RoomDownloaders)
+            {
+                return m_RoomDownloaders.Count == 0;
+            }
         }
        
         public bool IsFolderInAnyQueue(string folderPath)
@@ -701,7 +714,11 @@ namespace DalmeDex.Engine.ContentModule
             // A separator is appended so the last segment is read as a folder when the room name
             // is extracted.
             string roomName = FileSysUtils.ExtractRoomName(folderPath + Path.DirectorySeparatorChar, WCFServer.Instance.SyncRootPath);
-            var room = m_RoomDownloaders.Values.FirstOrDefault(rd => string.Equals(Path.GetFileName(rd.RoomPath), roomName, StringComparison.InvariantCultureIgnoreCase));
+            RoomDownloader room;
+            lock (m_RoomDownloaders)
+            {
+                room = m_RoomDownloaders.Values.FirstOrDefault(rd => string.Equals(Path.GetFileName(rd.RoomPath), roomName, StringComparison.InvariantCultureIgnoreCase));
+            }
             if (room != null)
             {
                 // The room's own folder counts as queued whenever its room has a downloader.
@@ -735,7 +752,11 @@ namespace DalmeDex.Engine.ContentModule
             }
 
             var roomName = FileSysUtils.ExtractRoomName(folderPath, WCFServer.Instance.SyncRootPath);
-            var room = m_RoomDownloaders.Values.FirstOrDefault(rd => string.Equals(Path.GetFileName(rd.RoomPath), roomName, StringComparison.InvariantCultureIgnoreCase));
+            RoomDownloader room;
+            lock (m_RoomDownloaders)
+            {
+                room = m_RoomDownloaders.Values.FirstOrDefault(rd => string.Equals(Path.GetFileName(rd.RoomPath), roomName, StringComparison.InvariantCultureIgnoreCase));
+            }
             if (room != null)
             {
                 //convert to short path relative to the sync root
@@ -759,7 +780,11 @@ namespace DalmeDex.Engine.ContentModule
             }
 
             var roomName = FileSysUtils.ExtractRoomName(filePath, WCFServer.Instance.SyncRootPath);
-            RoomDownloader room = m_RoomDownloaders.Values.FirstOrDefault(rd => string.Equals(Path.GetFileName(rd.RoomPath), roomName, StringComparison.InvariantCultureIgnoreCase));
+            RoomDownloader room;
+            lock (m_RoomDownloaders)
+            {
+                room = m_RoomDownloaders.Values.FirstOrDefault(rd => string.Equals(Path.GetFileName(rd.RoomPath), roomName, StringComparison.InvariantCultureIgnoreCase));
+            }
             if (room != null && room.IsFileInDeletedQueue(filePath))
             {
                 return true;
@@ -791,7 +816,11 @@ namespace DalmeDex.Engine.ContentModule
 
             try
             {
-                var workingRoomDownloads = m_RoomDownloaders.Values.ToList();
+                List<RoomDownloader> workingRoomDownloads;
+                lock (m_RoomDownloaders)
+                {
+                    workingRoomDownloads = m_RoomDownloaders.Values.ToList();
+                }
                 var tmpCount = 0;
                 // The snapshot list keeps the enumeration apart from changes to the dictionary.
                 workingRoomDownloads.ForEach(x => tmpCount += x.ActiveDownloads);
@@ -874,7 +903,10 @@ namespace DalmeDex.Engine.ContentModule
 							SyncErrorHandler.Instance.ClearSubPathServerOpErrors(roomPath);
 
 							RoomDownloader oldDownloader = null;
-							m_RoomDownloaders.TryGetValue(room.Id, out oldDownloader);
+							lock (m_RoomDownloaders)
+							{
+								m_RoomDownloaders.TryGetValue(room.Id, out oldDownloader);
+							}
 							if (oldDownloader != null)
 							{
 								Logger.Log.Warn("Not updating DB on room resync");
@@ -887,9 +919,15 @@ namespace DalmeDex.Engine.ContentModule
 							var downloader = new RoomDownloader(null, room, WCFServer.Instance.SyncRootPath);
 							AddRoomDownloader(downloader);
 
-							var initialSync = new InitialSync(false);
-							initialSync.Sync(roomPath, room.Id, ErrorList);
-							RemovePendingRoom(room.Id);
+							try
+							{
+								var initialSync = new InitialSync(false);
+								initialSync.Sync(roomPath, room.Id, ErrorList);
+							}
+							finally
+							{
+								RemovePendingRoom(room.Id);
+							}
 
 							using (DAL dal = new DAL(Sessions.Instance.DatabasePath))
 							{
@@ -1394,7 +1432,10 @@ namespace DalmeDex.Engine.ContentModule
                 if (serverRooms.FirstOrDefault(vdr => vdr.Id == fakeRoom.RoomId) == null)
                 {
                     DeleteLocalWorkspace(localSyncPath, dal, session, fakeRoom.Room);
-                    m_RoomDownloaders.Remove(fakeRoom.RoomId);
+                    lock (m_RoomDownloaders)
+                    {
+                        m_RoomDownloaders.Remove(fakeRoom.RoomId);
+                    }
                 }
             }
 
@@ -1638,8 +1679,13 @@ namespace DalmeDex.Engine.ContentModule
 
             // Inbox (-3) and Sent (-2) fail the ROOM_ID > 0 filters above, so they are picked up
             // here only when no downloader exists for them yet.
-            var Inbox  = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == -3 && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
-            var DbSent = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == -2 && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
+            DataRow Inbox;
+            DataRow DbSent;
+            lock (m_RoomDownloaders)
+            {
+                Inbox  = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == -3 && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
+                DbSent = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == -2 && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
+            }
             if (minDate != DateTime.MinValue)
             {
                 //to compensate for latency of the clock on the client side and on the server side, 
@@ -1737,7 +1783,10 @@ namespace DalmeDex.Engine.ContentModule
         private bool AlreadySyncing(int roomId)
         {
             RoomDownloader roomDownloader;
-            m_RoomDownloaders.TryGetValue(roomId, out roomDownloader);
+            lock (m_RoomDownloaders)
+            {
+                m_RoomDownloaders.TryGetValue(roomId, out roomDownloader);
+            }
 
             // A room counts as syncing if it is pending, or if it has a real downloader; a fake
             // placeholder alone does not block a new download.
@@ -1847,11 +1896,14 @@ namespace DalmeDex.Engine.ContentModule
         private void RemoveFakeDownloader(int roomId)
         {
             RoomDownloader room;
-            m_RoomDownloaders.TryGetValue(roomId, out room);
+            lock (m_RoomDownloaders)
+            {
+                m_RoomDownloaders.TryGetValue(roomId, out room);
 
-            if (room != null && room.IsFake) {
-                m_RoomDownloaders.Remove(roomId);
-                FileSysUtils.RefreshPath(room.RoomPath, WCFServer.Instance.SyncRootPath);
+                if (room != null && room.IsFake) {
+                    m_RoomDownloaders.Remove(roomId);
+                    FileSysUtils.RefreshPath(room.RoomPath, WCFServer.Instance.SyncRootPath);
+                }
             }
         }
 
@@ -1964,7 +2016,12 @@ namespace DalmeDex.Engine.ContentModule
                 // Subscribes through DownLoadScreen, which is null if the value is not a
                 // StatusForm, so that throws.
                 DownLoadScreen.FormClosed += m_DownloadScreen_FormClosed;
-                if (m_RoomDownloaders.Count == 0)
+                bool noDownloaders;
+                lock (m_RoomDownloaders)
+                {
+                    noDownloaders = m_RoomDownloaders.Count == 0;
+                }
+                if (noDownloaders)
                 {
                     // A stale queue is cleared when no room is downloading, before the form gets
                     // its initial state.
@@ -2011,7 +2068,10 @@ namespace DalmeDex.Engine.ContentModule
 
         private void AddRoomDownloader(RoomDownloader downloader)
         {
-            m_RoomDownloaders[downloader.RoomId] = downloader;
+            lock (m_RoomDownloaders)
+            {
+                m_RoomDownloaders[downloader.RoomId] = downloader;
+            }
         }
 
         private void InitialSyncNewRooms(List<IVDR> rooms)
@@ -2202,7 +2262,10 @@ namespace DalmeDex.Engine.ContentModule
             }
             // Removal uses the event's room id, so it runs even if the sender is not a
             // RoomDownloader; the call below then gets null.
-            m_RoomDownloaders.Remove(args.RoomId);
+            lock (m_RoomDownloaders)
+            {
+                m_RoomDownloaders.Remove(args.RoomId);
+            }
             RemoveFromRoomIdDictionaryIfNeeded(downloader, true);
         }
 
