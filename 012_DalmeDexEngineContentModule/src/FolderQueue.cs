@@ -158,7 +158,7 @@ namespace DalmeDex.Engine.ContentModule
         }
 
         /// <summary>
-        /// Changes only LocalPath, with a case-sensitive replace of every place oldPath occurs.
+        /// Changes only LocalPath, with a case-sensitive replace of oldPath when it is the whole path or a parent folder.
         /// NewLocalPath and the renameRootPath flag are not used.
         /// </summary>
         internal void RenamePath(string oldPath, string newPath, bool renameRootPath)
@@ -167,14 +167,15 @@ namespace DalmeDex.Engine.ContentModule
             {
                 foreach (var candidate in m_Candidates.ToList())
                 {
-                    candidate.LocalPath = candidate.LocalPath.Replace(oldPath, newPath);
+                    if (string.Equals(candidate.LocalPath, oldPath, StringComparison.Ordinal) ||
+                        candidate.LocalPath.StartsWith(oldPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+                        candidate.LocalPath = newPath + candidate.LocalPath.Substring(oldPath.Length);
                 }
             }
         }
 
         /// <summary>
-        /// Case-insensitive prefix match, so sibling folders sharing the prefix are dropped as
-        /// well.
+        /// Case-insensitive match on the folder itself and everything beneath it.
         /// </summary>
         internal void RemoveDeletedCandidates(string localFolderPath)
         {
@@ -182,7 +183,8 @@ namespace DalmeDex.Engine.ContentModule
             {
                 foreach (var candidate in m_Candidates.ToList())
                 {
-                    if (candidate.LocalPath.StartsWith(localFolderPath, StringComparison.InvariantCultureIgnoreCase))
+                    if (string.Equals(candidate.LocalPath, localFolderPath, StringComparison.InvariantCultureIgnoreCase) ||
+                        candidate.LocalPath.StartsWith(localFolderPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
                         m_Candidates.Remove(candidate);
                 }
             }
