@@ -94,9 +94,8 @@ namespace DalmeDex.Engine.ContentModule
             {
 				Logger.Log.Info("Starting full initial sync");
 
-                // The early returns below reset the flag themselves because the finally block does
-                // not. If an exception escapes, the flag stays true and later calls return
-                // immediately.
+                // The early returns below reset the flag themselves, and the finally block also
+                // resets it, so an escaping exception does not block later calls.
                 m_SyncRunning = true;
                 Sessions.Instance.SystemTrayIconForm.InitialSyncStarted();
 
@@ -190,6 +189,7 @@ namespace DalmeDex.Engine.ContentModule
             }
             finally
             {
+                m_SyncRunning = false;
                 Sessions.Instance.SystemTrayIconForm.InitialSyncFinished();
                 Logger.Log.Info("Finished full initial sync");
             }
@@ -854,7 +854,7 @@ namespace DalmeDex.Engine.ContentModule
 
                 return false;
             }
-            else if (vr == ValidationResult.OK || fileKey.LastUpdateTime != dbKey.LastUpdateTime)
+            else if (vr != ValidationResult.OK || fileKey.LastUpdateTime != dbKey.LastUpdateTime)
             {
                 if (room == null || room.Id == 0)
                 {
