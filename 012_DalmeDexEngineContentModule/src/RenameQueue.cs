@@ -89,8 +89,8 @@ namespace DalmeDex.Engine.ContentModule
         }
 
         /// <summary>
-        /// Rewrites only NewPath, case-sensitively, and at every place oldPath occurs, not just as
-        /// a prefix; OldPath is left alone.
+        /// Rewrites only NewPath, case-sensitively, where oldPath is the whole path or a leading
+        /// folder of it; OldPath is left alone.
         /// </summary>
         internal void RenamePath(string oldPath, string newPath)
         {
@@ -98,7 +98,9 @@ namespace DalmeDex.Engine.ContentModule
             {
                 foreach (var candidate in m_RenameCandidates)
                 {
-                    candidate.NewPath = candidate.NewPath.Replace(oldPath, newPath);
+                    if (string.Equals(candidate.NewPath, oldPath, StringComparison.Ordinal) ||
+                        candidate.NewPath.StartsWith(oldPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+                        candidate.NewPath = newPath + candidate.NewPath.Substring(oldPath.Length);
                 }
             }
         }
