@@ -1623,7 +1623,7 @@ namespace DalmeDex.Engine.ContentModule
                     if ((DateTime.Now - item.dateTime).TotalMilliseconds > Settings.Default.RenamedSafetyIntervalMS)
                     {
                         var oldPath = item.oldPath;
-                        if (!System.IO.File.Exists(oldPath))
+                        if (!System.IO.Directory.Exists(oldPath))
                         {
                             // A folder directly under the sync root is a workspace (room), so its
                             // rename goes through the room API, not FolderRenamed.
@@ -1779,9 +1779,20 @@ namespace DalmeDex.Engine.ContentModule
 
                             if (roomName == null || !IsRoomSynced(roomName))
                             {
-                                WDMessageBox.Show(string.Format(Properties.Resources.WorkspceGoneText, roomName, Path.GetFileName(kvp.Value.Path)),
-                                    Properties.Resources.SyncProductName,
-                                    WDMBButton.Default, WDMBIcon.Error);
+                                var goneText = string.Format(Properties.Resources.WorkspceGoneText, roomName, Path.GetFileName(kvp.Value.Path));
+                                new Thread(new ThreadStart(() =>
+                                {
+                                    try
+                                    {
+                                        WDMessageBox.Show(goneText,
+                                            Properties.Resources.SyncProductName,
+                                            WDMBButton.Default, WDMBIcon.Error);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Logger.Log.ErrorException("Failed to pop up message box", ex);
+                                    }
+                                })).Start();
 
                                 m_Opened.Remove(kvp.Key);
                                 Logger.Log.Debug("Ignoring file because room is not synced: " + kvp.Key);
