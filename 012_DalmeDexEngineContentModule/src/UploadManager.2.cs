@@ -446,12 +446,6 @@ namespace DalmeDex.Engine.ContentModule
 
                     // Update the plans for the user, so he'll be able to create more WSs if he's allowed to
                     session.RefreshLoggedUserPlan();
-                    ServerOperationError error = new ServerOperationError(path, OperationType.Rename);
-                    SyncErrorHandler.Instance.ClearServerOperationError(error);
-
-                    // The candidate is dequeued as soon as the server accepts the rename, before
-                    // the local folder is adjusted.
-                    m_RoomRenameQueue.Remove(candidate);
 
                     if (roomUpdated.Name != candidate.Name)
                     {
@@ -470,9 +464,8 @@ namespace DalmeDex.Engine.ContentModule
                         catch(Exception e)
                         {
                             Logger.Log.ErrorException($"Failed renaming room {oldPath} => {newPath}, ", e);
-                            // This return abandons every remaining rename candidate for this pass,
-                            // and the room's database rows still carry the old name.
-                            return;
+                            // The candidate stays queued and the failure is counted below.
+                            throw;
                         }
 
                         RenamePathInQueues(oldPath, newPath);
@@ -486,6 +479,12 @@ namespace DalmeDex.Engine.ContentModule
 
                     ChangeDocumentsRoomName(dal, room.Id, candidate.OldName, roomUpdated.Name, session.Connection.ServerHostName);
                     FileSysUtils.RefreshPath(Path.Combine(WCFServer.Instance.SyncRootPath, roomUpdated.Name), WCFServer.Instance.SyncRootPath);
+
+                    ServerOperationError error = new ServerOperationError(path, OperationType.Rename);
+                    SyncErrorHandler.Instance.ClearServerOperationError(error);
+
+                    // The candidate is dequeued once the local folder and records are adjusted.
+                    m_RoomRenameQueue.Remove(candidate);
                 }
                 catch (Exception e)
                 {
