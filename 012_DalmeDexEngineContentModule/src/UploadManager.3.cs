@@ -914,7 +914,7 @@ namespace DalmeDex.Engine.ContentModule
                 {
                     folderId = long.Parse(sid.ServerId);
                 }
-                else
+                else if (sid != null)
                 {
                     var folderInfo = dal.SyncDirs.GetFolderByLocalId(sid.FileSystemId.ToString());
 
