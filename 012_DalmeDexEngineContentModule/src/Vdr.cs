@@ -110,6 +110,11 @@ namespace DalmeDex.Engine.ContentModule
 
 		#endregion
 
+		public override bool Equals(object obj)
+		{
+			return Equals(obj as IVDR);
+		}
+
 		/// <summary>
 		/// Hash uses only Id so it stays consistent with Equals for use in sets and dictionaries.
 		/// </summary>
