@@ -724,6 +724,36 @@ namespace DalmeDex.Licenses
             {
                 rights[(int)RightsItems.HorizonalWatermark] = false;
             }
+
+            tmpAttribute = ifPermsElement.Attributes[SD_TAG_DOWNLOAD_CONTROLLED];
+            if (tmpAttribute != null)
+            {
+                rights[(int)RightsItems.DownloadControlled] = Boolean.Parse(tmpAttribute.InnerText);
+            }
+            else
+            {
+                rights[(int)RightsItems.DownloadControlled] = false;
+            }
+
+            tmpAttribute = ifPermsElement.Attributes[SD_TAG_DOWNLOAD_ORIGINAL];
+            if (tmpAttribute != null)
+            {
+                rights[(int)RightsItems.DownloadOriginal] = Boolean.Parse(tmpAttribute.InnerText);
+            }
+            else
+            {
+                rights[(int)RightsItems.DownloadOriginal] = false;
+            }
+
+            tmpAttribute = ifPermsElement.Attributes[SD_TAG_REQUIRES_PIN];
+            if (tmpAttribute != null)
+            {
+                rights[(int)RightsItems.RequiresPIN] = Boolean.Parse(tmpAttribute.InnerText);
+            }
+            else
+            {
+                rights[(int)RightsItems.RequiresPIN] = false;
+            }
         }
 
         private XmlElement CreatePermissionsNode(XmlDocument doc)
