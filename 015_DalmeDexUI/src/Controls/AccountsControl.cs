@@ -252,8 +252,15 @@ namespace DalmeDex.UI.Controls
 
                 // Sign-in from the tray is disabled for the duration of the sign-out call.
                 Sessions.Instance.SystemTrayIconForm.DisableSignIn();
-                bool result = Sessions.Instance.LogoffAllUsers();
-                Sessions.Instance.SystemTrayIconForm.EnableSignIn();
+                bool result;
+                try
+                {
+                    result = Sessions.Instance.LogoffAllUsers();
+                }
+                finally
+                {
+                    Sessions.Instance.SystemTrayIconForm.EnableSignIn();
+                }
 
                 if (result)
                 {
@@ -281,6 +288,8 @@ namespace DalmeDex.UI.Controls
                 // Exceptions are logged and not rethrown, so the worker thread does not crash the
                 // process.
                 Logger.Log.ErrorException("Logoff failed", ex);
+                userOutputForm.ShowLogOffFailMessage();
+                SignInHelper.SyncUserSignOffRollback();
             }
         }
 
