@@ -69,6 +69,8 @@ namespace DalmeDex.UI.Controls.Common
 
         private const string dummyName = "dummy";
 
+        private bool m_restoringSelection;
+
         public RoomSelectionTreeControl()
         {
             this.DrawMode = TreeViewDrawMode.OwnerDrawAll;
@@ -145,8 +147,8 @@ namespace DalmeDex.UI.Controls.Common
         {
             RoomNode rn = e.Node as RoomNode;
             // Selections that did not come from the user (Action Unknown) are cancelled, and so
-            // are non-room nodes. This includes the programmatic restore in SetSearchFilter.
-            if (rn == null || e.Action == TreeViewAction.Unknown)
+            // are non-room nodes. The programmatic restore in SetSearchFilter is allowed.
+            if (rn == null || (e.Action == TreeViewAction.Unknown && !m_restoringSelection))
             {
                 e.Cancel = true;
                 return;
@@ -185,7 +187,15 @@ namespace DalmeDex.UI.Controls.Common
             populateWorkspaces(filtered);
             // Restoring a node that was filtered out leaves nothing selected. Listeners are then
             // told with a null node.
-            SelectedNode = selectedTn;
+            m_restoringSelection = true;
+            try
+            {
+                SelectedNode = selectedTn;
+            }
+            finally
+            {
+                m_restoringSelection = false;
+            }
             if (SelectedNode == null)
             {
                 SelectionChanged(this, new ItemSelectionEventArgs(null));
@@ -284,6 +294,16 @@ namespace DalmeDex.UI.Controls.Common
             }
         }
 
+        private void ResetRoomNode(RoomNode rn)
+        {
+            this.Invoke((MethodInvoker)(() =>
+            {
+                rn.Nodes.Clear();
+                rn.Nodes.Add(dummyName, String.Empty);
+                rn.Collapse();
+            }));
+        }
+
         private void populateFolders_DoWork(object sender, DoWorkEventArgs e)
         {
             while (!workerQueue.Stopped)
@@ -328,10 +348,12 @@ namespace DalmeDex.UI.Controls.Common
                 }
                 catch (WELSAVO.Interfaces.NoSessionFoundException)
                 {
+                    ResetRoomNode(rtn);
                     InvokeError(ErrorType.NoSyncUser);
                 }
                 catch (WELSAVO.Interfaces.ServerException dx)
                 {
+                    ResetRoomNode(rtn);
                    
                     if (dx.WebExInfo.Status == WebExceptionStatus.NameResolutionFailure ||
                     dx.WebExInfo.Status == WebExceptionStatus.ConnectFailure)
