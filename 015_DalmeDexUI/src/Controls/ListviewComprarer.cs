@@ -53,7 +53,7 @@ namespace DalmeDex.UI.Controls
             // modifier is applied.
             if (xRoom != null && xRoom.PersonalWorkspaceFlag)
             {
-                return -1;
+                return (yRoom != null && yRoom.PersonalWorkspaceFlag) ? 0 : -1;
             }
             if (yRoom != null && yRoom.PersonalWorkspaceFlag)
             {
@@ -79,7 +79,7 @@ namespace DalmeDex.UI.Controls
 
             if (xRoom != null && xRoom.PersonalWorkspaceFlag)
             {
-                return -1;
+                return (yRoom != null && yRoom.PersonalWorkspaceFlag) ? 0 : -1;
             }
             if (yRoom != null && yRoom.PersonalWorkspaceFlag)
             {
