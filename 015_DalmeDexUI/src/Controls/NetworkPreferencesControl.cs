@@ -289,12 +289,14 @@ namespace DalmeDex.UI.Controls
             m_User = proxyCredentialsControl.Username;
             m_Password = proxyCredentialsControl.Password;
 
-            chbox_download.Checked = txbox_download.Enabled = m_bandwidth.downloadLimiterEnabled;
-            chbox_upload.Checked = txbox_upload.Enabled = m_bandwidth.uploadLimiterEnabled;
+            m_DownloadLimited = chbox_download.Checked = txbox_download.Enabled = m_bandwidth.downloadLimiterEnabled;
+            m_UploadLimited = chbox_upload.Checked = txbox_upload.Enabled = m_bandwidth.uploadLimiterEnabled;
             // Rates are stored in bytes per second and shown in KB/s using integer division, so
             // 1500 shows as 1. A rate of 0 shows as an empty box.
             txbox_download.Text = m_bandwidth.downloadRate > 0 ? (m_bandwidth.downloadRate / 1024).ToString() : string.Empty;
             txbox_upload.Text = m_bandwidth.uploadRate > 0 ? (m_bandwidth.uploadRate / 1024).ToString() : string.Empty;
+            m_DownloadRate = txbox_download.Text;
+            m_UploadRate = txbox_upload.Text;
             // CheckConfig compares the controls with the snapshot just taken, which normally
             // leaves ChangesMade false.
             CheckConfig();
