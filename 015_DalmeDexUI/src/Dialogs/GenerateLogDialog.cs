@@ -182,6 +182,7 @@ namespace DalmeDex.UI.Dialogs
             // only shows after the tool exits with code 0.
             if (this.cancelled || this.collectorExitcode != 0)
             {
+                this.progressBar.Hide();
                 this.Close();
                 return;
             }
