@@ -317,7 +317,8 @@ namespace DalmeDex.UI.Dialogs
         private void SyncAccountChanged()
         {
             roomSelectionControl.NewWSMode = false;
-            updateRoomDisplayWorker.RunWorkerAsync();
+            if (!updateRoomDisplayWorker.IsBusy)
+                updateRoomDisplayWorker.RunWorkerAsync();
         }
 
         /// <summary>
