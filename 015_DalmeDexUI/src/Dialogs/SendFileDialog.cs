@@ -205,10 +205,9 @@ namespace DalmeDex.UI.Dialogs
 
         private void HandleConnectionError()
         {
-            // Abort rather than Cancel so a caller can tell a failed connection check from the
-            // user backing out. Re-enabling the button lets the user retry once the connection
-            // returns.
-            DialogResult = DialogResult.Abort;
+            // None keeps the modal dialog open after a failed connection check. Re-enabling the
+            // button lets the user retry once the connection returns.
+            DialogResult = DialogResult.None;
             startButton.Enabled = true;
             WDMessageBox.ShowAsync(Resources.NoInternetConnectionMessage, Resources.SyncProductName, WDMBButton.OK, WDMBIcon.Error);
         }
