@@ -96,6 +96,7 @@ namespace DalmeDex.UI.Dialogs
 
         private void HandleError(RoomSelectionTreeControl.ErrorType err)
         {
+            m_lastError = err;
             pictureBoxThrobber.Visible = false;
             saveButton.Enabled = false;
             chboxSendEmail.Enabled = false;
