@@ -84,7 +84,26 @@ namespace DalmeDex.UI.Logic
                 // Create a normal non-blocking thread
                 var thread = new Thread(() =>
                 {
-                    SwitchUsersInner(userOutputForm, newServer, newEmail);
+                    try
+                    {
+                        SwitchUsersInner(userOutputForm, newServer, newEmail);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Log.ErrorException("Failed to switch users", ex);
+
+                        try
+                        {
+                            userOutputForm.BeginInvoke((MethodInvoker)(() =>
+                            {
+                                userOutputForm.DialogResult = DialogResult.Abort;
+                            }));
+                        }
+                        catch (Exception closeEx)
+                        {
+                            Logger.Log.ErrorException("Failed to close switch users form", closeEx);
+                        }
+                    }
                 });
 
                 // Set the thread to STA
