@@ -60,7 +60,7 @@ namespace DalmeDex.UI.Sync
         /// </summary>
         private void CollectCheckedFolders(TreeNode node, ref List<string> list)
         {
-            if (node.Checked)
+            if (node.Checked && node.Tag is IServerFolder)
             {
                 list.Add(((IServerFolder)node.Tag).FullPath);
             }
