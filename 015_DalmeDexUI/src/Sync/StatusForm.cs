@@ -516,8 +516,8 @@ namespace DalmeDex.UI.Sync
         /// </summary>
         private void StatusForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Keep the form open when it is closed while it does not hold the focus.
-            if (!((Control)sender).ContainsFocus)
+            // Keep the form open when a user close arrives while it does not hold the focus.
+            if (e.CloseReason == CloseReason.UserClosing && !((Control)sender).ContainsFocus)
             {
                 e.Cancel = true;
             }
