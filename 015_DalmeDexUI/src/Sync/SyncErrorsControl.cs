@@ -370,6 +370,7 @@ namespace DalmeDex.UI.Sync
 
         void SetSyncingStateInner(string workspace, bool starting, int roomId)
         {
+            var stillSyncing = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase);
             if (starting)
             {
                 m_ResyncingWorkspaces.Add(roomId);
@@ -380,6 +381,14 @@ namespace DalmeDex.UI.Sync
             {
                 // The grid is rebuilt from the error manager first. Rows of this workspace that
                 // still suggest a resync after it finished are then switched to contact support.
+                // Rows of other workspaces that are still resyncing get their syncing look back.
+                foreach (DataGridViewRow oldRow in dataGridView1.Rows)
+                {
+                    var oldName = oldRow.Cells[COL_WORKSPACE].Value as string;
+                    if (oldName != null && !workspace.Equals(oldName, StringComparison.InvariantCultureIgnoreCase) &&
+                        (oldRow.Cells[COL_SUGGESTED_SOLUTION].Tag as SuggestedSolutionType?) == SuggestedSolutionType.NONE)
+                        stillSyncing.Add(oldName);
+                }
                 RefreshGrid();
                 m_ResyncingWorkspaces.Remove(roomId);
                 m_AnimateIcons = m_ResyncingWorkspaces.Count() > 0;
@@ -390,9 +399,11 @@ namespace DalmeDex.UI.Sync
             }
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                if (!workspace.Equals((string)row.Cells[COL_WORKSPACE].Value, StringComparison.InvariantCultureIgnoreCase)) continue;
+                var rowWorkspace = (string)row.Cells[COL_WORKSPACE].Value;
+                bool otherSyncing = rowWorkspace != null && stillSyncing.Contains(rowWorkspace);
+                if (!otherSyncing && !workspace.Equals(rowWorkspace, StringComparison.InvariantCultureIgnoreCase)) continue;
 
-                if (starting)
+                if (starting || otherSyncing)
                 {
                     row.Cells[COL_SYNCING].Value = Resources.syncing_icon;
                     if (!m_IsPaused)
@@ -438,19 +449,19 @@ namespace DalmeDex.UI.Sync
                         icon = m_SyncingIcons[icon_i];
                     else
                         icon = Resources.Transparent;
-                    foreach (DataGridViewRow row in dataGridView1.Rows)
+                    // Cell values are only read and written on the UI thread. Any exception here,
+                    // such as an Invoke after the handle is gone, is logged and ends the
+                    // loop.
+                    this.Invoke(new MethodInvoker(() =>
                     {
-                        if ((SuggestedSolutionType)row.Cells[COL_SUGGESTED_SOLUTION].Tag == SuggestedSolutionType.NONE)
+                        foreach (DataGridViewRow row in dataGridView1.Rows)
                         {
-                            // Cell values are only written on the UI thread. Any exception here,
-                            // such as an Invoke after the handle is gone, is logged and ends the
-                            // loop.
-                            this.Invoke(new MethodInvoker(() =>
+                            if ((SuggestedSolutionType)row.Cells[COL_SUGGESTED_SOLUTION].Tag == SuggestedSolutionType.NONE)
                             {
                                 row.Cells[COL_SYNCING].Value = icon;
-                            }));
+                            }
                         }
-                    }
+                    }));
                     Thread.Sleep(200);
                     icon_i++;
                 }
