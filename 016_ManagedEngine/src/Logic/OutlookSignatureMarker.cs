@@ -166,9 +166,16 @@ namespace ManagedEngine.Logic
         {
             try
             {
-                // Read and written with the same system default encoding, so text outside the
+                // Read with the system default encoding unless a byte-order mark says otherwise, and
+                // written back with the encoding that was read, so text outside the
                 // marker is written back as it was read.
-                string content = File.ReadAllText(path, Encoding.Default);
+                string content;
+                Encoding encoding;
+                using (StreamReader reader = new StreamReader(path, Encoding.Default, true))
+                {
+                    content = reader.ReadToEnd();
+                    encoding = reader.CurrentEncoding;
+                }
 
                 // Check if the file has already been marked
                 if (content.IndexOf(SD_STR_DALMEDEX_SIGNATURE_MARKER_ASCI_HEX) != -1 ||  content.IndexOf(SD_STR_DALMEDEX_SIGNATURE_MARKER_ASCI_DEC) != -1)
@@ -180,7 +187,7 @@ namespace ManagedEngine.Logic
                 // as it is and reported as not marked.
                 if (!string.IsNullOrEmpty(markedContent))
                 {
-                    File.WriteAllText(path, markedContent, Encoding.Default);
+                    File.WriteAllText(path, markedContent, encoding);
                     return true;
                 }
             }
