@@ -21,6 +21,7 @@ namespace ManagedEngine.Logic
                     Logger.Log.ErrorException("Caught exception in uninstall thread", e);
                 }
             });
+            uninstallThread.IsBackground = true;
             uninstallThread.Start();
         }
 
