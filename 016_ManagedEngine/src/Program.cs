@@ -47,7 +47,7 @@ namespace ManagedEngine
 			try
 			{
 #pragma warning disable 0618
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 #pragma warning restore 0618
                 Thread.CurrentThread.Priority = ThreadPriority.Highest;
 
@@ -271,6 +271,10 @@ namespace ManagedEngine
 					sdProcess.Kill();
 					sdProcess.WaitForExit();
 				}
+				catch (Exception ex)
+				{
+					Logger.Log.ErrorException(@"Failed to terminate watchdog process", ex);
+				}
 				finally
 				{
 					sdProcess?.Dispose();
@@ -288,6 +292,10 @@ namespace ManagedEngine
 						engProcess.Kill();
 						engProcess.WaitForExit();
 					}
+				}
+				catch (Exception ex)
+				{
+					Logger.Log.ErrorException(@"Failed to terminate engine process", ex);
 				}
 				finally
 				{
