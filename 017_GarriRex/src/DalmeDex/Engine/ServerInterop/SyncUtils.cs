@@ -428,14 +428,15 @@ namespace DalmeDex.Engine.ServerInterop
                                 {
                                     Logger.Log.Error("SelectedSubdomain cannot be null or empty. Aborting migration.");
                                 }                             
-                                // The flag is cleared only on the normal path; if the thread
-                                // throws, IsSyncUserMigrationInProgress stays true.
+                                // The flag is cleared on the normal path here and in the catch
+                                // if the thread throws.
                                 Sessions.Instance.IsSyncUserMigrationInProgress = false;
                                 return;
                             }
                             catch (Exception ex)
                             {
                                 Logger.Log.ErrorException("Exception caught while migrating user - subdomain selection.", ex);
+                                Sessions.Instance.IsSyncUserMigrationInProgress = false;
                             }
                         });
                         migrationThread.Start();
@@ -718,7 +719,7 @@ namespace DalmeDex.Engine.ServerInterop
                     // A failed clear of the destination is only logged and the move is still
                     // tried; a leftover folder then makes the move throw, which the catch turns
                     // into false.
-                    if (!SetupDirectoryArchiveFolder(Sessions.Instance.EmailServer, syncUser, out dirInfo))
+                    if (!SetupDirectoryArchiveFolder(Sessions.Instance.SyncServer, syncUserOrCurrent, out dirInfo))
                     {
                         Logger.Log.Error("Can not move " + syncRootFolder + " to " + backupFolder);
                     }
@@ -1056,7 +1057,7 @@ namespace DalmeDex.Engine.ServerInterop
                         foreach (var statement in statements)
                         {
                             // Each line of a .sql file runs as one statement; the first failure
-                            // stops the import, and it is only logged.
+                            // stops the import, and it is logged and rethrown.
                             dal.RunNonQuery(statement);
                         }
                     }
@@ -1065,6 +1066,7 @@ namespace DalmeDex.Engine.ServerInterop
             catch (Exception ex)
             {
                 Logger.Log.ErrorException("Failed to import DB", ex);
+                throw;
             }
         }
 
