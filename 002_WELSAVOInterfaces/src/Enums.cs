@@ -135,7 +135,6 @@ namespace WELSAVO.Interfaces
         DesktopKeyManager,
         DesktopWin,
         ExchangeOutLook,
-        ExchangeOutlook,
     }
 
     public enum DownloadTypes

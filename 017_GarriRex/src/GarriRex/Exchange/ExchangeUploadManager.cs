@@ -195,7 +195,7 @@ namespace GarriRex.Exchange
                                 if (activeSession == null)
                                     throw new WELSAVO.Interfaces.NoSessionFoundException("UploadFile failed with Exception_NoActiveSession exception!");
 
-                                UploadDocumentInfo info = new UploadDocumentInfo { DeviceType = DeviceType.ExchangeOutlook, DocId = existingDoc["DOC_ID"] as string, MailSubject = string.IsNullOrEmpty(subject) ? null : subject, MailMessage = string.IsNullOrEmpty(message) ? null : message, Permissions = permissions, Recipients = recipients, ADGroupIds = ADGroupIds, DistriutionLists = DistriutionLists, WhoCanView = forwardPermission };
+                                UploadDocumentInfo info = new UploadDocumentInfo { DeviceType = DeviceType.ExchangeOutLook, DocId = existingDoc["DOC_ID"] as string, MailSubject = string.IsNullOrEmpty(subject) ? null : subject, MailMessage = string.IsNullOrEmpty(message) ? null : message, Permissions = permissions, Recipients = recipients, ADGroupIds = ADGroupIds, DistriutionLists = DistriutionLists, WhoCanView = forwardPermission };
                                 activeSession.CopyDocumentToExchange(info);
                             }
                             else
@@ -450,6 +450,17 @@ namespace GarriRex.Exchange
                                catch (Exception ex)
                                {
                                    Logger.Log.ErrorException("Operation failed", ex);
+                                   try
+                                   {
+                                       using (DAL errorDal = new DAL(Sessions.Instance.DatabasePath))
+                                       {
+                                           errorDal.Uploads.UpdateUpload(docId, (int)ExchangeUploadState.Error, E_CONF_CONVERSION_FAILED, string.Empty);
+                                       }
+                                   }
+                                   catch (Exception dbEx)
+                                   {
+                                       Logger.Log.ErrorException("Failed to update upload state for document " + docId, dbEx);
+                                   }
                                }
                            }).Start();
                             return;
@@ -457,6 +468,19 @@ namespace GarriRex.Exchange
                     }
 
                     UploadResult response = UploadFile(activeSession, email, permsSet, expiration, recipients, recipientsList, manualShareRecipientsList, docName, path, docId, server, mailSubject, mailBody, forwardPermission, contentGuid, tmpPath, applicationId == ExchangeAppID.Sync);
+                    if (response == null)
+                    {
+                        dal.Uploads.IncreaseUploadFailedAttempts(docId);
+                        if (dal.Uploads.GetUploadFailedAttempts(docId) == MAXIMUM_NETWORK_FAILURES)
+                        {
+                            dal.Uploads.UpdateUpload(docId, (int)ExchangeUploadState.Error, E_CONF_CONVERSION_FAILED, string.Empty);
+                        }
+                        else
+                        {
+                            dal.Uploads.UpdateUploadStatus(docId, (int)ExchangeUploadState.Pending);
+                        }
+                        return;
+                    }
                     HandleUploadResponse(activeSession, docId, email, response, server, dal);
                 }
             }
