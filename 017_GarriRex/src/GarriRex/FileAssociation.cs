@@ -214,7 +214,7 @@ namespace GarriRex
             }
 
             // Throws when the key is missing or when the ACL change is not allowed.
-            using (var write_subkey = Registry.CurrentUser.OpenSubKey(regpath, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.ExecuteKey))
+            using (var write_subkey = Registry.CurrentUser.OpenSubKey(regpath, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.ReadKey | RegistryRights.ChangePermissions | RegistryRights.TakeOwnership))
             {
                 // Giving users full control over the key
                 var user = WindowsIdentity.GetCurrent().Name;
