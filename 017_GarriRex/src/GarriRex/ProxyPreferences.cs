@@ -659,8 +659,13 @@ namespace GarriRex
             thread.Start();
             thread.Join();
            
-            // When GetProxy threw, proxyUri is still null here and this line throws a
-            // NullReferenceException.
+            // When GetProxy threw, proxyUri is still null here and no proxy is reported.
+            if (proxyUri == null)
+            {
+                host = string.Empty;
+                port = DEFAULT_PORT;
+                return false;
+            }
             host = proxyUri.Scheme + Uri.SchemeDelimiter + proxyUri.Host;
             port = proxyUri.Port > 0 ? proxyUri.Port : DEFAULT_PORT;
             bool detectedNonDefault = !(url.Equals(host)) || p != port;
