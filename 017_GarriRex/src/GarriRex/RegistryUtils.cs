@@ -172,10 +172,10 @@ namespace GarriRex
                 var hostnameToCheck = hostname;
                 if(hostNameParts.Length > 1)
                 {
-                    // Only the last two labels are kept, so "rms.corp.example.com" registers
-                    // "example.com" and every host under it is trusted. A name without dots is
+                    // The last two labels form the domain key and any remaining labels a subkey
+                    // beneath it, so only the host itself is trusted. A name without dots is
                     // used as it is.
-                    hostnameToCheck = string.Join(".", hostNameParts, hostNameParts.Length - 2, 2);
+                    hostnameToCheck = Path.Combine(string.Join(".", hostNameParts, hostNameParts.Length - 2, 2), string.Join(".", hostNameParts, 0, hostNameParts.Length - 2));
                 }
                 // A DWORD of 2 under the domain's "https" value places the domain in the
                 // trusted-sites zone for HTTPS only. If the ZoneMap key is missing, trustedSites
@@ -602,16 +602,16 @@ namespace GarriRex
                     if(value is byte[])
                     {
                         byte[] bvalue = (byte[])value;
-                        // Each byte-array value is treated as a disabled item; the first 12 bytes
+                        // Each byte-array value is a candidate disabled item; the first 12 bytes
                         // are skipped and the rest is decoded as UTF-16, so a value shorter than
-                        // 12 bytes throws here and aborts the whole scan. The path check's result
-                        // is not used, so every binary value is flagged no matter where it points.
-                        IsDisabledItemUnderInstallationPath(System.Text.Encoding.Unicode.GetString(bvalue, 12, bvalue.Length - 12));
+                        // 12 bytes throws here and aborts the whole scan. Only a value whose path
+                        // lies under the install location is flagged.
+                        if(!IsDisabledItemUnderInstallationPath(System.Text.Encoding.Unicode.GetString(bvalue, 12, bvalue.Length - 12))) continue;
                         Logger.Log.Warn("Value {0} is disabled item for {1}", valueName, applicationKey);
                         item.valueName = valueName;
                         item.regPath = applicationKey;
                         item.regKey = Registry.CurrentUser;
-                        // Only the first binary value per key is recorded, so one pass removes at
+                        // Only the first matching value per key is recorded, so one pass removes at
                         // most one disabled item per application key; any further ones are picked
                         // up on later polling cycles.
                         return true;
@@ -957,9 +957,9 @@ namespace GarriRex
                     // An IE major version outside 7 to 11 throws KeyNotFoundException, which is
                     // logged. For example, IE 11 maps to 11000.
                     var emulation = m_IEVersionEmulations[webBrowser.Version.Major];
-                    // A missing FEATURE_BROWSER_EMULATION key gives null here, so nothing is
-                    // written and the failure is only logged.
-                    var key = Registry.CurrentUser.OpenSubKey(IE_EMULATION_REG_PATH, true);
+                    // A missing FEATURE_BROWSER_EMULATION key is created here, so the values
+                    // are written on a fresh profile as well.
+                    var key = Registry.CurrentUser.CreateSubKey(IE_EMULATION_REG_PATH);
                     var value = key.GetValue(ENGINE_PROC_NAME);
                     // The engine's own value is always forced to match the installed IE. Word,
                     // Excel and PowerPoint get a value only when they have none, so an existing
