@@ -165,18 +165,26 @@ namespace GarriRex
             }
         }
 
+        private static bool IsSectionSet(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\DalmeDex\Sections"))
+            {
+                return key != null && ((int)key.GetValue(name, 0)) == 1;
+            }
+        }
+
         public static bool OfficePluginInstalled
         {
             get
             {
-                return ((int)Registry.CurrentUser.OpenSubKey(@"Software\DalmeDex\Sections").GetValue("Office", 0)) == 1;
+                return IsSectionSet("Office");
             }
         }
         public static bool OutlookPluginInstalled
         {
             get
             {
-                return ((int)Registry.CurrentUser.OpenSubKey(@"Software\DalmeDex\Sections").GetValue("Outlook", 0)) == 1;
+                return IsSectionSet("Outlook");
             }
         }
         public static bool PDFPluginInstalled
@@ -184,9 +192,9 @@ namespace GarriRex
             get
             {
                 // True if either the Reader or the Acrobat section flag is 1. A missing Sections
-                // key leaves OpenSubKey returning null here.
-                return ((int)Registry.CurrentUser.OpenSubKey(@"Software\DalmeDex\Sections").GetValue("AcrobatReader", 0)) == 1
-                    || ((int)Registry.CurrentUser.OpenSubKey(@"Software\DalmeDex\Sections").GetValue("AdobeAcrobat", 0)) == 1;
+                // key reads as false.
+                return IsSectionSet("AcrobatReader")
+                    || IsSectionSet("AdobeAcrobat");
             }
         }
 
