@@ -510,7 +510,7 @@ namespace GarriRex.Utils
                     if (Int32.TryParse(enumStr, out num))
                     {
                         enumerationValue = num;
-                        originalPath = enumeratedPath.Substring(0, parLocation);
+                        originalPath = enumeratedPath.Substring(0, parLocation - START_PAR.Length);
                         return true;
                     }
                 }
@@ -750,6 +750,7 @@ namespace GarriRex.Utils
                 return 0x80004001;
 
             var fcs = new LPSHFOLDERCUSTOMSETTINGS();
+            fcs.dwSize = (uint)Marshal.SizeOf(typeof(LPSHFOLDERCUSTOMSETTINGS));
             // Only the icon-file fields are flagged as valid, so the other members are ignored by
             // the call.
             fcs.dwMask = FCSM_ICONFILE;
@@ -1088,7 +1089,7 @@ namespace GarriRex.Utils
 
                 // The read buffer is capped at 10 MB. Smaller files use their own length, so a 3
                 // MB file gets a 3 MB buffer.
-                long bufferSize = zlpFi.Length < MAX_HASHING_BUFFER ? (long)zlpFi.Length : MAX_HASHING_BUFFER;
+                long bufferSize = zlpFi.Length < MAX_HASHING_BUFFER ? Math.Max(1L, (long)zlpFi.Length) : MAX_HASHING_BUFFER;
                 // Mono's FileStream doesn't take the handle over, so the handle is disposed here too.
                 using (var handle = zlpFi.CreateHandle(ZetaLongPaths.Native.CreationDisposition.OpenExisting, ZetaLongPaths.Native.FileAccess.GenericRead, ZetaLongPaths.Native.FileShare.Read))
                 using (var bufferedStream = 
