@@ -76,9 +76,14 @@ namespace MelvaLia.Model
 						process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 						process.Start();
 
-						// Waits at most 10 seconds per key; a slow export may be read while
-						// unfinished.
-						process.WaitForExit(10 * 1000);
+						// Waits at most 10 seconds per key; a slower export is stopped and its
+						// partial output skipped.
+						if (!process.WaitForExit(10 * 1000))
+						{
+							process.Kill();
+							process.WaitForExit();
+							continue;
+						}
 
 						// reg.exe writes nothing for a missing key, so absent keys just add
 						// nothing.
