@@ -106,8 +106,8 @@ namespace TelbeTro
 			{
 				if ( dal.Uploads.UploadExists( id.ToLower() ) )
 				{
-					dal.Uploads.DeleteUploadByDocId( id );
-					DataRow rowDocument = dal.Documents.GetDocumentById( id );
+					dal.Uploads.DeleteUploadByDocId( id.ToLower() );
+					DataRow rowDocument = dal.Documents.GetDocumentById( id.ToLower() );
 					ExchangeUploadManager.Instance.ClearTempUpload( rowDocument, dal );
 					return;
 				}
