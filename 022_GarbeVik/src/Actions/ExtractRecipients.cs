@@ -77,8 +77,9 @@ namespace GarbeVik.Actions
         {
             // imitate breath-first search to extract all individual recipient entity from possible recursive structure
             var toBeProcessedEntry = new Queue<RDOAddressEntry>();
-            // No visited set is kept, so a group that contains itself, directly or through another
-            // group, keeps this loop running.
+            // Groups already expanded are remembered by entry ID, so a group that contains itself,
+            // directly or through another group, is expanded only once.
+            var visitedGroups = new HashSet<string>();
             toBeProcessedEntry.Enqueue(recipientAddressEntry);
 
             while (toBeProcessedEntry.Count > 0)
@@ -110,6 +111,12 @@ namespace GarbeVik.Actions
                 }
                 else
                 {
+                    var groupId = recipientEntry.EntryID;
+                    if (!string.IsNullOrEmpty(groupId) && !visitedGroups.Add(groupId))
+                    {
+                        continue;
+                    }
+
                     Logger.Log.Debug("ExtractRecipients::group detected count={0}", nestedRecipients.Count);
                     var rdoAddressEntries = nestedRecipients.Cast<RDOAddressEntry>().ToList();
                     rdoAddressEntries.ForEach(member => toBeProcessedEntry.Enqueue(member));
