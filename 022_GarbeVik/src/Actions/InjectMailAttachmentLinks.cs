@@ -161,6 +161,10 @@ namespace GarbeVik.Actions
             {
                 nSection1DivEndPos = section1DivEndPos3;
             }
+            else if (section1DivEndPos3 != -1 && (section1DivEndPos == -1 || section1DivEndPos3 < section1DivEndPos) && (section1DivEndPos2 == -1 || section1DivEndPos3 < section1DivEndPos2))
+            {
+                nSection1DivEndPos = section1DivEndPos3;
+            }
             else if (section1DivEndPos < section1DivEndPos3 && section1DivEndPos != -1 && section1DivEndPos3 != -1)
             {
                 nSection1DivEndPos = section1DivEndPos;
