@@ -18,11 +18,12 @@ namespace GarbeVik.Actions
             // its temporary files are touched.
             wdMailItem.AttachmentList.ToList().ForEach(aldaRel =>
             {
+                var isLargeFile = FileTypeManager.IsLargeFileAttachment(aldaRel.RDOAttachmentItem);
                 aldaRel.RDOAttachmentItem.Delete();
 
                 // Only regular attachments are written to temporary files on upload. Large-file
                 // attachments point at an existing path, so their folder must never be deleted.
-                if (!FileTypeManager.IsLargeFileAttachment(aldaRel.RDOAttachmentItem))
+                if (!isLargeFile)
                 {
                     var parentDir = Path.GetDirectoryName(aldaRel.FilePath);
                     if (Directory.Exists(parentDir))
