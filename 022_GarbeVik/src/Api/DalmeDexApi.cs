@@ -74,9 +74,9 @@ namespace GarbeVik.Api
                     // The callback streams carry only the mail EntryID, so every upload from the
                     // same mail matches this filter, not just this file.
                     var mailID = wdMailItem.Item.EntryID;
-                    // These filters are built before the upload starts, but they only subscribe
-                    // once CreateDocumentAndUpload yields a file ID. A callback that fires before
-                    // that subscription is lost, because the subjects do not replay.
+                    // These filters subscribe before the upload starts and keep the first result,
+                    // so a callback that fires before CreateDocumentAndUpload yields a file ID is
+                    // not lost.
                     var uploadSucceed = ExchangeServiceCallbackObservable.UploadCompleteObs
                         .Where(responseMailId => { return responseMailId == mailID; });
                     var uploadFailed = ExchangeServiceCallbackObservable.UploadErrorObs
@@ -85,6 +85,10 @@ namespace GarbeVik.Api
                         {
                             return Observable.Throw<string>(new Exception(string.Format("Email {0} upload file {1} failed", ex.Item1, ex.Item2)));
                         });
+                    var uploadResult = Observable.Merge(uploadSucceed, uploadFailed)
+                        .Take(1)
+                        .Replay();
+                    var uploadResultConnection = uploadResult.Connect();
 
                     return CreateDocumentAndUpload(fileName, pathToLocalFile, wdxEmail, wdMailItem).SelectMany(
                         fileID =>
@@ -92,10 +96,10 @@ namespace GarbeVik.Api
                             // Take(1) ends the wait on the first completion or error for this
                             // mail. An error turns into a failed sequence, and success passes the
                             // file ID along.
-                            return Observable.Merge(uploadSucceed, uploadFailed)
-                                .Take(1)
+                            return uploadResult
                                 .Select(_ => fileID);
-                        });
+                        })
+                        .Finally(uploadResultConnection.Dispose);
                 })
                 .SelectMany(fileID =>
                 {
