@@ -12,6 +12,7 @@ namespace GarbeVik.Api
     public class ExchangeServiceFactory : IExchangeServiceFactoy
     {
         private IExchangeService injectedExchangeService;
+        private static readonly ExchangeCallbacks sharedCallbacks = new ExchangeCallbacks();
 
         [InjectionConstructor]
         public ExchangeServiceFactory() {
@@ -19,7 +20,7 @@ namespace GarbeVik.Api
             // branch always runs.
             if (Callbacks == null)
             {
-                Callbacks = new ExchangeCallbacks();
+                Callbacks = sharedCallbacks;
             }
         }
 
@@ -125,9 +126,12 @@ namespace GarbeVik.Api
                         GetDelayFromRetry,
                         e => e is EndpointNotFoundException
                     )
+                    .Do(_ => { }, e => serviceObservable = null)
                     .Replay(1);
+                var connecting = serviceObservable;
                 // Connecting right away starts the connection attempt before anyone subscribes.
-                serviceObservable.Connect();
+                connecting.Connect();
+                return connecting;
             }
             return serviceObservable;
         }
