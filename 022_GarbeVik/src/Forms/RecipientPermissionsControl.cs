@@ -470,7 +470,7 @@ namespace GarbeVik.Forms
 				// picker's current value is still used.
 				try
 				{
-					if (dateTimePicker.Value < expirationDate)
+					if (expirationDate <= DateTime.UtcNow)
 					{
 						dateTimePicker.Value = DateTime.Now.AddDays(1.0);
 					}
