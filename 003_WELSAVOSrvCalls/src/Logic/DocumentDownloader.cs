@@ -562,6 +562,10 @@ namespace WELSAVO.SrvCalls.Logic
                     }
                     ReportSucceeded(docId, name, roomId, totalRead, true);
                 }
+                else
+                {
+                    ReportFailed(docId, name, roomId, string.Empty, new BaseException("Failed to get download response from the server"), true);
+                }
             }
             catch (Exception e)
             {
@@ -780,6 +784,10 @@ namespace WELSAVO.SrvCalls.Logic
                         throw new DownloadInterruptedException();
                     }
                     ReportSucceeded(docId, name, roomId, totalRead, true);
+                }
+                else
+                {
+                    ReportFailed(docId, name, roomId, string.Empty, new BaseException("Failed to get download response from the server"), true);
                 }
             }
             catch (Exception e)
