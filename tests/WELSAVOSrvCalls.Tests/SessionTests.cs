@@ -95,6 +95,15 @@ namespace WELSAVOSrvCalls.Tests
         }
 
         [Fact]
+        public void AutoSignInEmailIsSavedAsWritten()
+        {
+            new ApiSession(m_Server.Url).SignInManager.SaveOption_AutoSignIn("o'brien&co@example.com");
+
+            // Read back from the saved file, as the next start does.
+            Assert.Equal("o'brien&co@example.com", new PortableSettings("WELSAVO.SrvCalls.Settings").GetStringSafe("AutoSignInEmail", null));
+        }
+
+        [Fact]
         public void ShouldWipeAsksTheServer()
         {
             var session = new ApiSession(m_Server.Url);
