@@ -106,6 +106,11 @@ namespace TelbeTro.Tests
                 {
                     documents.CancelUpload(doc.Id);
                     Assert.False(dal.Uploads.UploadExists(doc.Id));
+
+                    // An id given in upper case cancels the same queued upload.
+                    documents.Upload(doc.Id);
+                    documents.CancelUpload(doc.Id.ToUpperInvariant());
+                    Assert.False(dal.Uploads.UploadExists(doc.Id));
                 }
                 else
                 {
