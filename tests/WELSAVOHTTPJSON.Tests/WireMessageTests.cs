@@ -42,6 +42,7 @@ namespace WELSAVOHTTPJSON.Tests
         [InlineData("{\"a\":1,\"b\":{\"c\":[1,2]}}", "{\"b\":{\"c\":[1,2]},\"a\":1}", true)]
         [InlineData("{\"a\":1,\"b\":{\"c\":[1,2]}}", "{\"a\":1,\"b\":{\"c\":[2,1]}}", false)]
         [InlineData("{\"a\":\"x\"}", "{\"a\":\"y\"}", false)]
+        [InlineData("{\"a\":1}", "{\"a\":1,\"b\":2}", false)]
         public void JsonEqualsIgnoresKeyOrderOnly(string first, string second, bool expected)
         {
             Assert.Equal(expected, BaseJsonMessage.JsonEquals(first, second));
