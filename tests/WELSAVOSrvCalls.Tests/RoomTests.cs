@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using WELSAVO.HTTP.JSON;
 using WELSAVO.Interfaces;
 using WELSAVO.SrvCalls.Logic;
@@ -73,6 +78,48 @@ namespace WELSAVOSrvCalls.Tests
             var bobs = bobSession.GetDocumentInfo(StubServer.Q1Doc).permissionsJson;
             Assert.Equal(new[] { true, false }, new[] { bobs.copy, bobs.print });
             Assert.True(session.GetDocumentInfo(StubServer.Q1Doc).permissionsJson.print);
+        }
+
+        /// <summary>A server whose later user pages come back empty before its total is reached.</summary>
+        [Fact]
+        public void UserListEndsAtAnEmptyPage()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url + "/");
+            listener.Start();
+            int requests = 0;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        string item = Interlocked.Increment(ref requests) == 1 ? "{\"Name\":\"Bob\",\"EntityType\":\"USER\",\"Address\":\"bob@example.com\"}" : "";
+                        byte[] body = Encoding.UTF8.GetBytes("{\"Total\":3,\"Offset\":0,\"Items\":[" + item + "]}");
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            });
+            try
+            {
+                var session = new ApiSession(url);
+                var names = Task.Run(() => session.GetUsersByPrefix(null, "b", new List<EntityType> { EntityType.USER }, false, -1, 0, out long total));
+
+                Assert.True(names.Wait(30000));
+                Assert.Equal("bob@example.com", names.Result.Single().Address);
+            }
+            finally
+            {
+                listener.Close();
+            }
         }
     }
 }
