@@ -2762,6 +2762,10 @@ namespace WELSAVO.SrvCalls.Logic
             {
                 return null;
             }
+            if (id.IndexOf("user=") == -1)
+            {
+                return null;
+            }
             // The + 5 skips past the characters "user=".
             var from = id.IndexOf("user=") + 5;
 
