@@ -1779,7 +1779,8 @@ namespace GallaVia.Workspaces
 				WaitForConversion(uploadInfo.DocGuid, uploadInfo.ContentGuid, uploadInfo.DeviceType, uploadInfo.DocumentName, uploadResult);
 
 				if (uploadResult.Status != UploadStatus.ConversionFailed && 
-					uploadResult.Status != UploadStatus.NetworkError)
+					uploadResult.Status != UploadStatus.NetworkError &&
+					uploadResult.Status != UploadStatus.Canceled)
 				{
 					SubmitExchangeVersion(uploadInfo, uploadResult);
 				}
