@@ -284,6 +284,18 @@ namespace GallaViaWorkspaces.Tests
         }
 
         [Fact]
+        public void ProtectedFileIsUnsealedStraightFromAFile()
+        {
+            var session = m_Server.SignIn();
+            string file = Path.Combine(m_Server.TempDir, Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllBytes(file, Content);
+            using (var stream = File.OpenRead(file))
+            {
+                Assert.Equal(Content, ReadAll(session.GetSharePointResource().UnsealDocumentV30(stream, new FormDataContentDisposition("f.txt", "f.txt"))));
+            }
+        }
+
+        [Fact]
         public void ViewerWopiShortUrlAndConversionReachTheDocument()
         {
             var session = m_Server.SignIn();
@@ -314,6 +326,13 @@ namespace GallaViaWorkspaces.Tests
             {
                 m_Server.Post("/_stub/v3/licence?expired=false");
             }
+        }
+
+        [Fact]
+        public void SessionIdGivesTheEmailOnlyFromItsUserField()
+        {
+            Assert.Equal(StubServer.Alice, ApiSession.GetEmailFromSessionId("user=alice%40example.com&sid=abc"));
+            Assert.Null(ApiSession.GetEmailFromSessionId("abcdef0123456789"));
         }
 
         [Fact]
