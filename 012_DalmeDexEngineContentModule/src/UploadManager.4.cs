@@ -910,7 +910,9 @@ namespace DalmeDex.Engine.ContentModule
                 foreach (var keyValuePair in m_UploadOrUpdateCandidates.ToList())
                 {
                     UploadOrUpdateCandidate candidate = keyValuePair.Value;
-                    candidate.LocalPath = candidate.LocalPath.Replace(oldPath.ToLower(), newPath.ToLower());
+                    if (string.Equals(candidate.LocalPath, oldPath.ToLower(), StringComparison.Ordinal) ||
+                        candidate.LocalPath.StartsWith(oldPath.ToLower().TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+                        candidate.LocalPath = newPath.ToLower() + candidate.LocalPath.Substring(oldPath.Length);
                     // Only entries whose path changed are rekeyed; a dictionary key must match the
                     // candidate's LocalPath for later lookups to find it.
                     if (!string.Equals(keyValuePair.Key, candidate.LocalPath))
