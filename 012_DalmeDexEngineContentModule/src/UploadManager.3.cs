@@ -863,7 +863,8 @@ namespace DalmeDex.Engine.ContentModule
                 foreach (var candidate in candidates)
                 {
                     Logger.Log.Debug("Thawing and renaming " + candidate.LocalPath);
-                    candidate.LocalPath = candidate.LocalPath.Replace(oldPath, newPath);
+                    if (candidate.LocalPath.StartsWith(oldPath, StringComparison.InvariantCultureIgnoreCase))
+                        candidate.LocalPath = newPath + candidate.LocalPath.Substring(oldPath.Length);
                     candidate.IsFrozen = false;
                 }
 
