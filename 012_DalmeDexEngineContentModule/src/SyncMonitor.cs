@@ -1700,11 +1700,10 @@ namespace DalmeDex.Engine.ContentModule
                 foreach (KeyValuePair<ulong, FileData> kvp in queue.ToList())
                 {
                     // Only entries queued before the rename are rewritten, since they still carry
-                    // the old path. String.Replace rewrites every occurrence of oldPath in the
-                    // path, not just the prefix.
+                    // the old path; only the leading old path is replaced.
                     if (renameTime > kvp.Value.Time && kvp.Value.Path.StartsWith(oldPath, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        kvp.Value.Path = kvp.Value.Path.Replace(oldPath, newPath);
+                        kvp.Value.Path = newPath + kvp.Value.Path.Substring(oldPath.Length);
                     }
                 }
             }
@@ -1728,7 +1727,7 @@ namespace DalmeDex.Engine.ContentModule
                     // the rewritten key with its original time.
                     if (renameTime > kvp.Value && kvp.Key.StartsWith(oldPath))
                     {
-                        var newDeletedPath = kvp.Key.Replace(oldPath, newPath);
+                        var newDeletedPath = newPath + kvp.Key.Substring(oldPath.Length);
                         queue.Remove(kvp.Key);
                         queue[newDeletedPath] = kvp.Value;
                     }
