@@ -142,8 +142,19 @@ namespace DalmeDex.UI.Controls
             // If preparation fails, nothing is signed out and no rollback runs.
             if (LogOffSyncUserPreperations(userOutputForm))
             {
-                // The argument order is address then server, the reverse of SwitchUsers.
-                if (Sessions.Instance.LogoffSingleUser(EmailAddress, EmailServer, SyncAccount))
+                // The argument order is address then server, the reverse of SwitchUsers. A
+                // failure that throws is rolled back like one that returns false.
+                bool loggedOff;
+                try
+                {
+                    loggedOff = Sessions.Instance.LogoffSingleUser(EmailAddress, EmailServer, SyncAccount);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log.ErrorException("Logoff failed", ex);
+                    loggedOff = false;
+                }
+                if (loggedOff)
                 {
                     // This runs on the background thread, so handlers must marshal any control
                     // access to the UI thread.
