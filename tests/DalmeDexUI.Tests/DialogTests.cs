@@ -196,6 +196,8 @@ namespace DalmeDexUI.Tests
             bool toAuto = !Reflect.Field<RadioButton>(prefs, "rd_AutoProxy").Checked;
             string choice = toAuto ? "rd_AutoProxy" : "rd_NoProxy";
             Reflect.Field<RadioButton>(prefs, choice).Checked = true;
+            Reflect.Field<CheckBox>(prefs, "chbox_download").Checked = true;
+            Reflect.Field<TextBox>(prefs, "txbox_download").Text = "2048";
             Assert.True(prefs.ChangesMade);
             Assert.True(prefs.Save());
             Assert.False(prefs.ChangesMade);
@@ -208,6 +210,14 @@ namespace DalmeDexUI.Tests
             var again = new NetworkPreferencesControl();
             Assert.True(again.LoadPreferences());
             Assert.True(Reflect.Field<RadioButton>(again, choice).Checked);
+            Assert.Equal("2048", Reflect.Field<TextBox>(again, "txbox_download").Text);
+            // An edit taken back leaves nothing to save, the download limit included.
+            var port = Reflect.Field<TextBox>(again, "textBox_Port");
+            string stored = port.Text;
+            port.Text = stored + "1";
+            Assert.True(again.ChangesMade);
+            port.Text = stored;
+            Assert.False(again.ChangesMade);
             again.Dispose();
         }
 
@@ -288,6 +298,22 @@ namespace DalmeDexUI.Tests
             Assert.True(File.Exists(zip));
             Assert.Equal(Text("GenerateLogSaved"), Reflect.Field<Label>(dialog, "descriptionLabel").Text);
             dialog.Close();
+            Assert.True(menuReenabled);
+        }
+
+        [Fact]
+        public void GenerateLogsClosesWhenTheCollectorFails()
+        {
+            var dialog = new GenerateLogDialog();
+            bool menuReenabled = false;
+            dialog.OnEnableGenerateLogsMenuItem += (s, e) => menuReenabled = true;
+            dialog.Show();
+            var saveFileDialog = Reflect.Field<SaveFileDialog>(dialog, "saveFileDialog");
+            // The chosen folder is gone by the time the zip is written.
+            saveFileDialog.FileName = Path.Combine(m_Fixture.Folder, "gone", "support.zip");
+
+            Reflect.Call(dialog, "saveFileDialog_FileOk", saveFileDialog, new System.ComponentModel.CancelEventArgs());
+            UiFixture.PumpUntil(() => dialog.IsDisposed, 120000);
             Assert.True(menuReenabled);
         }
 
