@@ -519,6 +519,15 @@ namespace DalmeDex.UI.Logic
             catch (Exception ex)
             {
                 Logger.Log.ErrorException("Logoff sync preparations failed", ex);
+
+                if (switchUser)
+                {
+                    userOutputForm.ShowSwitchFailureMessage();
+                }
+                else
+                {
+                    userOutputForm.ShowLogOffFailMessage();
+                }
                 return false;
             }
 
