@@ -26,6 +26,7 @@ namespace ManagedEngine.Logic
             });
             // Started as an STA thread.
             launchPDFConnectorThread.SetApartmentState(ApartmentState.STA);
+            launchPDFConnectorThread.IsBackground = true;
             launchPDFConnectorThread.Start();
         }
 
@@ -80,9 +81,9 @@ namespace ManagedEngine.Logic
                 launchPDFConnectorBeginAsLowEvent
             };
 
-            // The loop never exits, so the thread lives for the whole process. It is created
-            // without IsBackground, so it will keep the process alive. Exceptions per request are
-            // logged and the wait goes on.
+            // The loop never exits, so the thread lives for the whole process. It is a background
+            // thread, so it does not keep the process alive. Exceptions per request are logged and
+            // the wait goes on.
             while (true)
             {
                 try
