@@ -48,6 +48,7 @@ namespace ManagedEngine.Logging
         {
             // Run never returns, so this thread keeps going until the process ends.
             m_ActiveThreadContext = new Thread(Run);
+            m_ActiveThreadContext.IsBackground = true;
             m_ActiveThreadContext.Start();
         }
 
