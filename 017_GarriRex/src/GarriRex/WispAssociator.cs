@@ -56,6 +56,7 @@ namespace GarriRex
                     DalmeDex.Engine.ServerInterop.Logger.Log.ErrorException("Exception in association watcher", e);
                 }
             });
+            thread.IsBackground = true;
             thread.Start();
         }
 
