@@ -73,6 +73,36 @@ namespace GarriRex.Tests
             sync.RemoveSyncRoot();
         }
 
+        [Fact]
+        public void SyncFolder_IsArchived_AlsoWhileNoSyncUserIsActive()
+        {
+            SyncUtils sync = SyncUtils.Instance;
+            sync.RemoveSyncRoot();
+            SignInAlice();
+            Assert.True(sync.SetActiveSyncUserEx(EngineFixture.Alice, null, null));
+            string root = sync.GetActiveSyncUserRootFolder();
+            Directory.CreateDirectory(Path.Combine(root, "Projects"));
+            sync.ClearActiveSyncUser();
+
+            Assert.True(sync.ArchiveSyncFolder());
+            string archive = Path.Combine(root + "Archive", "127.0.0.1_" + new Uri(F.Url).Port + "_" + EngineFixture.Alice);
+            Assert.True(Directory.Exists(Path.Combine(archive, "Projects")));
+
+            Assert.Equal(SyncUtils.RestoreSyncResult.Success, sync.RestoreSyncFolder(EngineFixture.Alice));
+            sync.RemoveSyncRoot();
+        }
+
+        [Fact]
+        public void ConflictingName_IsNumberedOn_AndAnEmptyFileGetsAHash()
+        {
+            string folder = Path.Combine(F.Folder, "Projects (1)");
+            Assert.Equal(Path.Combine(F.Folder, "Projects (2)"), Utils.FileSysUtils.EnumeratePath(folder));
+
+            string empty = Path.Combine(F.Folder, "empty.txt");
+            File.WriteAllBytes(empty, new byte[0]);
+            Assert.NotEmpty(Utils.FileSysUtils.CalculateHashStr(empty));
+        }
+
         [Theory]
         [InlineData("report.docx", 10, true)]
         [InlineData("~$report.docx", 10, false)]   // the global ignore list
