@@ -64,6 +64,8 @@ namespace Redemption
         public string SMTPAddress { get; set; } = string.Empty;
         /// <summary>Address type: "SMTP", or "EX" for an Exchange entry.</summary>
         public string Type { get; set; } = "SMTP";
+        /// <summary>The entry's address-book ID: its own, the same on every read.</summary>
+        public string EntryID { get; } = Guid.NewGuid().ToString("N").ToUpperInvariant();
         /// <summary>The members of a distribution list; null for a single address.</summary>
         public RDOAddressEntries Members { get; set; }
     }
