@@ -96,5 +96,26 @@ namespace OfficePlugin.Tests
             Assert.Equal(new[] { "127.0.0.1 VIEW", "127.0.0.1 PRINT" }, m_Engine.Reports(first));
             Assert.Equal(new[] { "127.0.0.1 PRINT" }, m_Engine.Reports(second));
         }
+
+        /// <summary>Closing a document that is not the active one forgets that document, not the active one.</summary>
+        [Theory]
+        [InlineData("Word")]
+        [InlineData("Excel")]
+        public void Close_OfAnInactiveDocument_ForgetsThatDocument(string name)
+        {
+            string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+            string path = m_Engine.Document("inactive-" + name + ".bin", first);
+            using (var host = new OfficeHost(name))
+            {
+                object document = host.Open(path);
+                host.Open(m_Engine.Document("active-" + name + ".bin", null));
+                m_Engine.Document("inactive-" + name + ".bin", second);
+                host.Close(document);
+                host.Open(path);
+            }
+
+            Assert.Equal(new[] { "127.0.0.1 VIEW" }, m_Engine.Reports(first));
+            Assert.Equal(new[] { "127.0.0.1 VIEW" }, m_Engine.Reports(second));
+        }
     }
 }

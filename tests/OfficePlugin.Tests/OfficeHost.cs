@@ -34,7 +34,8 @@ namespace OfficePlugin.Tests
 
         private T Events<T>() { return Components.OfType<T>().Single(); }
 
-        public void Open(string path)
+        /// <summary>Opens the file as the active document; returns the host's document object.</summary>
+        public object Open(string path)
         {
             switch (Name)
             {
@@ -42,19 +43,19 @@ namespace OfficePlugin.Tests
                     var doc = new Word.DocumentClass((Word.Application)m_App) { FullName = path };
                     ((Word.ApplicationClass)m_App).ActiveDocument = doc;
                     Events<ADXWordAppEvents>().RaiseDocumentOpen(doc);
-                    break;
+                    return doc;
                 case "Excel":
                     var book = new Excel.WorkbookClass { FullName = path };
                     ((Excel.ApplicationClass)m_App).ActiveWorkbook = null;
                     Events<ADXExcelAppEvents>().RaiseWorkbookOpen(book);
                     ((Excel.ApplicationClass)m_App).ActiveWorkbook = book;
                     Addin.DeliverPostedMessages();
-                    break;
+                    return book;
                 default:
                     var pres = new PowerPoint.PresentationClass { FullName = path };
                     ((PowerPoint.ApplicationClass)m_App).ActivePresentation = pres;
                     Events<ADXPowerPointAppEvents>().RaisePresentationOpen(pres);
-                    break;
+                    return pres;
             }
         }
 
@@ -77,6 +78,14 @@ namespace OfficePlugin.Tests
             if (Name == "Word") Events<ADXWordAppEvents>().RaiseDocumentBeforeClose(null);
             else if (Name == "Excel") Events<ADXExcelAppEvents>().RaiseWorkbookBeforeClose(null);
             else Events<ADXPowerPointAppEvents>().RaisePresentationBeforeClose(((PowerPoint.Application)m_App).ActivePresentation);
+        }
+
+        /// <summary>Closes the given document, which need not be the active one.</summary>
+        public void Close(object document)
+        {
+            if (Name == "Word") Events<ADXWordAppEvents>().RaiseDocumentBeforeClose(document);
+            else if (Name == "Excel") Events<ADXExcelAppEvents>().RaiseWorkbookBeforeClose(document);
+            else Events<ADXPowerPointAppEvents>().RaisePresentationBeforeClose(document);
         }
 
         public void Shutdown()
