@@ -49,6 +49,30 @@ namespace GarbeVik.Tests
             }
         }
 
+        // A distribution list that holds itself, directly or through another list, is expanded once.
+        [Fact]
+        public void ProtectedSend_ToAListThatHoldsItself_GoesToItsMembers()
+        {
+            using (var host = new OutlookHost())
+            {
+                var team = new RDOAddressEntry { Name = "Team", Members = new RDOAddressEntries() };
+                var staff = new RDOAddressEntry { Name = "Staff", Members = new RDOAddressEntries() };
+                team.Members.Items.Add(team);
+                team.Members.Items.Add(staff);
+                staff.Members.Items.Add(new RDOAddressEntry { Name = "Carol", SMTPAddress = "carol@partner.test" });
+                staff.Members.Items.Add(team);
+                host.Addin.RDOSession.AddressBook.Entries.Add(team);
+                var mail = host.NewMail("Team.docx");
+                mail.Recipients.Add("Team");
+
+                Assert.False(host.Send(mail));
+                Assert.True(host.PumpUntil(() => host.Folder_(rdoDefaultFolders.olFolderSentMail).Items.Count == 1, 30000));
+
+                var doc = F.Documents().Single(d => (string)d["Name"] == "Team.docx");
+                Assert.Equal(new[] { "bob@partner.test", "carol@partner.test" }, doc["Recipients"].Select(r => (string)r).OrderBy(r => r));
+            }
+        }
+
         // Only a mail with attachments from an account mapped in the settings is taken over; any
         // other goes out through Outlook as it is.
         [Theory]
