@@ -13,7 +13,8 @@ namespace SyncContextMenuExtension.Tests
     /// <summary>
     /// Explorer's part played through the LogicNP stand-in's host helpers; the engine end of the
     /// pipes is an EngineFake in the extension's channel fields (named pipes don't exist on Mono).
-    /// Sync folder: Root/Room (workspace) with Room/sub/doc.txt; outside: Outside/out.txt.
+    /// Sync folder: Root/Room (workspace) with Room/sub/doc.txt; outside: Outside/out.txt and
+    /// RootOld/out.txt (a sibling whose name begins with the sync folder's).
     /// The fake gives the menu's permission cases, a failing channel and the overlay icons;
     /// chosen commands go to the real engine (EngineCommandTests).
     /// </summary>
@@ -33,11 +34,14 @@ namespace SyncContextMenuExtension.Tests
                 { "file", Path.Combine(root, "Room", "sub", "doc.txt") },
                 { "outsideFile", Path.Combine(m_Temp, "Outside", "out.txt") },
                 { "outsideFolder", Path.Combine(m_Temp, "Outside") },
+                { "siblingFile", Path.Combine(m_Temp, "DalmeDexOld", "out.txt") },
             };
             Directory.CreateDirectory(Path.Combine(root, "Room", "sub"));
             Directory.CreateDirectory(m_Paths["outsideFolder"]);
             File.WriteAllText(m_Paths["file"], "x");
             File.WriteAllText(m_Paths["outsideFile"], "x");
+            Directory.CreateDirectory(Path.GetDirectoryName(m_Paths["siblingFile"]));
+            File.WriteAllText(m_Paths["siblingFile"], "x");
 
             m_Engine.Install(root);
             m_Engine.Returns["IsRoomSynced"] = true;
@@ -78,6 +82,7 @@ namespace SyncContextMenuExtension.Tests
         [InlineData("file", "drag", "")]
         [InlineData("outsideFile", "", "SendFile,SyncFile,UploadWorkspace")]
         [InlineData("outsideFile", "noComposer", "-SendFile,-SyncFile,-UploadWorkspace")]
+        [InlineData("siblingFile", "", "SendFile,SyncFile,UploadWorkspace")]
         [InlineData("outsideFolder", "", "SyncFolder,ShareFolder")]
         public void Submenu_ShowsTheItemsTheSelectionAndPermissionsAllow(string selection, string change, string expected)
         {
