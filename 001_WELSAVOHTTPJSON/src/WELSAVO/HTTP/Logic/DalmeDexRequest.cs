@@ -973,7 +973,7 @@ namespace WELSAVO.HTTP.Logic
             var buffer = new byte[bytesSizeToSendEachTime];
             // upload speed limit
             int maximumUploadSpeedKbps = Int32.MaxValue;
-            if (m_Callbacks.SyncUploadLimit.HasValue)
+            if (m_Callbacks != null && m_Callbacks.SyncUploadLimit.HasValue)
             {
                 maximumUploadSpeedKbps = m_Callbacks.SyncUploadLimit.Value;
             }
@@ -1000,7 +1000,8 @@ namespace WELSAVO.HTTP.Logic
 
                 bytesSent = bytesSent + bytesSentCount;
 
-                m_Callbacks.UpdateBytesSent(bytesSentCount);
+                if (m_Callbacks != null)
+                    m_Callbacks.UpdateBytesSent(bytesSentCount);
                 if (progressChanged != null)
                     progressChanged.OnProgressChanged(fileRequestData, bytesTotal, bytesSentCount);
 
@@ -1031,7 +1032,8 @@ namespace WELSAVO.HTTP.Logic
                     m_UploadSpeed = (m_UploadSpeed * (ListFillingCount - 1) + currentUploadSpeed) / ListFillingCount;
                 }
 
-                m_Callbacks.UpdateUploadSpeed(m_UploadSpeed);
+                if (m_Callbacks != null)
+                    m_Callbacks.UpdateUploadSpeed(m_UploadSpeed);
                 // The budget is refilled at most once per second of wall time, measured from the
                 // end of the last write.
                 if ((stop - oneSecondTimer).TotalMilliseconds >= 1000)
@@ -1057,7 +1059,7 @@ namespace WELSAVO.HTTP.Logic
                 {
                     refreshLimitTimer = DateTime.Now;
 
-                    maximumUploadSpeedKbps = m_Callbacks.SyncUploadLimit.HasValue ? m_Callbacks.SyncUploadLimit.Value : Int32.MaxValue;
+                    maximumUploadSpeedKbps = m_Callbacks != null && m_Callbacks.SyncUploadLimit.HasValue ? m_Callbacks.SyncUploadLimit.Value : Int32.MaxValue;
                 }
             }
         }
