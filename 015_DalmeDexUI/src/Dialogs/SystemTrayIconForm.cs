@@ -280,7 +280,7 @@ namespace DalmeDex.UI.Dialogs
         {
             HideIcon();
             Application.Exit();
-            // The engine's worker threads are not background threads: once the message loop and
+            // Not all of the engine's worker threads are background threads: once the message loop and
             // Main have ended, the process is ended.
             var killer = new Thread(() =>
             {
