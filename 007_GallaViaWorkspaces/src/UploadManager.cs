@@ -194,64 +194,64 @@ namespace GallaVia.Workspaces
 					errorMessage = serverException.ServerMessage;
 					switch (serverException.ServerCode)
 					{
-						case 104: // "user has no permissions to edit this document"
+						case ServerCodes.NO_PERMISSIONS: // "user has no permissions to edit this document"
 							uploadResult.Status = UploadStatus.NoPermissions;
 							break;
-						case 308: // AlreadyExists
+						case ServerCodes.DOCUMENT_NAME_ALREADY_EXISTS: // AlreadyExists
 							uploadResult.Status = UploadStatus.AlreadyExists;
 							break;
-						case 310: // document is not in the correct room
+						case ServerCodes.DOCUMENT_NOT_IN_A_CORRECT_ROOM: // document is not in the correct room
 							uploadResult.Status = UploadStatus.DocumentNotInCorrectRoom;
 							break;
-						case 305: // Document is already sealed.
+						case ServerCodes.DOCUMENT_ALREADY_SEALED: // Document is already sealed.
 							uploadResult.Status = UploadStatus.DocumentAlreadySealed;
 							break;
-						case 317: //Can't update sealed file with another sealed file
+						case ServerCodes.CANT_UPDATE_DOCUMENT_WITH_OTHER_SEALED: //Can't update sealed file with another sealed file
 							uploadResult.Status = UploadStatus.CantUpdateWithOtherSealed;
 							break;
-						case 316: // Sealed document does not exist
+						case ServerCodes.SEALED_DOCUMENT_NOT_EXIST: // Sealed document does not exist
 							uploadResult.Status = UploadStatus.SealedDocumentDoesntExist;
 							break;
-						case 322: // Sealed with wrong key, or no key
+						case ServerCodes.SEALED_WITH_NOT_EXISTING_KEY: // Sealed with wrong key, or no key
 							uploadResult.Status = UploadStatus.SealedWithWrongKey;
 							break;
-						case 328: // no content 
+						case ServerCodes.CONTENT_IS_EMPTY: // no content 
 							uploadResult.Status = UploadStatus.ContentEmpty;
 							break;
-						case 321: //It is not allowed to use Secure transfer in this Room.
+						case ServerCodes.NO_SECURE_TRANSFER_ALLOWED: //It is not allowed to use Secure transfer in this Room.
 							uploadResult.Status = UploadStatus.NoSecureTransfer;
 							break;
-						case 323: //document name already exist but not sealed
+						case ServerCodes.ALREADY_EXISTS_UNSEALED: //document name already exist but not sealed
 							uploadResult.Status = UploadStatus.AlreadyExistsUnsealed;
 							break;
-						case 351:
+						case ServerCodes.ROOM_DOESNT_EXIST:
 							uploadResult.Status = UploadStatus.WSDoesntExist;
 							break;
-						case 354:
+						case ServerCodes.FOLDER_NOT_FOUND:
 							uploadResult.Status = UploadStatus.FolderDoesntExist;
 							break;
-						case 10200:
+						case ServerCodes.REJECTED_BY_DLP:
 							uploadResult.Status = UploadStatus.RejectedByDLP;
 							break;
 						// Codes 318–320 keep the status already derived from the HTTP code. Codes
 						// not listed here do the same.
 						case 318:
-						case 319:
-						case 320:
+						case ServerCodes.DOCUMENT_HAS_BEEN_PERMANENTLY_DELETED:
+						case ServerCodes.DOC_ALREADY_DELETED:
 							break;
-						case 10000:
-						case 10001:
-						case 10002:
-						case 10003:
-						case 10004:
-						case 10005:
-						case 10300:
-						case 10301:
-						case 10302:
-						case 10405:
+						case ServerCodes.SHAREPOINT_UNEXPECTED_ERROR:
+						case ServerCodes.SHAREPOINT_CREADETIALS_NOT_LOADED:
+						case ServerCodes.SHAREPOINT_USER_NOT_FOUND:
+						case ServerCodes.SHAREPOINT_USER_DONT_HAVE_PERMISSIONS:
+						case ServerCodes.SHAREPOINT_FILE_IS_CHECKED_OUT:
+						case ServerCodes.SHAREPOINT_NO_MAJOR_FILE_VERSION:
+						case ServerCodes.CIFS_UNEXPECTED_ERROR:
+						case ServerCodes.CIFS_USER_NOT_FOUND:
+						case ServerCodes.CIFS_USER_DONT_HAVE_PERMISSIONS:
+						case ServerCodes.NO_CLOUD_UPLOAD_PERMISSIONS:
 							uploadResult.Status = UploadStatus.ExternalRepositoryError;
 							break;
-						case 10608:
+						case ServerCodes.CIFS_INVALID_PATH:
 							uploadResult.Status = UploadStatus.TransientPathDoesntExist;
 							break;
 					}
@@ -590,7 +590,7 @@ namespace GallaVia.Workspaces
 			{
 				// Server code 303 on completion is treated as success, per the note below. Any
 				// other server error propagates to the caller's handler.
-				if (e.Code != 303) // 303 -> operation canceled since his already exists 
+				if (e.Code != ServerCodes.ALREADY_UPLOADED) // 303 -> operation canceled since his already exists 
 				{
 					throw;
 				}
@@ -740,11 +740,11 @@ namespace GallaVia.Workspaces
 				// 308 and 13350 become statuses for the conflict loop in the caller. Any other
 				// server code propagates.
 				uploadResult.ServerError = e.ServerCode;
-				if (e.ServerCode == 308)
+				if (e.ServerCode == ServerCodes.DOCUMENT_NAME_ALREADY_EXISTS)
 				{
 					uploadResult.Status = UploadStatus.AlreadyExists;
 				}
-				else if (e.ServerCode == 13350)
+				else if (e.ServerCode == ServerCodes.DOCUMENT_IS_LOCKED)
 				{
 					uploadResult.Status = UploadStatus.FileLocked;
 				}
@@ -854,7 +854,7 @@ namespace GallaVia.Workspaces
 			{
 				// 308 and 335 both count as AlreadyExists for version submits. The caller decides
 				// how to handle that.
-				if (e.ServerCode == 308 || e.ServerCode == 335)
+				if (e.ServerCode == ServerCodes.DOCUMENT_NAME_ALREADY_EXISTS || e.ServerCode == ServerCodes.VERSION_CONFLICT)
 				{
 					uploadResult.Status = UploadStatus.AlreadyExists;
 				}
@@ -917,7 +917,7 @@ namespace GallaVia.Workspaces
 			catch (ServerException e)
 			{
 
-				if (e.ServerCode == 308)
+				if (e.ServerCode == ServerCodes.DOCUMENT_NAME_ALREADY_EXISTS)
 				{
 					uploadResult.Status = UploadStatus.AlreadyExists;
 				}
@@ -1167,7 +1167,7 @@ namespace GallaVia.Workspaces
 						catch (ServerException e)
 						{
 							// doc guid or version not found 
-							if (e.ServerCode == 300 || e.ServerCode == 319)
+							if (e.ServerCode == ServerCodes.DOCUMENT_DOESNT_EXIST || e.ServerCode == ServerCodes.DOCUMENT_HAS_BEEN_PERMANENTLY_DELETED)
 							{
 								SubmitIfNew(uploadInfo, folderId, uploadResult);
 							}
