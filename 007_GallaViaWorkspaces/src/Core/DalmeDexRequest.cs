@@ -151,7 +151,7 @@ namespace GallaVia.Workspaces.Core
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     if ((serverEx.WebExInfo.Headers["WWW-Authenticate"]?.ToLower().Contains(@"error=""invalid_token"""))
-                        == true || serverEx.ServerCode == 120 || serverEx.ServerCode == 130)
+                        == true || serverEx.ServerCode == ServerCodes.STATUS_UNAUTHORIZED || serverEx.ServerCode == ServerCodes.INVALID_TOKEN)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
                         {
@@ -162,7 +162,7 @@ namespace GallaVia.Workspaces.Core
                             {
                                 // Codes 130 and invalid_token are normalised to 120 so callers see
                                 // a single session-expired code.
-                                serverEx.ServerCode = 120;
+                                serverEx.ServerCode = ServerCodes.STATUS_UNAUTHORIZED;
                                 serverEx.Restarted = m_Callbacks.SessionIdExpired(m_SID);
                                 WorkspacesLogger.Log.Debug("Session expired - unauthorized status received");
                                 // Only Success or Pending leads to a retry; any other status falls
@@ -282,13 +282,13 @@ namespace GallaVia.Workspaces.Core
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     if ((serverEx.WebExInfo.Headers["WWW-Authenticate"]?.ToLower().Contains(@"error=""invalid_token"""))
-                        == true || serverEx.ServerCode == 120 || serverEx.ServerCode == 130)
+                        == true || serverEx.ServerCode == ServerCodes.STATUS_UNAUTHORIZED || serverEx.ServerCode == ServerCodes.INVALID_TOKEN)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
                         {
                             if (m_shouldRefreshSid)
                             {
-                                serverEx.ServerCode = 120;
+                                serverEx.ServerCode = ServerCodes.STATUS_UNAUTHORIZED;
                                 serverEx.Restarted = m_Callbacks.SessionIdExpired(m_SID);
                                 WorkspacesLogger.Log.Debug("Session expired - unauthorized status received");
                                 if (serverEx.Restarted == RestartStatus.Success || serverEx.Restarted == RestartStatus.Pending)
@@ -563,13 +563,13 @@ namespace GallaVia.Workspaces.Core
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     if ((serverEx.WebExInfo.Headers["WWW-Authenticate"]?.ToLower().Contains(@"error=""invalid_token"""))
-                        == true || serverEx.ServerCode == 120 || serverEx.ServerCode == 130)
+                        == true || serverEx.ServerCode == ServerCodes.STATUS_UNAUTHORIZED || serverEx.ServerCode == ServerCodes.INVALID_TOKEN)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
                         {
                             if (m_shouldRefreshSid)
                             {
-                                serverEx.ServerCode = 120;
+                                serverEx.ServerCode = ServerCodes.STATUS_UNAUTHORIZED;
                                 serverEx.Restarted = m_Callbacks.SessionIdExpired(m_SID);
                                 WorkspacesLogger.Log.Debug("Session expired - unauthorized status received");
                                 if (serverEx.Restarted == RestartStatus.Success || serverEx.Restarted == RestartStatus.Pending)
@@ -790,13 +790,13 @@ namespace GallaVia.Workspaces.Core
                 if (serverEx.WebExInfo.Headers != null && serverEx.WebExInfo.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     if ((serverEx.WebExInfo.Headers["WWW-Authenticate"]?.ToLower().Contains(@"error=""invalid_token"""))
-                        == true || serverEx.ServerCode == 120 || serverEx.ServerCode == 130)
+                        == true || serverEx.ServerCode == ServerCodes.STATUS_UNAUTHORIZED || serverEx.ServerCode == ServerCodes.INVALID_TOKEN)
                     {
                         if (!string.IsNullOrEmpty(m_SID) && m_Callbacks != null)
                         {
                             if (m_shouldRefreshSid)
                             {
-                                serverEx.ServerCode = 120;
+                                serverEx.ServerCode = ServerCodes.STATUS_UNAUTHORIZED;
                                 serverEx.Restarted = m_Callbacks.SessionIdExpired(m_SID);
                                 WorkspacesLogger.Log.Debug("Session expired - unauthorized status received");
                                 if (serverEx.Restarted == RestartStatus.Success || serverEx.Restarted == RestartStatus.Pending)
