@@ -1153,10 +1153,10 @@ namespace GallaVia.Workspaces.Core
                 TimeSpan span = timeAfterUpload - timeBeforeUpload;
                 // A write measured as 0 ms is treated as 100 ms to avoid dividing by zero.
                 if(span.TotalMilliseconds==0)
-                    span = span.Add(new TimeSpan(0,0,0,0, (int)100));//Added 100 milliseondes to calculate the true speed
+                    span = span.Add(new TimeSpan(0,0,0,0, 100));//Added 100 milliseondes to calculate the true speed
                 // Speed in KB per millisecond: e.g. 256 KB written in 250 ms gives 262144 / 250 /
                 // 1024 ≈ 1.02.
-                float speedInKbyte = (((float)bytesToSendNow) / ((float)span.TotalMilliseconds)) / ((float)1024);
+                float speedInKbyte = (((float)bytesToSendNow) / ((float)span.TotalMilliseconds)) / 1024;
                 if (m_UploadSpeed == 0f || Single.IsInfinity(m_UploadSpeed))
                 {
                     m_UploadSpeed = speedInKbyte;
