@@ -171,7 +171,7 @@ namespace DalmeDex.Engine.ContentModule
                                && !IsCloudSharedWS(v, session) // Cache feature is included since 4.5
                                && !IsInvalidCloudWS(v))
                    .OrderBy(r => r.Id)
-                   // avoid duplicated entries (bug 2589)
+                   // avoid duplicated entries
                    .GroupBy(r => r.Name)
                    .Select(grp => grp.First())
                    .OrderBy(r => r.Name)
@@ -274,7 +274,6 @@ namespace DalmeDex.Engine.ContentModule
                     SyncMonitor.Instance.CreateUnmonitoredFolder(syncRootFolder);
                 }
 
-                //start BUG 2032
                 string SyncRootFolderAToZ = syncRootFolder;
                 FileSysUtils.SetFolderIcon(SyncRootFolderAToZ, Path.Combine(Sessions.Instance.InstallLocation, Properties.Resources.IconFileName));
 
@@ -512,7 +511,7 @@ namespace DalmeDex.Engine.ContentModule
 
                     foreach (IVDR room in removedRooms)
                     {
-                        string roomName = room.Name; // override name from properties (bug 3829)
+                        string roomName = room.Name; // override name from properties
                         if (roomName == Properties.Resources.SDSInboxText)
                         {
                             dal.Rooms.DeleteRoom(syncServer, -3, roomName);
@@ -1454,7 +1453,7 @@ namespace DalmeDex.Engine.ContentModule
 					// exclude explicitRoom / WSsColon
 					&& (!string.Equals(x.ExplicitRoom, "false", StringComparison.InvariantCultureIgnoreCase))))
 				{
-					// ignore non-synchronizable names - WSsColon (bug 3433)
+					// ignore non-synchronizable names - WSsColon
                     if (SyncErrorHandler.Instance.IsPathValid(WCFServer.Instance.SyncRootPath + Path.DirectorySeparatorChar + room.Name, ItemType.Folder, String.Empty, true)
                         // exclude explicitRoom / WSsColon
                         && (!string.Equals(room.ExplicitRoom, "false", StringComparison.InvariantCultureIgnoreCase))
@@ -1541,7 +1540,7 @@ namespace DalmeDex.Engine.ContentModule
                 var localChangedFiles = dal.SyncDocs.GetDocumentsByRoomId(room.Id).AsEnumerable()
                                       .Where(docRow => (long) docRow["SYNC_STATE"] == SyncState.MODIFIED_LOCALLY.GetHashCode())
                                       .Select(docRow => docRow["FULL_PATH"] as string).ToList();
-                // From bug 3127 -  If there are local files to keep, show the message : 
+                // If there are local files to keep, show the message : 
                 // "Warning - This workspace was deleted on the server and will no longer be synchronized. However, you have local changes in this workspace not synchronized to the Server. This unsaved data will not be deleted, but any changes will not be synced to the server.
                 bool keptLocalFiles = localChangedFiles.Count > 0;
                 
