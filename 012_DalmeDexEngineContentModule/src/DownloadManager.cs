@@ -274,8 +274,7 @@ namespace DalmeDex.Engine.ContentModule
                     SyncMonitor.Instance.CreateUnmonitoredFolder(syncRootFolder);
                 }
 
-                string SyncRootFolderAToZ = syncRootFolder;
-                FileSysUtils.SetFolderIcon(SyncRootFolderAToZ, Path.Combine(Sessions.Instance.InstallLocation, Properties.Resources.IconFileName));
+                FileSysUtils.SetFolderIcon(syncRootFolder, Path.Combine(Sessions.Instance.InstallLocation, Properties.Resources.IconFileName));
 
                 string shortcutName = Properties.Resources.DesktopShortcutName;
                 string shortcutDescription = Properties.Resources.DesktopShortcutDescription;
@@ -296,7 +295,7 @@ namespace DalmeDex.Engine.ContentModule
                         if (dal.UserFlags.GetIntFlag("CreatedDesktopShortcut") == -1)
                         {
                             string shortcutFileNameOnDesktop = Path.Combine(desktopFolder, shortcutName);
-                            FileSysUtils.CreateShortcut(SyncRootFolderAToZ, iconForDesktopShortcutFile, shortcutFileNameOnDesktop);
+                            FileSysUtils.CreateShortcut(syncRootFolder, iconForDesktopShortcutFile, shortcutFileNameOnDesktop);
                             dal.UserFlags.SetUserFlag("CreatedDesktopShortcut", 1);
                         }
                     }
@@ -325,7 +324,7 @@ namespace DalmeDex.Engine.ContentModule
                         File.Delete(shortcutFileNameInLinks);
                     }
 
-                    FileSysUtils.CreateShortcut(SyncRootFolderAToZ, iconFile, shortcutFileNameInLinks);
+                    FileSysUtils.CreateShortcut(syncRootFolder, iconFile, shortcutFileNameInLinks);
                 }
 
                 // Delete old shortcut - a few versions back
