@@ -443,22 +443,22 @@ namespace DalmeDex.Engine.ContentModule
                         var folderPath = Path.Combine(WCFServer.Instance.SyncRootPath, roomName);
                         var id = 0;
                         var name = string.Empty;
-                        // Inbox and Sent are matched by display name and get fixed ids -3 and -2;
+                        // Inbox and Sent are matched by display name and get fixed ids INBOX_ID and SENT_ITEMS_ID;
                         // they skip the pending and downloader setup used for server rooms.
                         if (roomName == Properties.Resources.SDSInboxText)
                         {
-                            id = -3;
+                            id = Consts.INBOX_ID;
                             name = roomName;
 
-                            SyncMonitor.Instance.AddRoom(Properties.Resources.SDSInboxText, -3);
-                            roomID = -3;
+                            SyncMonitor.Instance.AddRoom(Properties.Resources.SDSInboxText, Consts.INBOX_ID);
+                            roomID = Consts.INBOX_ID;
                         }
                         else if (roomName == Properties.Resources.SDSSentText)
                         {
-                            id = -2;
+                            id = Consts.SENT_ITEMS_ID;
                             name = roomName;
-                            SyncMonitor.Instance.AddRoom(Properties.Resources.SDSSentText, -2);
-                            roomID = -2;
+                            SyncMonitor.Instance.AddRoom(Properties.Resources.SDSSentText, Consts.SENT_ITEMS_ID);
+                            roomID = Consts.SENT_ITEMS_ID;
                         }
                         else
                         {
@@ -513,17 +513,17 @@ namespace DalmeDex.Engine.ContentModule
                         string roomName = room.Name; // override name from properties
                         if (roomName == Properties.Resources.SDSInboxText)
                         {
-                            dal.Rooms.DeleteRoom(syncServer, -3, roomName);
+                            dal.Rooms.DeleteRoom(syncServer, Consts.INBOX_ID, roomName);
                             SyncMonitor.Instance.RemoveRoom(Properties.Resources.SDSInboxText);
-                            DownloadManager.Instance.StopDownloading(-3);
-                            deletedRooms.Add(-3);
+                            DownloadManager.Instance.StopDownloading(Consts.INBOX_ID);
+                            deletedRooms.Add(Consts.INBOX_ID);
                         }
                         else if (roomName == Properties.Resources.SDSSentText)
                         {
-                            dal.Rooms.DeleteRoom(syncServer, -2, roomName);
+                            dal.Rooms.DeleteRoom(syncServer, Consts.SENT_ITEMS_ID, roomName);
                             SyncMonitor.Instance.RemoveRoom(Properties.Resources.SDSSentText);
-                            DownloadManager.Instance.StopDownloading(-2);
-                            deletedRooms.Add(-2);
+                            DownloadManager.Instance.StopDownloading(Consts.SENT_ITEMS_ID);
+                            deletedRooms.Add(Consts.SENT_ITEMS_ID);
                         }
                         else
                         {
@@ -1186,14 +1186,14 @@ namespace DalmeDex.Engine.ContentModule
                 string globalWorkspaceIconFile = Path.Combine(Sessions.Instance.InstallLocation, Properties.Resources.IconInboxSynced);
                 // Inbox, Sent and personal workspaces are checked first and each returns early;
                 // external repositories then take precedence over the shared flag.
-                if (roomID == -3) // inbox folder
+                if (roomID == Consts.INBOX_ID) // inbox folder
                 {
                     FileSysUtils.SetFolderIcon(roomPath, globalWorkspaceIconFile);
                     return;
                 }
 
                 globalWorkspaceIconFile = Path.Combine(Sessions.Instance.InstallLocation, Properties.Resources.IconSentSynced);
-                if (roomID == -2) // sent folder
+                if (roomID == Consts.SENT_ITEMS_ID) // sent folder
                 {
                     FileSysUtils.SetFolderIcon(roomPath, globalWorkspaceIconFile);
                     return;
@@ -1375,7 +1375,7 @@ namespace DalmeDex.Engine.ContentModule
                 IVDR room = localRoomsArray[i];
                 // Inbox (-3) and Sent (-2) are local-only rooms and never match a server room, so
                 // they are never renamed or deleted here.
-                if (room.Id == -3 || room.Id == -2)
+                if (room.Id == Consts.INBOX_ID || room.Id == Consts.SENT_ITEMS_ID)
                 {
                     continue;
                 }
@@ -1681,8 +1681,8 @@ namespace DalmeDex.Engine.ContentModule
             DataRow DbSent;
             lock (m_RoomDownloaders)
             {
-                Inbox  = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == -3 && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
-                DbSent = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == -2 && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
+                Inbox  = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == Consts.INBOX_ID && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
+                DbSent = db.FirstOrDefault(x => (int)((Int64)x["ROOM_ID"]) == Consts.SENT_ITEMS_ID && !m_RoomDownloaders.ContainsKey((int)((Int64)x["ROOM_ID"])));
             }
             if (minDate != DateTime.MinValue)
             {
@@ -1957,7 +1957,7 @@ namespace DalmeDex.Engine.ContentModule
                     || roomName == DalmeDex.Engine.ContentModule.Properties.Resources.SDSSentText)
                 {
                     VDR sdsRoom = new VDR();
-                    sdsRoom.Id = roomName == DalmeDex.Engine.ContentModule.Properties.Resources.SDSInboxText ? -3 : -2;
+                    sdsRoom.Id = roomName == DalmeDex.Engine.ContentModule.Properties.Resources.SDSInboxText ? Consts.INBOX_ID : Consts.SENT_ITEMS_ID;
                     sdsRoom.Name = String.Copy(roomName);
                     syncedRooms.Add(sdsRoom);
                 }
