@@ -631,8 +631,8 @@ namespace DalmeDex.Engine.ContentModule
                         {
                             long roomId = (long)syncDoc["ROOM_ID"];
                             // Rows with room id -3 or -2 are never queued for a server delete.
-                            if (roomId != -3L
-                                && roomId != -2L)
+                            if (roomId != Consts.INBOX_ID
+                                && roomId != Consts.SENT_ITEMS_ID)
                             {
                                 string docId = syncDoc["DOC_ID"] as string;
                                 m_DeleteQueue.Add(docId, (int)roomId, fullPath);
@@ -734,8 +734,8 @@ namespace DalmeDex.Engine.ContentModule
                         long roomId = (long)doc["ROOM_ID"];
                         // Rows with room -3 or -2 get no rename, but the content check below still
                         // runs for them.
-                        if (roomId != -3L
-                            && roomId != -2L)
+                        if (roomId != Consts.INBOX_ID
+                            && roomId != Consts.SENT_ITEMS_ID)
                         {
                             folderId = doc["DOC_ID"] as string;
                             AddFileToRenameQueue(dal, id, oldPath, newPath, (int)roomId, folderId, DirNameNotChanged);
