@@ -270,7 +270,7 @@ namespace DalmeDex.Engine.ContentModule
                   solutionType = SuggestedSolutionType.AccessRequest;
                   solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
                   return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.DownloadNoPermissionHTML, ZLP.GetFileName(error.FullPath), roomName));
-                case 10402:
+                case ServerCodes.INSUFFICIENT_PRIVILEGES_ON_CLOUD_CONNECTOR:
                   solutionType = SuggestedSolutionType.ContactOwner;
                   solutionString = Properties.Resources.SolutionStringContactOwner;
                   return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.DownloadNoGDrivePermissions, ZLP.GetFileName(error.FullPath)));
@@ -288,13 +288,13 @@ namespace DalmeDex.Engine.ContentModule
                   switch (code)
                   {
                     #region dialog compatible
-                    case 10200:
+                    case ServerCodes.REJECTED_BY_DLP:
                       solutionType = SuggestedSolutionType.DeleteFile;
                       solutionString = Properties.Resources.SolutionStringDeleteFile;
                       return string.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType,
                         string.Format(Properties.Resources.UploadRejectedByDLP, Path.GetFileName(error.FullPath)));
 
-                      case 10405:
+                      case ServerCodes.NO_CLOUD_UPLOAD_PERMISSIONS:
                       solutionType = SuggestedSolutionType.OpenGDrivePermissions;
                       solutionString = Properties.Resources.SolutionStringGDrivePermissions;
                       return string.Format(
@@ -313,7 +313,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 353:
                     case 358:
                     case 375:
@@ -337,7 +337,7 @@ namespace DalmeDex.Engine.ContentModule
                         solutionString = Properties.Resources.SolutionStringContactSupport;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.UploadCantSetPermissionHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 300:
+                    case ServerCodes.DOCUMENT_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.SaveFileToDifferentLocation;
                         solutionString = Properties.Resources.SolutionStringSaveFileToDifferentLocation;
@@ -345,13 +345,13 @@ namespace DalmeDex.Engine.ContentModule
                       }
                     case 301:
                     case 326:
-                    case 328:
+                    case ServerCodes.CONTENT_IS_EMPTY:
                       {
                         solutionType = SuggestedSolutionType.ContactSupport;
                         solutionString = Properties.Resources.SolutionStringContactSupport;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.UploadFormatErrorHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 310:
+                    case ServerCodes.DOCUMENT_NOT_IN_A_CORRECT_ROOM:
                       {
                         solutionType = SuggestedSolutionType.RemoveFileFromWdFolder;
                         solutionString = Properties.Resources.SolutionStringRemoveFromWdFolder;
@@ -359,26 +359,26 @@ namespace DalmeDex.Engine.ContentModule
                       }
                     case 316:
                     case 317:
-                    case 322:
+                    case ServerCodes.SEALED_WITH_NOT_EXISTING_KEY:
                       {
                         solutionType = SuggestedSolutionType.ContactSupport;
                         solutionString = Properties.Resources.SolutionStringContactSupport;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.UploadProtectedError, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 321:
+                    case ServerCodes.NO_SECURE_TRANSFER_ALLOWED:
                       {
                         solutionType = SuggestedSolutionType.ContactSupport;
                         solutionString = Properties.Resources.SolutionStringContactSupport;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.UploadNotSupportedHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 323:
+                    case ServerCodes.ALREADY_EXISTS_UNSEALED:
                       {
                         solutionType = SuggestedSolutionType.MoveFileToDifferentLocation;
                         solutionString = Properties.Resources.SolutionStringMoveFileToDifferentLocation;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.UploadAlreadyExistsUnsealedHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
                     #endregion
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -396,7 +396,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 358:
                     case 375:
                     case 1010:
@@ -405,7 +405,7 @@ namespace DalmeDex.Engine.ContentModule
                         solutionString = Properties.Resources.SolutionStringRemoveFromWdFolder;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.CreateFolderNoPermissionHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -418,7 +418,7 @@ namespace DalmeDex.Engine.ContentModule
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.CreateFolderBadFolderNameHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
 
-                    case 366:
+                    case ServerCodes.FOLDER_ALREADY_EXISTS:
                       {
                         solutionType = SuggestedSolutionType.RenameFolder;
                         solutionString = Properties.Resources.SolutionStringRenameFolder;
@@ -472,7 +472,7 @@ namespace DalmeDex.Engine.ContentModule
                       case 104:
                       case 124:
                       case 279:
-                      case 350:
+                      case ServerCodes.USER_NOT_ROOM_ADMIN:
                       case 358:
                       case 375:
                       // 380 is counted as a permission code for file modify and move, but not for
@@ -487,7 +487,7 @@ namespace DalmeDex.Engine.ContentModule
                                                              ZLP.GetFileName(error.FullPath), roomName));
                         }
 
-                      case 351:
+                      case ServerCodes.ROOM_DOESNT_EXIST:
                         {
                           solutionType = SuggestedSolutionType.AccessRequest;
                           solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -515,7 +515,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 358:
                     case 375:
                     case 1010:
@@ -524,7 +524,7 @@ namespace DalmeDex.Engine.ContentModule
                         solutionString = Properties.Resources.SolutionStringResyncWorkspace;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.DeleteFolderNoPermissionHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -551,7 +551,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 375:
                     case 404:
                     case 1010:
@@ -560,7 +560,7 @@ namespace DalmeDex.Engine.ContentModule
                         solutionString = Properties.Resources.SolutionStringResyncWorkspace;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.DeleteWSNoPermissionHTML,roomName));
                       }
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -592,7 +592,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 353:
                     case 358:
                     case 375:
@@ -604,7 +604,7 @@ namespace DalmeDex.Engine.ContentModule
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(
                           Properties.Resources.RenameFileNoPermissionHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -629,7 +629,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 358:
                     case 375:
                     case 1010:
@@ -638,7 +638,7 @@ namespace DalmeDex.Engine.ContentModule
                         solutionString = Properties.Resources.SolutionStringRemoveFromWdFolder;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.RenameFolderNoPermissionHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
@@ -652,7 +652,7 @@ namespace DalmeDex.Engine.ContentModule
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.CreateFolderBadFolderNameHTML, ZLP.GetFileName(error.FullPath), roomName));
                       }
 
-                    case 366:
+                    case ServerCodes.FOLDER_ALREADY_EXISTS:
                       {
                         solutionType = SuggestedSolutionType.RenameFolder;
                         solutionString = Properties.Resources.SolutionStringRenameFolder;
@@ -679,7 +679,7 @@ namespace DalmeDex.Engine.ContentModule
                     case 104:
                     case 124:
                     case 279:
-                    case 350:
+                    case ServerCodes.USER_NOT_ROOM_ADMIN:
                     case 375:
                     case 404:
                     case 1010:
@@ -688,7 +688,7 @@ namespace DalmeDex.Engine.ContentModule
                         solutionString = Properties.Resources.SolutionStringResyncWorkspace;
                         return String.Format(Properties.Resources.HtmlErrorTemplate, error.ErrorType, String.Format(Properties.Resources.RenameWSNoPermissionText, ZLP.GetFileName(error.FullPath)));
                       }
-                    case 351:
+                    case ServerCodes.ROOM_DOESNT_EXIST:
                       {
                         solutionType = SuggestedSolutionType.AccessRequest;
                         solutionString = Properties.Resources.SolutionStringRequestAccessToWorkspace;
