@@ -57,7 +57,7 @@ namespace DalmeDex.Engine.ContentModule
                     catch (ServerException e)
                     {
                         // Ignore the errors "file not found" and "already deleted".
-                        if (e.ServerCode != 300 && e.ServerCode != 320) throw;
+                        if (e.ServerCode != ServerCodes.DOCUMENT_DOESNT_EXIST && e.ServerCode != ServerCodes.DOC_ALREADY_DELETED) throw;
                     }
 
                     // The local row, license and cached license are removed even when the server
@@ -86,7 +86,7 @@ namespace DalmeDex.Engine.ContentModule
                     // calls, because the inner catch only swallows codes coming from
                     // DeleteDocumentFromWorkspace. Such a candidate is dropped without adding to
                     // the failure count.
-                    if (se != null && se.ServerCode == 300)
+                    if (se != null && se.ServerCode == ServerCodes.DOCUMENT_DOESNT_EXIST)
                     {
                         Logger.Log.Warn($"Stopping the attemtps to delete {candidate.Path} since it doesn't exist on server");
                         m_DeleteQueue.Remove(candidate);
@@ -160,7 +160,7 @@ namespace DalmeDex.Engine.ContentModule
                     catch (ServerException e)
                     {
                         // Ignore the error that "folder not found"
-                        if (e.ServerCode != 354) throw;
+                        if (e.ServerCode != ServerCodes.FOLDER_NOT_FOUND) throw;
                     }
 
                     // This runs after the server delete, or after code 354 "folder not found".
@@ -492,7 +492,7 @@ namespace DalmeDex.Engine.ContentModule
                     ServerException se = e as ServerException;
                     // Code 350 is a policy block, so retrying cannot help. The user is told
                     // asynchronously and the rename is dropped without counting a failure.
-                    if (se != null && se.ServerCode == 350)
+                    if (se != null && se.ServerCode == ServerCodes.USER_NOT_ROOM_ADMIN)
                     {
                         Logger.Log.ErrorException(string.Format("Renaming of room {0} blocked by server policy", candidate.Name), se);
                         WDMessageBox.ShowAsync(Properties.Resources.RenameBlockedMessage, Properties.Resources.SyncProductName, WDMBButton.OK, WDMBIcon.Information);
@@ -731,7 +731,7 @@ namespace DalmeDex.Engine.ContentModule
                     {
                         failCount = SyncErrorHandler.Instance.AddPermanentServerOperationError(error);
                     }
-                    else if(se != null && se.ServerCode == 354)
+                    else if(se != null && se.ServerCode == ServerCodes.FOLDER_NOT_FOUND)
                     {
                         // Code 354 means the source folder is gone on the server. Its local
                         // records are dropped and the new path is reported as a newly created
@@ -782,7 +782,7 @@ namespace DalmeDex.Engine.ContentModule
             catch (ServerException se)
             {
                 // Folder name already exists on the server
-                if (se.Code == 366)
+                if (se.Code == ServerCodes.FOLDER_ALREADY_EXISTS)
                 {
                     // Code 366 means the target name is taken on the server. The folder is moved
                     // locally to the next enumerated name that is free on disk, and the call is

@@ -31,16 +31,16 @@ namespace DalmeDex.Engine.ContentModule
         #region Members
 
         private static readonly int[] EXTERNAL_REPO_CODES = { 
-                                            10001,
-                                            10004,
-                                            10005,
-                                            10000,
-                                            10003,
-                                            10002,
-                                            10300,
-                                            10302,
-                                            10301,
-                                            10405};
+                                            ServerCodes.SHAREPOINT_CREADETIALS_NOT_LOADED,
+                                            ServerCodes.SHAREPOINT_FILE_IS_CHECKED_OUT,
+                                            ServerCodes.SHAREPOINT_NO_MAJOR_FILE_VERSION,
+                                            ServerCodes.SHAREPOINT_UNEXPECTED_ERROR,
+                                            ServerCodes.SHAREPOINT_USER_DONT_HAVE_PERMISSIONS,
+                                            ServerCodes.SHAREPOINT_USER_NOT_FOUND,
+                                            ServerCodes.CIFS_UNEXPECTED_ERROR,
+                                            ServerCodes.CIFS_USER_DONT_HAVE_PERMISSIONS,
+                                            ServerCodes.CIFS_USER_NOT_FOUND,
+                                            ServerCodes.NO_CLOUD_UPLOAD_PERMISSIONS};
 
         #endregion
 
