@@ -107,20 +107,20 @@ namespace GarbeVik.Api
                     // the injected main-thread scheduler before subscribers see them.
                     return ExchangeServiceFactory.ExecuteWCFMethod(service =>
                     {
-                        string uploadedFileName;
+                        string url;
                         long fileSize;
-                        string checkoutUrl;
-                        string fileHash;
-                        bool isPreventEditEnabled;
-                        string conversationId;
+                        string viewUrl;
+                        string isSupportedFileType;
+                        bool downloadEnabled;
+                        string serverGuid;
                         service.GetUploadedFileInfo(fileID,
                             out fileSize,
-                            out uploadedFileName,
-                            out checkoutUrl,
-                            out fileHash,
-                            out isPreventEditEnabled,
-                            out conversationId);
-                        return new GarviLin(uploadedFileName, checkoutUrl, fileHash, isPreventEditEnabled, conversationId);
+                            out url,
+                            out viewUrl,
+                            out isSupportedFileType,
+                            out downloadEnabled,
+                            out serverGuid);
+                        return new GarviLin(url, viewUrl, isSupportedFileType, downloadEnabled, serverGuid);
                     });
                 })
                 .ObserveOn(Scheduler);
