@@ -151,7 +151,7 @@ namespace GarbeVik.Api
             return true;
         }
 
-        public IObservable<IBrariBex> GetAbilities()
+        public IObservable<IAbilities> GetAbilities()
         {
             var timerOne = Observable.Return("dummy").Delay(TimeSpan.FromSeconds(10), Scheduler);
             var timerTwo = Observable.Return("dummy2").Delay(TimeSpan.FromSeconds(5), Scheduler);
@@ -160,7 +160,7 @@ namespace GarbeVik.Api
             var zipped = Observable.Zip(timerOne, timerTwo);
             return zipped.Select(input =>
             {
-                var abilities = new BrariBex
+                var abilities = new Abilities
                 {
                     IsSecuredTransferAllowed = true,
                     IsWatermarkDefault = true,

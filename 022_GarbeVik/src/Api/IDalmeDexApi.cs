@@ -21,7 +21,7 @@ namespace GarbeVik.Api
         /// version.
         /// </summary>
         IObservable<string> DownloadAttachment(string conversationId, string docId, string versionId);
-        IObservable<IBrariBex> GetAbilities();
+        IObservable<IAbilities> GetAbilities();
         /// <summary>
         /// Synchronous, unlike the other members, so it can be checked without subscribing.
         /// </summary>

@@ -1,7 +1,7 @@
 namespace GarbeVik.Models
 {
     /// <summary>
-    /// Values of IBrariBex.WhoGetsPermissions, the same scopes as WELSAVO.Interfaces.ForwardTypes.
+    /// Values of IAbilities.WhoGetsPermissions, the same scopes as WELSAVO.Interfaces.ForwardTypes.
     /// </summary>
     public static class WhoGetsPermissionsOptions
     {

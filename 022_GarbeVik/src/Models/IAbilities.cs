@@ -3,7 +3,7 @@ namespace GarbeVik.Models
     /// <summary>
     /// Capabilities and defaults reported by the document-sharing service for the current user.
     /// </summary>
-    public interface IBrariBex
+    public interface IAbilities
     {
         bool IsSecuredTransferAllowed { get; }
         bool IsWatermarkDefault { get; }

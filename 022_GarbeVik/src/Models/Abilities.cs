@@ -2,9 +2,9 @@ using System;
 
 namespace GarbeVik.Models
 {
-    public class BrariBex : IBrariBex, IEquatable<BrariBex>
+    public class Abilities : IAbilities, IEquatable<Abilities>
     {
-        #region Implementation of IBrariBex
+        #region Implementation of IAbilities
 
         public bool IsSecuredTransferAllowed { get; set; }
         public bool IsWatermarkDefault { get; set; }
@@ -32,14 +32,14 @@ namespace GarbeVik.Models
         public bool SimpleShareEnabled { get; set; }
         public bool SimpleShareDefault { get; set; }
 
-        #endregion Implementation of IBrariBex
+        #endregion Implementation of IAbilities
 
         /// <summary>
-        /// Only BrariBex instances, including subclasses, can compare equal.
+        /// Only Abilities instances, including subclasses, can compare equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            BrariBex o = obj as BrariBex;
+            Abilities o = obj as Abilities;
 
             if (o == null)
             {
@@ -53,7 +53,7 @@ namespace GarbeVik.Models
         /// Compares every property. A new property must be added here and in GetHashCode, so equal
         /// instances still hash alike.
         /// </summary>
-        public bool Equals(BrariBex abilities)
+        public bool Equals(Abilities abilities)
         {
             if (abilities == null)
             {
