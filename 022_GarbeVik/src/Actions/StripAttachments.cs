@@ -16,16 +16,16 @@ namespace GarbeVik.Actions
         {
             // Iterates a copy of the list, and each attachment is deleted from the message before
             // its temporary files are touched.
-            wdMailItem.AttachmentList.ToList().ForEach(aldaRel =>
+            wdMailItem.AttachmentList.ToList().ForEach(wdAttachment =>
             {
-                var isLargeFile = FileTypeManager.IsLargeFileAttachment(aldaRel.RDOAttachmentItem);
-                aldaRel.RDOAttachmentItem.Delete();
+                var isLargeFile = FileTypeManager.IsLargeFileAttachment(wdAttachment.RDOAttachmentItem);
+                wdAttachment.RDOAttachmentItem.Delete();
 
                 // Only regular attachments are written to temporary files on upload. Large-file
                 // attachments point at an existing path, so their folder must never be deleted.
                 if (!isLargeFile)
                 {
-                    var parentDir = Path.GetDirectoryName(aldaRel.FilePath);
+                    var parentDir = Path.GetDirectoryName(wdAttachment.FilePath);
                     if (Directory.Exists(parentDir))
                     {
                         // Deletes the whole folder made for the temporary file, not just the file.

@@ -59,7 +59,7 @@ namespace GarbeVik.Actions
                              from senderAddress in GetSenderAddress(wdMailItem)
                              from uploadInfo in
                                  DalmeDexApi.UploadAttachment(senderAddress, attachmentItem.FileName, attachmentPath, wdMailItem)
-                             select (IAldaRel)new AldaRel(attachmentItem)
+                             select (IWDAttachment)new WDAttachment(attachmentItem)
                                    { FilePath = attachmentPath, UploadInfo = uploadInfo };
                 })
                 .Merge()

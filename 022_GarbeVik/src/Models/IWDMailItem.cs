@@ -11,7 +11,7 @@ namespace GarbeVik.Models
         string ConversationId { get; }
         RDOMail Item { get; set; }
 
-        IList<IAldaRel> AttachmentList { get; set; }
+        IList<IWDAttachment> AttachmentList { get; set; }
         IList<string> RecipientList { get; set; }
     }
 }

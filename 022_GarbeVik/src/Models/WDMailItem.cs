@@ -14,7 +14,7 @@ namespace GarbeVik.Models {
     }
 
     public RDOMail Item { get; set; }
-    public IList<IAldaRel> AttachmentList { get; set; }
+    public IList<IWDAttachment> AttachmentList { get; set; }
 
     public IList<string> RecipientList { get; set; }
 

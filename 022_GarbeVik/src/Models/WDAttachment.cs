@@ -6,7 +6,7 @@ namespace GarbeVik.Models
     /// <summary>
     /// Represents attachments protecting failures/success states
     /// </summary>
-    public class AldaRel : IAldaRel
+    public class WDAttachment : IWDAttachment
     {
         /// <summary>
         /// DalmeDex File path of attachments
@@ -26,7 +26,7 @@ namespace GarbeVik.Models
         /// <summary>
         /// Only the attachment is set here. FilePath and UploadInfo stay null until assigned.
         /// </summary>
-        public AldaRel(RDOAttachment attachment) {
+        public WDAttachment(RDOAttachment attachment) {
             RDOAttachmentItem = attachment;
         }
     }

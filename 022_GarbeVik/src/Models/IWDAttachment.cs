@@ -5,7 +5,7 @@ namespace GarbeVik.Models
     /// <summary>
     /// Outgoing attachment with its local path, upload result and Redemption attachment.
     /// </summary>
-    public interface IAldaRel
+    public interface IWDAttachment
     {
         string FilePath { get; set; }
         IGarviLin UploadInfo { get; set; }
