@@ -46,7 +46,7 @@ namespace GarbeVik.Api
             return responseStub.Delay(TimeSpan.FromSeconds(2), Scheduler);
         }
 
-        public IObservable<IGarviLin> UploadAttachment(string senderAddress, string fileName, string pathToLocalFile, IWDMailItem wdMailItem)
+        public IObservable<IWDUploadInfo> UploadAttachment(string senderAddress, string fileName, string pathToLocalFile, IWDMailItem wdMailItem)
         {
             // Upload pipeline, in order: resolve the sender to a verified account, check it may
             // send protected files, create and start the upload, wait for the engine's callback
@@ -120,7 +120,7 @@ namespace GarbeVik.Api
                             out isSupportedFileType,
                             out downloadEnabled,
                             out serverGuid);
-                        return new GarviLin(url, viewUrl, isSupportedFileType, downloadEnabled, serverGuid);
+                        return new WDUploadInfo(url, viewUrl, isSupportedFileType, downloadEnabled, serverGuid);
                     });
                 })
                 .ObserveOn(Scheduler);

@@ -14,7 +14,7 @@ namespace GarbeVik.Api
         /// Uploads one local file for the given mail item and yields the upload info used for the
         /// attachment.
         /// </summary>
-        IObservable<IGarviLin> UploadAttachment(string outlookEmail, string fileName, string pathToLocalFile, IWDMailItem wdMailItem);
+        IObservable<IWDUploadInfo> UploadAttachment(string outlookEmail, string fileName, string pathToLocalFile, IWDMailItem wdMailItem);
         IObservable<Unit> EnsureContributors(string conversationId, string[] emailAddresses);
         /// <summary>
         /// Yields a string for the downloaded document identified by conversation, document and

@@ -8,7 +8,7 @@ namespace GarbeVik.Models
     public interface IWDAttachment
     {
         string FilePath { get; set; }
-        IGarviLin UploadInfo { get; set; }
+        IWDUploadInfo UploadInfo { get; set; }
         RDOAttachment RDOAttachmentItem { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace GarbeVik.Models
         /// <summary>
         /// Represents upload metadata attached to WD Attachment
         /// </summary>
-        public IGarviLin UploadInfo { get; set; }
+        public IWDUploadInfo UploadInfo { get; set; }
 
         /// <summary>
         /// Attached RDO 'Redemption Data Object' reference.  Useful for saving protected attachments.

@@ -3,7 +3,7 @@ namespace GarbeVik.Models {
   /// Values are fixed at construction, and the private setters keep them read-only to other
   /// classes.
   /// </summary>
-  public class GarviLin : IGarviLin {
+  public class WDUploadInfo : IWDUploadInfo {
     public string Url { get; private set; }
     public string ViewURL { get; private set; }
     /// <summary>
@@ -13,7 +13,7 @@ namespace GarbeVik.Models {
     public bool DownloadEnabled { get; private set; }
     public string ServerGUID { get; private set; }
 
-    public GarviLin(string url, string viewURL, string isSupportedFileType, 
+    public WDUploadInfo(string url, string viewURL, string isSupportedFileType, 
       bool downloadEnabled, string serverGuid) {
       Url = url;
       ViewURL = viewURL;

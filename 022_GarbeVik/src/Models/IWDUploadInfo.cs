@@ -3,7 +3,7 @@ namespace GarbeVik.Models
     /// <summary>
     /// Result of an upload; IsSupportedFileType is a string, not a bool.
     /// </summary>
-    public interface IGarviLin
+    public interface IWDUploadInfo
     {
         string Url { get; }
         string ViewURL { get; }
