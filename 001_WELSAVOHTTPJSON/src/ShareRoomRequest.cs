@@ -15,11 +15,11 @@ namespace WELSAVO.HTTP.JSON
     /// <summary>
     /// Only the address and entity type of each entity are sent. A null list throws on Select.
     /// </summary>
-    public ShareRoomRequest(int room, List<IPermittedEntityBase> conts, List<IPermittedEntityBase> viss, string subject, string message)
+    public ShareRoomRequest(int room, List<IPermittedEntityBase> contributors, List<IPermittedEntityBase> visitors, string subject, string message)
     {
       roomId = room;
-      contributors = new List<PermittedEntityJson>(conts.Select(x => new PermittedEntityJson(x.Address, x.EntityType)));
-      visitors = new List<PermittedEntityJson>(viss.Select(x => new PermittedEntityJson(x.Address, x.EntityType)));
+      this.contributors = new List<PermittedEntityJson>(contributors.Select(x => new PermittedEntityJson(x.Address, x.EntityType)));
+      this.visitors = new List<PermittedEntityJson>(visitors.Select(x => new PermittedEntityJson(x.Address, x.EntityType)));
       emailSubject = subject;
       emailMessage = message;
     }
