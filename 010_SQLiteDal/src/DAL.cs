@@ -1856,10 +1856,10 @@ namespace SQLiteDal
 
                 foreach (DataRow doc in tableDocs.Rows)
                 {
-                    string dodidInMail = doc["id"] as string;    
+                    string docIdInMail = doc["id"] as string;    
                     count += m_Dal.UpdateTableData("Documents",
                                                new String[] { "id" },
-                                               new String[] { dodidInMail },
+                                               new String[] { docIdInMail },
                                                new String[] { "reported" },
                                                new String[] { "1" });
                 }
