@@ -363,7 +363,6 @@ namespace SyncContextMenuExtension
                 procs = Process.GetProcessesByName("SollaNo.vshost");
             }
 
-            // bug #10859
             // Check to see if instance they are running is under the same user as the current 
             // process
             string engineInstanceOwner = SysFolders.GetProcessOwner(Process.GetCurrentProcess().Id);
@@ -417,7 +416,6 @@ namespace SyncContextMenuExtension
             if (Path.GetDirectoryName(localPath) == m_DalmeDexPath.TrimEnd('\\') && fileName.Length > 0 && File.Exists(localPath))
             {
                 // there are some files at the root of the DalmeDex drive, which shouldn't be considered part of the sync
-                // see bug #8596
                 return m_icon == DalmeDex.Engine.ManagedInterfaces.OverlayIcon.Error && IsRootValidFile(fileName);
             }
             else
