@@ -49,8 +49,7 @@ namespace WELSAVO.HTTP.JSON
         {
             // MaxJsonLength is raised so that long policy documents deserialize without hitting
             // the serializer's default length limit.
-            SyncPolicyResponse ret = new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.Deserialize<SyncPolicyResponse>(json);
-            return ret;
+            return new JavaScriptSerializer { MaxJsonLength = int.MaxValue }.Deserialize<SyncPolicyResponse>(json);
         }
 
         public List<Regex> BlackListRegexes

@@ -10,8 +10,7 @@ namespace WELSAVO.HTTP.JSON
         {
             // The serializer uses its default MaxJsonLength here, unlike the other responses.
             JavaScriptSerializer ser = new JavaScriptSerializer();
-            UploadResponse response = ser.Deserialize<UploadResponse>(json);
-            return response;
+            return ser.Deserialize<UploadResponse>(json);
         }
     }
 }
