@@ -134,7 +134,7 @@ namespace LeanManagedUtils
             // 39 characters: a 38-character braced product code GUID plus the terminator.
             StringBuilder lpProductBuf = new StringBuilder(0x27);
             int iProductIndex = 0;
-            string lowerInvariant = Resources.CompanyName.ToLower();
+            string companyNameLower = Resources.CompanyName.ToLower();
             // Any nonzero return, including the end of the list, stops enumeration.
             while (MsiEnumProducts(iProductIndex++, lpProductBuf) == 0)
             {
@@ -150,23 +150,23 @@ namespace LeanManagedUtils
                 {
                 }
 
-                if ((valueBuf != null) && valueBuf.ToString().ToLower().Contains(lowerInvariant))
+                if ((valueBuf != null) && valueBuf.ToString().ToLower().Contains(companyNameLower))
                 {
-                    int num3 = 0x100;
-                    StringBuilder builder3 = new StringBuilder(num3);
-                    MsiGetProductInfo(lpProductBuf.ToString(), @"PackageName", builder3, ref num3);
-                    if (builder3 != null)
+                    int packageNameLength = 0x100;
+                    StringBuilder packageNameBuf = new StringBuilder(packageNameLength);
+                    MsiGetProductInfo(lpProductBuf.ToString(), @"PackageName", packageNameBuf, ref packageNameLength);
+                    if (packageNameBuf != null)
                     {
-                        int num5 = 0x20;
-                        StringBuilder builder4 = new StringBuilder(num5);
-                        MsiGetProductInfo(lpProductBuf.ToString(), @"VersionString", builder4, ref num5);
-                        if (builder4 != null)
+                        int versionLength = 0x20;
+                        StringBuilder versionBuf = new StringBuilder(versionLength);
+                        MsiGetProductInfo(lpProductBuf.ToString(), @"VersionString", versionBuf, ref versionLength);
+                        if (versionBuf != null)
                         {
-                            string str2 = builder3.ToString();
-                            string str3 = builder4.ToString();
-                            if (!string.IsNullOrEmpty(str3) && str3.Equals(currentProcessVersionString, StringComparison.InvariantCultureIgnoreCase))
+                            string packageName = packageNameBuf.ToString();
+                            string version = versionBuf.ToString();
+                            if (!string.IsNullOrEmpty(version) && version.Equals(currentProcessVersionString, StringComparison.InvariantCultureIgnoreCase))
                             {
-                                return str2;
+                                return packageName;
                             }
                         }
                     }
@@ -200,29 +200,29 @@ namespace LeanManagedUtils
 
                 if ((valueBuf != null) && (valueBuf.ToString().ToLower().Contains(Resources.CompanyName.ToLower())))
                 {
-                    int num3 = 0x400;
-                    StringBuilder builder3 = new StringBuilder(num3);
-                    MsiGetProductInfo(lpProductBuf.ToString(), @"InstallLocation", builder3, ref num3);
-                    if (builder3 != null)
+                    int locationLength = 0x400;
+                    StringBuilder locationBuf = new StringBuilder(locationLength);
+                    MsiGetProductInfo(lpProductBuf.ToString(), @"InstallLocation", locationBuf, ref locationLength);
+                    if (locationBuf != null)
                     {
-                        string path = Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
-                        string str2 = builder3.ToString();
-                        string str3 = Path.Combine(str2, path);
-                        if (File.Exists(str3))
+                        string exeFileName = Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
+                        string installLocation = locationBuf.ToString();
+                        string filePath = Path.Combine(installLocation, exeFileName);
+                        if (File.Exists(filePath))
                         {
-                            string fileVersion = FileVersionInfo.GetVersionInfo(str3).FileVersion;
+                            string fileVersion = FileVersionInfo.GetVersionInfo(filePath).FileVersion;
                             if (!string.IsNullOrEmpty(fileVersion))
                             {
-                                string str5 = fileVersion.Replace(',', '.');
-                                int num5 = 0x20;
-                                StringBuilder builder4 = new StringBuilder(num5);
-                                MsiGetProductInfo(lpProductBuf.ToString(), @"VersionString", builder4, ref num5);
-                                if (builder4 != null)
+                                string fileVersionDotted = fileVersion.Replace(',', '.');
+                                int versionLength = 0x20;
+                                StringBuilder versionBuf = new StringBuilder(versionLength);
+                                MsiGetProductInfo(lpProductBuf.ToString(), @"VersionString", versionBuf, ref versionLength);
+                                if (versionBuf != null)
                                 {
-                                    string str6 = builder4.ToString();
-                                    if (!string.IsNullOrEmpty(str6) && str6.Equals(str5, StringComparison.InvariantCultureIgnoreCase))
+                                    string productVersion = versionBuf.ToString();
+                                    if (!string.IsNullOrEmpty(productVersion) && productVersion.Equals(fileVersionDotted, StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        return str2;
+                                        return installLocation;
                                     }
                                 }
                             }
