@@ -680,12 +680,12 @@ namespace WELSAVO.SrvCalls.Logic
 
                 return true;
             }
-            catch (ServerException serrex)
+            catch (ServerException serverEx)
             {
                 // The log message uses the inner exception's text and assumes InternalException is
                 // set.
-                string innerEx = serrex.InternalException.ToString();
-                Logger.Log.LogException(NLog.LogLevel.Error, innerEx, serrex);
+                string innerEx = serverEx.InternalException.ToString();
+                Logger.Log.LogException(NLog.LogLevel.Error, innerEx, serverEx);
                 return false;
             }
             catch (Exception ex)

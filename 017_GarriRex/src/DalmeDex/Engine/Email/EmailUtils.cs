@@ -63,10 +63,10 @@ namespace DalmeDex.Engine.Email
                 {
                     bitness = RegUtils.GetRegKeyInHKLM(@"Software\Microsoft\Office\14.0\Outlook", false, "Bitness");
                 }
-                catch (Exception exx)
+                catch (Exception ex)
                 {
                     bitness = null;
-                    Engine.ServerInterop.Logger.Log.InfoException("GetRegKeyInHKLM threw exception for x32 node", exx);
+                    Engine.ServerInterop.Logger.Log.InfoException("GetRegKeyInHKLM threw exception for x32 node", ex);
 
                 }
 

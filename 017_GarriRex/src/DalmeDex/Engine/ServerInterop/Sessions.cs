@@ -1172,12 +1172,12 @@ namespace DalmeDex.Engine.ServerInterop
                     {
                         verifiedEmails = apiSession.SignInManager.GetVerifiedUsers();
                     }
-                    catch (ServerException dex)
+                    catch (ServerException serverEx)
                     {
                         // If the server no longer knows this device, its row and cookie are
                         // dropped and it is treated as having no verified users. This removes its
                         // local registrations below.
-                        if (dex.ServerCode == DEVICE_NOT_FOUND)
+                        if (serverEx.ServerCode == DEVICE_NOT_FOUND)
                         {
                             dal.Servers.RemoveServer(server);
                             new AuthenticationCookie(server).DeleteCookie();
