@@ -18,12 +18,12 @@ namespace DalmeDex.UI.Dialogs
 
         #endregion
 
-        #region Merber Data
+        #region Member Data
 
         private bool _SecureTransferON = true;
         private bool _DesktopSend;
 
-        #endregion Merber Data
+        #endregion Member Data
 
         #region Public Properties
 
