@@ -248,7 +248,7 @@ namespace GarriRex.Exchange
                             sendFileWindow.CloseLastMessageBox();
                             Logger.Log.ErrorException(fileToUpload + ": Failed to copy doc from WS to exchange", ex);
                             WELSAVO.Interfaces.ServerException serverException = ex as WELSAVO.Interfaces.ServerException;
-                            if (serverException != null && serverException.Code == 321)
+                            if (serverException != null && serverException.Code == ServerCodes.NO_SECURE_TRANSFER_ALLOWED)
                             {
                                 Sessions.Instance.SystemTrayIconForm.ShowUnsupportedTypeMessage();
                             }

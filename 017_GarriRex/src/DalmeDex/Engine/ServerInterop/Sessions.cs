@@ -1378,8 +1378,8 @@ namespace DalmeDex.Engine.ServerInterop
                     {
                         // For these server codes, true tells the caller the queued report entry
                         // can be dropped, because retrying cannot succeed.
-                        if (ex.Code == 300  // Document deleted in web
-                            || ex.Code == 351 // Document being downloaded is moved to disabled room
+                        if (ex.Code == ServerCodes.DOCUMENT_DOESNT_EXIST  // Document deleted in web
+                            || ex.Code == ServerCodes.ROOM_DOESNT_EXIST // Document being downloaded is moved to disabled room
                             || ex.Code == 10608)
                         {
                             Logger.Log.InfoException("Document or room no longer exists. Returning true to remove report entry from DB.", ex);
