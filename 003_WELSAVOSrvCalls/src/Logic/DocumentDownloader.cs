@@ -186,12 +186,12 @@ namespace WELSAVO.SrvCalls.Logic
                     {
                         RaiseBeforeFileOverwriteEvent(destinationPath);
 
-                        FileInfo fi2 = new FileInfo(destinationPath);
+                        FileInfo destinationFileInfo = new FileInfo(destinationPath);
 
                         File.SetAttributes(tempFilePath, File.GetAttributes(tempFilePath) & ~FileAttributes.Hidden);
 
                         Logger.Log.Debug(string.Format("About to delete {0}", destinationPath));
-                        fi2.Delete();
+                        destinationFileInfo.Delete();
 
                         RaiseAfterFileWriteEvent(tempFilePath);
                         File.Move(tempFilePath, destinationPath);
@@ -353,13 +353,13 @@ namespace WELSAVO.SrvCalls.Logic
                         RaiseBeforeFileOverwriteEvent(destinationPath);
 
                         FileInfo fi = new FileInfo(tempFilePath);
-                        FileInfo fi2 = new FileInfo(destinationPath);
+                        FileInfo destinationFileInfo = new FileInfo(destinationPath);
                         fi.LastWriteTimeUtc = lastUpdateTimeUTC;
 
                         File.SetAttributes(tempFilePath, File.GetAttributes(tempFilePath) & ~FileAttributes.Hidden);
 
                         Logger.Log.Debug(string.Format("About to delete {0}", destinationPath));
-                        fi2.Delete();
+                        destinationFileInfo.Delete();
 
                         RaiseAfterFileWriteEvent(tempFilePath);
                         File.Move(tempFilePath, destinationPath);

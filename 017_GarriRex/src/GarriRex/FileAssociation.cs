@@ -316,8 +316,8 @@ namespace GarriRex
             // systems use the shell32 OpenAs_RunDLL entry.
             if (Environment.OSVersion.Version >= new Version(6, 2, 9200, 0))
             {
-                string path2 = path.Replace("\"", "");
-                string arguments = string.Format("\"{0}\" /override", path2); ;
+                string unquotedPath = path.Replace("\"", "");
+                string arguments = string.Format("\"{0}\" /override", unquotedPath); ;
                 return Process.Start("openwith.exe", arguments);
             }
             else

@@ -559,9 +559,9 @@ namespace DalmeDex.Engine.ServerInterop
                 DataTable dtAllServers = dal.Servers.GetAllServers();
                 foreach (DataRow dr in dtAllServers.Rows)
                 {
-                    string server1 = (string)dr["url"];
+                    string serverUrl = (string)dr["url"];
                     string clientId = (string)dr["client_id"];
-                    RestoreCookie(clientId, server1);
+                    RestoreCookie(clientId, serverUrl);
                 }
         
             }
