@@ -1051,9 +1051,10 @@ namespace WELSAVO.SrvCalls.Logic
                 accessToken = oauthResult["access_token"].ToString();
 
                 // The email is taken from the access token itself, between "user=" and the next
-                // '&'. If "user=" is absent, IndexOf returns -1 and the start becomes 4. If no '&'
-                // follows, the end is -1 and Substring throws. Either way the catch below treats
-                // it as UnexpectedFailure.
+                // '&'. If "user=" is absent, or no '&' follows and Substring throws, the catch
+                // below treats it as UnexpectedFailure.
+                if (accessToken.IndexOf("user=") == -1)
+                    throw new FormatException("The access token holds no user field");
                 int emailStartIndex = accessToken.IndexOf("user=") + 5;
                 int emailEndIndex = accessToken.IndexOf('&', emailStartIndex);
                 string userEmail = accessToken.Substring(emailStartIndex, emailEndIndex - emailStartIndex);
