@@ -63,17 +63,11 @@ namespace DalmeDex.Engine.ContentModule
                 foreach (var candidate in m_DeleteCandidates)
                 {
                     string lowerPath = candidate.Path.ToLower();
-                    candidate.Path = IsSameOrUnder(lowerPath, lowerOldPath)
+                    candidate.Path = GarriRex.Utils.FileSysUtils.IsSameOrUnder(lowerPath, lowerOldPath, StringComparison.Ordinal)
                         ? lowerNewPath + lowerPath.Substring(lowerOldPath.Length)
                         : lowerPath;
                 }
             }
-        }
-
-        private static bool IsSameOrUnder(string path, string folderPath)
-        {
-            return string.Equals(path, folderPath, StringComparison.Ordinal) ||
-                path.StartsWith(folderPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -88,7 +82,7 @@ namespace DalmeDex.Engine.ContentModule
                 // throw.
                 foreach (var candidate in m_DeleteCandidates.ToList())
                 {
-                    if(IsSameOrUnder(candidate.Path.ToLower(), localFolderPath.ToLower()))
+                    if(GarriRex.Utils.FileSysUtils.IsSameOrUnder(candidate.Path.ToLower(), localFolderPath.ToLower(), StringComparison.Ordinal))
                         m_DeleteCandidates.Remove(candidate);
                 }
             }

@@ -167,8 +167,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 foreach (var candidate in m_Candidates.ToList())
                 {
-                    if (string.Equals(candidate.LocalPath, oldPath, StringComparison.Ordinal) ||
-                        candidate.LocalPath.StartsWith(oldPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+                    if (FileSysUtils.IsSameOrUnder(candidate.LocalPath, oldPath, StringComparison.Ordinal))
                         candidate.LocalPath = newPath + candidate.LocalPath.Substring(oldPath.Length);
                 }
             }
@@ -183,8 +182,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 foreach (var candidate in m_Candidates.ToList())
                 {
-                    if (string.Equals(candidate.LocalPath, localFolderPath, StringComparison.InvariantCultureIgnoreCase) ||
-                        candidate.LocalPath.StartsWith(localFolderPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
+                    if (FileSysUtils.IsSameOrUnder(candidate.LocalPath, localFolderPath, StringComparison.InvariantCultureIgnoreCase))
                         m_Candidates.Remove(candidate);
                 }
             }

@@ -98,8 +98,7 @@ namespace DalmeDex.Engine.ContentModule
             {
                 foreach (var candidate in m_RenameCandidates)
                 {
-                    if (string.Equals(candidate.NewPath, oldPath, StringComparison.Ordinal) ||
-                        candidate.NewPath.StartsWith(oldPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+                    if (GarriRex.Utils.FileSysUtils.IsSameOrUnder(candidate.NewPath, oldPath, StringComparison.Ordinal))
                         candidate.NewPath = newPath + candidate.NewPath.Substring(oldPath.Length);
                 }
             }

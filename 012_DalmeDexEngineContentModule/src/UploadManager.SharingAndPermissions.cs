@@ -910,8 +910,7 @@ namespace DalmeDex.Engine.ContentModule
                 foreach (var keyValuePair in m_UploadOrUpdateCandidates.ToList())
                 {
                     UploadOrUpdateCandidate candidate = keyValuePair.Value;
-                    if (string.Equals(candidate.LocalPath, oldPath.ToLower(), StringComparison.Ordinal) ||
-                        candidate.LocalPath.StartsWith(oldPath.ToLower().TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+                    if (GarriRex.Utils.FileSysUtils.IsSameOrUnder(candidate.LocalPath, oldPath.ToLower(), StringComparison.Ordinal))
                         candidate.LocalPath = newPath.ToLower() + candidate.LocalPath.Substring(oldPath.Length);
                     // Only entries whose path changed are rekeyed; a dictionary key must match the
                     // candidate's LocalPath for later lookups to find it.

@@ -931,6 +931,16 @@ namespace GarriRex.Utils
         }
 
         /// <summary>
+        /// True when path is folderPath itself or lies beneath it; a sibling whose name only
+        /// begins the same, e.g. "C:\AB\x" for "C:\A", does not match.
+        /// </summary>
+        public static bool IsSameOrUnder(string path, string folderPath, StringComparison comparison)
+        {
+            return string.Equals(path, folderPath, comparison) ||
+                path.StartsWith(folderPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, comparison);
+        }
+
+        /// <summary>
         /// extracts the relative path from the local full path according to the engine's root path
         /// </summary>
         /// <param name="localPath"></param>
