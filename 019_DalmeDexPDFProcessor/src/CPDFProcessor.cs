@@ -1002,8 +1002,8 @@ namespace DalmeDex.PDF.Processor
       else // horizontal
       {         
         double initialFontSize = DEFAULT_HORIZONTAL_WM_FONT_SIZE;
-        // The rectangle starts at X equal to the page width.
-        PdfRectangle initialRect = new PdfRectangle(pRect.Width + margin_right, 0, subWidth, pRect.Height); // taken from above starting point
+        // The rectangle covers the whole page, so the text is centred on it.
+        PdfRectangle initialRect = new PdfRectangle(margin_right, 0, subWidth, pRect.Height); // taken from above starting point
         DrawTextOnPage(page, texts[0], color, opacity,  initialFontSize, initialRect, false, PdfVerticalAlign.Middle);
       }
     }

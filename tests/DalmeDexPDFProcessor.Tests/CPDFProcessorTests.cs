@@ -35,9 +35,9 @@ namespace DalmeDexPDFProcessor.Tests
             return rotated.ToArray();
         }
 
-        private static byte[] Process(string watermarkText, string topPos, string midPos, string btmPos, int permissions)
+        private static byte[] Process(string watermarkText, string topPos, string midPos, string btmPos, int permissions, bool horizontal = false)
         {
-            return new CPDFProcessor().AddWatermarkAndPermissions(MakePdf(), watermarkText, false,
+            return new CPDFProcessor().AddWatermarkAndPermissions(MakePdf(), watermarkText, horizontal,
                 topPos, "", "10", "RED", "0.5", "0", "TOPLINE {UserEmail}", "{datetime}", null, null,
                 btmPos, "", "", "blue", "bad", "0", "BOTTOMLINE", null, null, null,
                 midPos, "", "20", "GRAY", "0.3", "0", "MIDLINE {UserName}", null,
@@ -111,6 +111,23 @@ namespace DalmeDexPDFProcessor.Tests
                 int at = text.IndexOf("user@ example.com", StringComparison.Ordinal);
                 Assert.True(at >= 0);
                 Assert.True(page.Letters[at + 6].StartBaseLine.Y > page.Letters[at].StartBaseLine.Y);
+            }
+        }
+
+        [Fact]
+        public void NoBandPosition_Horizontal_DrawsWatermarkTextLevelOnThePage()
+        {
+            byte[] result = Process("user@example.com", "", "", "", 4, horizontal: true);
+
+            using (PigDocument pdf = PigDocument.Open(result))
+            {
+                var page = pdf.GetPage(1);
+                int at = Text(page).IndexOf("user@ example.com", StringComparison.Ordinal);
+                Assert.True(at >= 0);
+                var letters = page.Letters.Skip(at).Take("user@ example.com".Length).ToList();
+                Assert.All(letters, l => Assert.Equal(letters[0].StartBaseLine.Y, l.StartBaseLine.Y, 3));
+                // Centred across the page.
+                Assert.Equal(page.Width / 2, (letters[0].StartBaseLine.X + letters.Last().EndBaseLine.X) / 2, 0);
             }
         }
 
