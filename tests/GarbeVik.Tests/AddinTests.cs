@@ -223,6 +223,26 @@ namespace GarbeVik.Tests
             }
         }
 
+        // The send dialog opened with the expiry option the list already shows (one week, its
+        // first) still dates the access a week from now.
+        [Theory]
+        [InlineData(-1)]
+        [InlineData((int)Models.DocumentExpirationOption.OneWeek)]
+        public void PermissionsControl_InitWithTheShownExpiryOption_ExpiresAWeekFromNow(int expirationOption)
+        {
+            using (var form = new Form())
+            {
+                var control = new Forms.RecipientPermissionsControl();
+                form.Controls.Add(control);
+                control.Init(new Models.Permission { DefaultExpirationDays = 7 }, WELSAVO.Interfaces.ForwardTypes.ANYONE_WITH_RECEIPIENTS_DOMAIN, true, true, expirationOption, -1, true, false);
+
+                control.GetPermissions(out var permissions, out _, out _, out int option);
+                Assert.Equal((int)Models.DocumentExpirationOption.OneWeek, option);
+                var expires = System.DateTimeOffset.FromUnixTimeSeconds(permissions.ExpirationDate).UtcDateTime;
+                Assert.InRange(expires, System.DateTime.UtcNow.AddDays(7).AddMinutes(-1), System.DateTime.UtcNow.AddDays(7));
+            }
+        }
+
         private static List<string> CloseNextDialog()
         {
             var seen = new List<string>();

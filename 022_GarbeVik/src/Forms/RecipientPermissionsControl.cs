@@ -267,7 +267,10 @@ namespace GarbeVik.Forms
 			// set before the expiry combo is selected because the custom-date branch reads it.
 			expirationDate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(permissions.ExpirationDate);
 			// Precedence: explicit option, then never-expires, then default days. Otherwise the
-			// combo keeps its current selection.
+			// combo keeps its current selection. Selecting the option already shown raises no
+			// change event, so the handler is detached here and run once below: the date and the
+			// never-expires flag always follow the option shown.
+			comboBoxDocumentAccessExpires.SelectedIndexChanged -= ComboBoxDocumentAccessExpires_SelectedIndexChanged;
 			if (selectExpirationOption >= 0)
 			{
 				comboBoxDocumentAccessExpires.SelectedValue = (DocumentExpirationOption)selectExpirationOption;
@@ -280,6 +283,8 @@ namespace GarbeVik.Forms
 			{
 				comboBoxDocumentAccessExpires.SelectedValue = GetExpirationOptionByDays(permissions.DefaultExpirationDays);
 			}
+			ComboBoxDocumentAccessExpires_SelectedIndexChanged(null, EventArgs.Empty);
+			comboBoxDocumentAccessExpires.SelectedIndexChanged += ComboBoxDocumentAccessExpires_SelectedIndexChanged;
 		}
 
 		/// <summary>
