@@ -309,6 +309,35 @@ namespace GallaViaWorkspaces.Tests
 
         // ---- rules the jobs rest on ----
 
+        [Fact]
+        public void CopyToExchangeAsyncSendsItsBody()
+        {
+            // stubs/Server has no "rooms/copy/exchange/async", so a bare listener reads what is sent.
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            using (var http = new System.Net.HttpListener())
+            {
+                http.Prefixes.Add(url + "/");
+                http.Start();
+                var bodies = System.Threading.Tasks.Task.Run(() => Enumerable.Range(0, 2).Select(i =>
+                {
+                    var ctx = http.GetContext();
+                    string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    byte[] answer = Encoding.UTF8.GetBytes("{\"transactionUUID\":\"t\"}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                    return body;
+                }).ToList());
+                var session = new ApiSession(url);
+                Assert.Equal("t", new Rooms(session.Connection, session).CopyDocumentsFromRoomsToExchangeAsyncV30(new CopyDocumentFromRoomJson()).TransactionUUID);
+                Assert.Equal("t", session.GetWorkspacesResource().CopyDocumentsFromRoomsToExchangeAsyncV30Async(new CopyDocumentFromRoomJson()).Result.TransactionUUID);
+                Assert.Equal(new[] { "{}", "{}" }, bodies.Result);
+            }
+        }
+
         [Theory]
         [InlineData(StubServer.Alice, "wrong", false, LoginResult.LoginFailedOrUserNotExist)]
         [InlineData("nobody@example.com", "x", false, LoginResult.LoginForbidden)]

@@ -277,13 +277,12 @@ namespace GallaVia.Workspaces.Resource
 		/// method still blocks until the server answers with a transaction result, which describes
 		/// work that may still be running.
 		/// </summary>
-		public ExternalDocumentsTransactionResultJson CopyDocumentsFromRoomsToExchangeAsyncV30()
+		public ExternalDocumentsTransactionResultJson CopyDocumentsFromRoomsToExchangeAsyncV30(CopyDocumentFromRoomJson copyDocumentFromRoomJson)
 		{
 			string path = @"/rooms/copy/exchange/async".Replace("*", "%2A");
 
-			// Sends a null body. What the runner puts on the wire for a null body with this
-			// content type is up to the runner.
-			var result = m_ApiRunner.SendAPIRequest<ExternalDocumentsTransactionResultJson>(RequestMethod.POST, path, null, "application/json", APIVersion.v3_0);
+			// The body names the documents to copy, as with the synchronous "/rooms/copy/exchange".
+			var result = m_ApiRunner.SendAPIRequest<ExternalDocumentsTransactionResultJson>(RequestMethod.POST, path, copyDocumentFromRoomJson, "application/json", APIVersion.v3_0);
 			return result;
 		}
 
@@ -291,11 +290,11 @@ namespace GallaVia.Workspaces.Resource
 		/// Asynchronous on both sides: the client call returns a task, and the server endpoint
 		/// answers with a transaction result rather than the finished copy.
 		/// </summary>
-		public Task<ExternalDocumentsTransactionResultJson> CopyDocumentsFromRoomsToExchangeAsyncV30Async()
+		public Task<ExternalDocumentsTransactionResultJson> CopyDocumentsFromRoomsToExchangeAsyncV30Async(CopyDocumentFromRoomJson copyDocumentFromRoomJson)
 		{
 			string path = @"/rooms/copy/exchange/async".Replace("*", "%2A");
 
-			var result = m_ApiRunner.SendAPIRequestAsync<ExternalDocumentsTransactionResultJson>(RequestMethod.POST, path, null, "application/json", APIVersion.v3_0);
+			var result = m_ApiRunner.SendAPIRequestAsync<ExternalDocumentsTransactionResultJson>(RequestMethod.POST, path, copyDocumentFromRoomJson, "application/json", APIVersion.v3_0);
 			return result;
 		}
 

@@ -260,13 +260,12 @@ namespace GallaVia.Workspaces.Resource
 		/// .NET tasks. This method blocks, and the server returns a transaction result instead of
 		/// the copied document.
 		/// </summary>
-		public Json.ExternalDocumentsTransactionResultJson CopyDocumentsFromRoomsToExchangeAsyncV30()
+		public Json.ExternalDocumentsTransactionResultJson CopyDocumentsFromRoomsToExchangeAsyncV30(Json.CopyDocumentFromRoomJson copyDocumentFromRoomJson)
 		{
-			// No body is sent with this request.
+			// The body names the documents to copy, as with the synchronous "/rooms/copy/exchange".
 			const string url = "/rooms/copy/exchange/async";	
 			
-			// The null body argument is intentional, because this endpoint takes no payload.
-			return m_ApiRunner.SendAPIRequest<Json.ExternalDocumentsTransactionResultJson>(RequestMethod.POST,url, null, "application/json", APIVersion.v3_0, null, null);
+			return m_ApiRunner.SendAPIRequest<Json.ExternalDocumentsTransactionResultJson>(RequestMethod.POST,url, copyDocumentFromRoomJson, "application/json", APIVersion.v3_0, null, null);
 
 		}
 						
@@ -274,10 +273,10 @@ namespace GallaVia.Workspaces.Resource
 		/// Both "Async" parts of this name are meaningful: the first selects the server's async
 		/// endpoint, and the second marks the Task-returning form.
 		/// </summary>
-		public Task<Json.ExternalDocumentsTransactionResultJson> CopyDocumentsFromRoomsToExchangeAsyncV30Async()
+		public Task<Json.ExternalDocumentsTransactionResultJson> CopyDocumentsFromRoomsToExchangeAsyncV30Async(Json.CopyDocumentFromRoomJson copyDocumentFromRoomJson)
 		{
 			const string url = "/rooms/copy/exchange/async";	
-			return m_ApiRunner.SendAPIRequestAsync<Json.ExternalDocumentsTransactionResultJson>(RequestMethod.POST, url, null, "application/json", APIVersion.v3_0, null, null);
+			return m_ApiRunner.SendAPIRequestAsync<Json.ExternalDocumentsTransactionResultJson>(RequestMethod.POST, url, copyDocumentFromRoomJson, "application/json", APIVersion.v3_0, null, null);
 		}
 
 		
