@@ -92,13 +92,14 @@ namespace DalmeDex.Engine.ContentModule
         }
 
         /// <summary>
-        /// Removes by key from the started map, which is keyed by ID; an unknown key is ignored.
+        /// Removes the started download with this ID (the document guid, as with
+        /// CandidateDownloadStarted); an unknown ID is ignored.
         /// </summary>
-        public void CandidateDownloadFinished(string localPath)
+        public void CandidateDownloadFinished(string id)
         {
             lock (m_CandidatesLock)
             {
-                m_StartedCandidates.Remove(localPath);
+                m_StartedCandidates.Remove(id);
             }
         }
 
