@@ -242,9 +242,7 @@ namespace TelbeTro
 				// JPEG
 				if ( ( secureTransferMode & 8 ) == 8 )
 				{
-					// This group adds no trailing ';', so when bit 16 is also set the two lists
-					// run together, as in "...epsodt;...".
-					suportedExts += "jpg;jpe;jpeg;png;gif;bmp;tif;tiff;psd;eps";
+					suportedExts += "jpg;jpe;jpeg;png;gif;bmp;tif;tiff;psd;eps;";
 				}
 
 				// OpenOffice
@@ -298,14 +296,15 @@ namespace TelbeTro
 		}
 
 		/// <summary>
-		/// An unknown user gives a null row, and the Field call then throws, unlike the guarded
-		/// methods above.
+		/// An unknown user gives false, as in the guarded methods above.
 		/// </summary>
 		public bool IsSecuredTransferFileNotConverted( string email )
 		{
 			using (DAL dal = new DAL( Sessions.Instance.DatabasePath ))
 			{
 				DataRow row = dal.Registrations.GetRegisteredUserInfo( email, Sessions.Instance.EmailServer );
+				if ( row == null )
+					return false;
 				return Int32.Parse( row.Field<string>( "isSecureTransferNotConverted" ) ) == 1;
 			}
 		}
@@ -315,6 +314,8 @@ namespace TelbeTro
 			using (DAL dal = new DAL( Sessions.Instance.DatabasePath ))
 			{
 				DataRow row = dal.Registrations.GetRegisteredUserInfo( email, Sessions.Instance.EmailServer );
+				if ( row == null )
+					return false;
 				return Int32.Parse( row.Field<string>( RegistrationsTable.Fields.WatermarkDefault.ToString() ) ) == 1;
 			}
 		}

@@ -141,6 +141,25 @@ namespace TelbeTro.Tests
         }
 
         [Fact]
+        public void ClientInformation_ListsImageAndOpenOfficeTypesApart_AndAnswersFalseForAnUnknownUser()
+        {
+            IClient client = new SollaNo().ClientInformation;
+            bool notAllowed = client.IsSecuredTransferNotAllowed(Engine.Alice), notConverted = client.IsSecuredTransferFileNotConverted(Engine.Alice);
+            using (DAL dal = m_Engine.Dal()) dal.Registrations.SaveSecureTransferPlans(Engine.Alice, Sessions.Instance.EmailServer, 8 | 16, notAllowed, notConverted);
+            try
+            {
+                Assert.Equal("jpg;jpe;jpeg;png;gif;bmp;tif;tiff;psd;eps;odt;ods;odp;sxw;sxc;sxi;rtf;txt;ps;", client.SecureTransferFileTypes(Engine.Alice));
+            }
+            finally
+            {
+                using (DAL dal = m_Engine.Dal()) dal.Registrations.SaveSecureTransferPlans(Engine.Alice, Sessions.Instance.EmailServer, 6, notAllowed, notConverted);
+            }
+
+            Assert.False(client.IsSecuredTransferFileNotConverted("nobody@example.com"));
+            Assert.False(client.IsWatermarkDefault("nobody@example.com"));
+        }
+
+        [Fact]
         public void Configuration_IsWrittenAndReadBack()
         {
             IConfiguration config = new SollaNo().Configuration;
