@@ -28,6 +28,15 @@ namespace WELSAVOSrvCalls.Tests
         }
 
         [Fact]
+        public void PlanReloadsForAnActiveEmailWithoutAnAtSign()
+        {
+            var session = m_Server.SignIn();
+            session.ActiveEmail = "alice";
+
+            Assert.True(session.RefreshLoggedUserPlan());
+        }
+
+        [Fact]
         public void WrongPasswordIsReportedAndStartsNoSession()
         {
             var session = new ApiSession(m_Server.Url);

@@ -529,10 +529,9 @@ namespace WELSAVO.SrvCalls.Logic
             Logger.Log.Info("Post: Getting the plans for the email: " + m_UserInfo.ActiveEmail);
 
             string serverAddress = m_Connection.ServerApiUrl;
-            // This assumes ActiveEmail contains '@'. Without one, IndexOf gives -1, and the prefix
-            // Substring throws before the try block is reached.
+            // Without an '@' in ActiveEmail, both the suffix and the prefix are the whole email.
             string emailSuffix = m_UserInfo.ActiveEmail.Substring(m_UserInfo.ActiveEmail.IndexOf('@') + 1);
-            string emailPrefix = m_UserInfo.ActiveEmail.Substring(0, m_UserInfo.ActiveEmail.IndexOf('@'));
+            string emailPrefix = m_UserInfo.ActiveEmail.Split('@')[0];
             string getPlansUrl = serverAddress + "/users/userdata/?" +
                                  "includeTagsClassifications=false" +
                                  "&includeSyncData=true" +
