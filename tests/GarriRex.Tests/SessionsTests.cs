@@ -8,6 +8,7 @@ using DalmeDex.Engine.ServerInterop;
 using SQLiteDal;
 using WELSAVO.Interfaces;
 using WELSAVO.SrvCalls.Logic;
+using WELSAVO.SrvCalls.Utils;
 using Xunit;
 
 namespace GarriRex.Tests
@@ -140,6 +141,32 @@ namespace GarriRex.Tests
             Assert.Equal("0", doc.SelectSingleNode("//userSettings/GarriRex.Settings/setting[@name='EnableRMSCreation']/value").InnerText);
         }
 
+        [Fact]
+        public void UpdateAllUsers_SkipsAServerThatFailsToListItsUsers()
+        {
+            // The stub answers an unknown device with its code 404, not with device-not-found.
+            string other = F.Url.Replace("127.0.0.1", "localhost");
+            string shared = AuthenticationCookie.GetFlashCookiesPath()
+                ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Macromedia", "Flash Player", "#SharedObjects", "site");
+            string cookie = Path.Combine(shared, other.Replace("http://", ""), "assets", "swf", "login.swf", "userData.sol");
+            Directory.CreateDirectory(Path.GetDirectoryName(cookie));
+            File.WriteAllBytes(cookie, Encoding.ASCII.GetBytes("\0deviceUUID\u0006Ino-such-device\0"));
+            using (DAL dal = F.Dal())
+            {
+                dal.Servers.InsertServer(other, "no-such-device");
+                try
+                {
+                    Sessions.Instance.UpdateAllUsers(false, false, dal, true);
+                    Assert.True(dal.Servers.ServerExists(other));
+                }
+                finally
+                {
+                    dal.Servers.RemoveServer(other);
+                    new AuthenticationCookie(other).DeleteCookie();
+                }
+            }
+        }
+
         private static void ApplyEnableRMSCreationZero()
         {
             Sessions.Instance.InstallProperties = SysFolders.ParsePropertiesDictionary("ENABLERMSCREATION=0");
@@ -160,4 +187,5 @@ namespace GarriRex.Tests
             }
         }
     }
+
 }

@@ -1176,12 +1176,21 @@ namespace DalmeDex.Engine.ServerInterop
                     {
                         // If the server no longer knows this device, its row and cookie are
                         // dropped and it is treated as having no verified users. This removes its
-                        // local registrations below.
+                        // local registrations below. Any other error skips the server, as above.
                         if (serverEx.ServerCode == DEVICE_NOT_FOUND)
                         {
                             dal.Servers.RemoveServer(server);
                             new AuthenticationCookie(server).DeleteCookie();
                             verifiedEmails = new List<IUserDetails>();
+                        }
+                        else
+                        {
+                            if (throwExceptions && isEmailServer)
+                            {
+                                throw;
+                            }
+
+                            continue;
                         }
                     }
 
