@@ -211,6 +211,25 @@ namespace GarriRex.Tests
             Assert.True(Sessions.Instance.IsServerConnected(Sessions.Instance.SyncServer));
         }
 
+        [Fact]
+        public void ExpiredSession_IsDropped_AlsoWhileNoSyncUserIsSet()
+        {
+            SyncUtils.Instance.ClearActiveSyncUser();
+            Sessions.Instance.Remove(F.Url, EngineFixture.Alice);
+            // Kept as the device-id and OAuth sign-ins keep a session: with its expiry handler.
+            ApiSession session;
+            Sessions.Instance.CreateSession(F.Url, EngineFixture.Alice, out session, true);
+            Assert.Equal(LoginResult.Success, session.StartSessionWithPassword(EngineFixture.Alice, EngineFixture.AlicePassword));
+            Sessions.Instance.Add(F.Url, EngineFixture.Alice, session);
+            F.Tray.Clear();
+
+            // As the session does when it cannot be renewed.
+            typeof(ApiSession).GetMethod("ReportSessionEnded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session, null);
+
+            Assert.False(Sessions.Instance.ContainsKey(F.Url, EngineFixture.Alice));
+            Assert.DoesNotContain("LostSyncSession", F.Tray.Calls);
+        }
+
         private ApiSession SignInAlice()
         {
             ApiSession session;

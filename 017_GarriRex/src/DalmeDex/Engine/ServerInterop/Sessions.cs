@@ -2081,7 +2081,7 @@ namespace DalmeDex.Engine.ServerInterop
                 {
                     string syncEmail = SyncUtils.Instance.GetActiveSyncUserEmail();
                     string syncEmailServer = SyncServer;
-                    if (syncEmail.Equals(actualEmail, StringComparison.InvariantCultureIgnoreCase) && syncEmailServer.Equals(server, StringComparison.InvariantCultureIgnoreCase))
+                    if (!string.IsNullOrEmpty(syncEmail) && syncEmail.Equals(actualEmail, StringComparison.InvariantCultureIgnoreCase) && syncEmailServer.Equals(server, StringComparison.InvariantCultureIgnoreCase))
                     {
                         m_SystemTrayIconForm.LostSyncSession(actualEmail, server, apiSession.UserPlan.DeviceID);
                     }
