@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -167,6 +168,20 @@ namespace GarriRex.Tests
             }
         }
 
+        [Theory]
+        [InlineData("GarriRex.Tests", true)]
+        [InlineData("OfficeAddin", false)]
+        public void AddinRegistration_FailsWhenTheAddinTypeIsNotFound(string addInNamespace, bool found)
+        {
+            string dll = typeof(SessionsTests).Assembly.Location;
+            Assert.Equal(found, Sessions.Instance.RegisterAssembly(dll, addInNamespace, "Addin"));
+            Assert.Equal(found, Sessions.Instance.UnRegisterAssembly(dll, addInNamespace, "Addin"));
+            Assert.Equal(found ? new[] { "Register", "UnRegister" } : new string[0], Addin.Calls.ToArray());
+            Addin.Calls.Clear();
+            // No add-in next to the engine here.
+            Assert.False(Sessions.Instance.UnRegisterOfficeAddin());
+        }
+
         private static void ApplyEnableRMSCreationZero()
         {
             Sessions.Instance.InstallProperties = SysFolders.ParsePropertiesDictionary("ENABLERMSCREATION=0");
@@ -188,4 +203,13 @@ namespace GarriRex.Tests
         }
     }
 
+    /// <summary>An add-in type as the engine registers it: Register and UnRegister take its Type.</summary>
+    public class Addin
+    {
+        public static readonly List<string> Calls = new List<string>();
+
+        public void Register(Type type) { Calls.Add("Register"); }
+
+        public void UnRegister(Type type) { Calls.Add("UnRegister"); }
+    }
 }

@@ -2620,9 +2620,7 @@ namespace DalmeDex.Engine.ServerInterop
                 string assemblyName = "Addin.Office";
                 string dllFullName = Path.Combine(currentDirectory, assemblyName + ".dll");
                 string addInNamespace = "DalmeDex";
-                RegisterAssembly(dllFullName, addInNamespace, "Addin");
-
-                return true;
+                return RegisterAssembly(dllFullName, addInNamespace, "Addin");
             }
             catch (Exception exp)
             {
@@ -2639,9 +2637,7 @@ namespace DalmeDex.Engine.ServerInterop
                 string assemblyName = "Addin.Office";
                 string dllFullName = Path.Combine(currentDirectory, assemblyName + ".dll");
                 string addInNamespace = "DalmeDex";
-                UnRegisterAssembly(dllFullName, addInNamespace, "Addin");
-
-                return true;
+                return UnRegisterAssembly(dllFullName, addInNamespace, "Addin");
             }
             catch (Exception exp)
             {
@@ -2651,15 +2647,15 @@ namespace DalmeDex.Engine.ServerInterop
         }
 
         // Register dll that implement the IDomainExtension interface for Outlook or explorer
-        public void RegisterAssembly(string assemblyFullPath, string assemblyNamespace, string classString)
+        public bool RegisterAssembly(string assemblyFullPath, string assemblyNamespace, string classString)
         {
-            RegUnRegInternal(assemblyFullPath, assemblyNamespace, classString, "Register");
+            return RegUnRegInternal(assemblyFullPath, assemblyNamespace, classString, "Register");
         }
 
         // UnRegister dll that implement the IDomainExtension interface for Outlook or explorer
-        public void UnRegisterAssembly(string assemblyFullPath, string assemblyNamespace, string classString)
+        public bool UnRegisterAssembly(string assemblyFullPath, string assemblyNamespace, string classString)
         {
-            RegUnRegInternal(assemblyFullPath, assemblyNamespace, classString, "UnRegister");
+            return RegUnRegInternal(assemblyFullPath, assemblyNamespace, classString, "UnRegister");
         }
 
         #endregion
@@ -2725,12 +2721,12 @@ namespace DalmeDex.Engine.ServerInterop
                     );
         }
 
-        private static void RegUnRegInternal(string assemblyFullPath, string assemblyNamespace, string classString, string method)
+        private static bool RegUnRegInternal(string assemblyFullPath, string assemblyNamespace, string classString, string method)
         {
             try
             {
-                // Errors are logged here and not rethrown, so the Register and UnRegister wrappers
-                // return true even when the type was not found or the call failed.
+                // Errors are logged here and not rethrown; the result is false when the type was
+                // not found or the call failed.
                 Assembly assm = Assembly.LoadFrom(assemblyFullPath);                
                 var dllName = Path.GetFileNameWithoutExtension(assemblyFullPath);
 
@@ -2741,7 +2737,7 @@ namespace DalmeDex.Engine.ServerInterop
                     var types = assm.GetTypes();
                     var t = string.Join(";", types.OfType<Type>().Select(i => (i == null) ? (string.Empty) : (i.ToString())).ToArray());
                     Logger.Log.Error(string.Format("Registration failed: Failed to find type '{0}' from Assembly '{1}', types.Length='{2}', types='{3}'.", nameSpaceClassString, dllName, types.Length, t));
-                    return;
+                    return false;
                 }
                 object dllTypeinst = Activator.CreateInstance(dllType);
                 Type[] paramType = new Type[] { dllType };
@@ -2752,6 +2748,7 @@ namespace DalmeDex.Engine.ServerInterop
                                      null,
                                      dllTypeinst,
                                      paramType);
+                return true;
             }
             catch (ReflectionTypeLoadException exp)
             {
@@ -2775,10 +2772,12 @@ namespace DalmeDex.Engine.ServerInterop
                 string errorMessage = sb.ToString();
 
                 Logger.Log.ErrorException("ReflectionTypeLoadException: Failed to run InvokeMember + " + errorMessage, exp);
+                return false;
             }
             catch (Exception exp)
             {
                 Logger.Log.ErrorException("Failed to run InvokeMember + " + method + ". ", exp);
+                return false;
             }
         }
         
